@@ -28,26 +28,45 @@ namespace zennoLin
 		
 			/// <summary>
 			/// Returns the port number chosen in the main combo box if that port exists. Otherwise
-			/// it returns the number after "COM" in the first listed name ("COM7" gives 7). It
-			/// returns -1 when there are no ports, and a name that is not numeric after "COM" makes
-			/// Convert throw.
+			/// it returns the number of the first listed name ("COM7" gives 7, see comNum). It
+			/// returns -1 when there are no ports.
 			/// </summary>
 			private int findCom() {
 			string[] names=SerialPort.GetPortNames();
 			if (names.Length==0) {
 			    return -1;
 			}
-			int ret=Convert.ToInt32(names[0].Substring(3,names[0].Length-3 ));
+			int ret=comNum(names[0]);
 			
-			// The combo index is used as the port number, so item i must stand for COMi.
+			// The combo index is used as the port number, so item i must stand for port i.
 			int prefer=job.mainF.comboBox1.SelectedIndex;
 			for(int a=0;a<names.Length;a++) {
-				if (names[a]=="COM"+prefer) {
+				if (comNum(names[a])==prefer) {
 					return prefer;
 				}
 			}
 			return ret;
 		}
+
+			/// <summary>
+			/// The number at the end of a port name: "COM7" and, under Mono, "/dev/ttyS7" give 7;
+			/// -1 when the name has none.
+			/// </summary>
+			internal static int comNum(string name) {
+				int i=name.Length;
+				while (i>0 && char.IsDigit(name[i-1])) i--;
+				return i<name.Length ? Convert.ToInt32(name.Substring(i)) : -1;
+			}
+
+			/// <summary>
+			/// The listed port whose number is n, else "COM"+n.
+			/// </summary>
+			internal static string portName(int n) {
+				foreach (string name in SerialPort.GetPortNames()) {
+					if (comNum(name)==n) return name;
+				}
+				return "COM"+n;
+			}
 
 			/// <summary>
 			/// Like findCom, but returns -1 when the selected port is absent.
@@ -57,11 +76,11 @@ namespace zennoLin
 			if (names.Length==0) {
 				return -1;
 			}
-			int ret=Convert.ToInt32(names[0].Substring(3,names[0].Length-3 ));
+			int ret=comNum(names[0]);
 			
 			int prefer=job.mainF.comboBox1.SelectedIndex;
 			for(int a=0;a<names.Length;a++) {
-				if (names[a]=="COM"+prefer) {
+				if (comNum(names[a])==prefer) {
 					return prefer;
 				}
 			}
@@ -88,7 +107,7 @@ namespace zennoLin
 				}
 				// Only port numbers above 0 are opened.
 				if (wCom>0) {
-					serialPort1= new SerialPort("COM"+wCom,115200,
+					serialPort1= new SerialPort(portName(wCom),115200,
 						Parity.None,8,StopBits.One);
 					// Both buffers are set to 100 times their default size.
 					serialPort1.WriteBufferSize= serialPort1.WriteBufferSize*100;
@@ -131,7 +150,7 @@ namespace zennoLin
 					wCom=findCom();
 				}
 				if (wCom>0) {
-					serialPort1= new SerialPort("COM"+wCom,115200,
+					serialPort1= new SerialPort(portName(wCom),115200,
 						Parity.None,8,StopBits.One);
 					serialPort1.WriteBufferSize= serialPort1.WriteBufferSize*100;
 					serialPort1.ReadBufferSize= serialPort1.ReadBufferSize*100;

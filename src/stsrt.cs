@@ -41,7 +41,7 @@ namespace zennoLin
             {
                 // Blocks until the main form closes, then stops the transmit worker thread.
                 System.Windows.Forms.Application.Run(f1);
-                trnsJob.wJob.Abort();
+                if (trnsJob.wJob != null) trnsJob.wJob.Abort();
             }
             catch (Exception ex)
             {
@@ -60,7 +60,7 @@ namespace zennoLin
             if (foo.Length > 1)
             {
                 System.Windows.Forms.DialogResult result = System.Windows.Forms.MessageBox.Show("תוכנת טוטוזילה כבר פועלת על מחשב זה. האם לסיים מופע קודם?", "", System.Windows.Forms.MessageBoxButtons.YesNo);
-                if (result.HasFlag(System.Windows.Forms.DialogResult.Yes))
+                if (result == System.Windows.Forms.DialogResult.Yes)
                 {
                     try
                     {

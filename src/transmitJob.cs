@@ -99,3 +99,15 @@ namespace zennoLin
         }
     }
 }
+
+namespace zennoLin
+{
+    /// <summary>
+    /// One queued item of transmitJob.
+    /// </summary>
+    public class job
+    {
+        public bool status;
+        public object data;
+    }
+}

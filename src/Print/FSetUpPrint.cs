@@ -78,7 +78,7 @@ namespace zennoLin.Print
         }
 
         /// <summary>
-        /// Runs once per form because of `guard`. Clusters the pixels of the image's middle row by
+        /// Runs once per image because of `guard` (loading an image clears it). Clusters the pixels of the image's middle row by
         /// color, allowing less than 70 per channel. The most common cluster becomes the
         /// background, the second the grid color. Up to 1000 clusters fit.
         /// </summary>
@@ -247,9 +247,15 @@ namespace zennoLin.Print
         {
             LoadForm.OpenFile();
 
-            bmp = new Bitmap(LoadForm.FileNames[0]);
+            // Copied into a 32-bit ARGB bitmap: Mono's libgdiplus crashes rotating a drawn 24/32-bit RGB one.
+            bmp = new Bitmap(new Bitmap(LoadForm.FileNames[0]));
             pictureBox1.Image = bmp;
             pictureBox1.SizeMode = PictureBoxSizeMode.Zoom;
+            // The ratios and colors must follow the loaded image, not the one the form opened with.
+            xRatio = ((double)bmp.Width) / ((double)pictureBox1.Width);
+            yRatio = ((double)bmp.Height) / ((double)pictureBox1.Height);
+            guard = false;
+            getColor();
             pictureBox1.Refresh();
         }
 
@@ -337,6 +343,9 @@ namespace zennoLin.Print
             this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.pictureBox1.TabIndex = 4;
             this.pictureBox1.TabStop = false;
+            this.pictureBox1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.pictureBox1_MouseClick);
+            this.pictureBox1.VisibleChanged += new System.EventHandler(this.pictureBox1_VisibleChanged);
+            this.pictureBox1.LoadCompleted += new System.ComponentModel.AsyncCompletedEventHandler(this.pictureBox1_LoadCompleted);
             // 
             // FSetUpPrint
             // 

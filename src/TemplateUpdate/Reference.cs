@@ -64,4 +64,12 @@ namespace zennoLin.TemplateUpdate
             this.getTyota561Result = getTyota561Result;
         }
     }
+
+    [EditorBrowsable(EditorBrowsableState.Advanced), DebuggerStepThrough, GeneratedCode("System.ServiceModel", "4.0.0.0"), DataContract]
+    public class getTyota561RequestBody
+    {
+        public getTyota561RequestBody()
+        {
+        }
+    }
 }

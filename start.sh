@@ -1,0 +1,20 @@
+#!/bin/bash
+# Builds the program and its stand-ins, starts the stand-in server, and runs WelveRen.exe under
+# Mono in run/ (under Xvfb when there is no display).
+set -e
+cd "$(dirname "$0")"
+.ci/install
+dotnet build -nologo -v q src/WelveRen.csproj
+dotnet build -nologo -v q stubs/StandIn/StandIn.csproj
+mkdir -p run
+pids=""
+trap 'kill $pids 2>/dev/null' EXIT
+mono stubs/StandIn/bin/Debug/net48/StandIn.exe >run/standin.log 2>&1 &
+pids="$pids $!"
+if [ -z "$DISPLAY" ]; then
+    Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &
+    pids="$pids $!"
+    export DISPLAY=:99
+fi
+cd run
+MONO_IOMAP=all LD_PRELOAD=$PWD/../stubs/ptyshim/ptyshim.so mono ../src/bin/Debug/net48/WelveRen.exe

@@ -1,0 +1,181 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+using zennoLin;
+
+namespace WelveRen.Tests
+{
+    public class CoreTests
+    {
+        [Fact]
+        public void LicenceRefusalClosesTheGates()
+        {
+            Form1 f1 = Program.Start();
+            Assert.True(Program.WaitFor(() => f1.clock.getErr() != -99, 15));
+            Assert.Equal(1, f1.clock.getErr());
+            Assert.True(f1.clock.getN());
+            Assert.False(f1.isOk());
+            Assert.Equal(724UL, f1.clock.getCounter());
+        }
+
+        static void write(string file, string text)
+        {
+            File.WriteAllText(file, text);
+        }
+
+        [Fact]
+        public void CounterFilesRoundTripAndAMismatchRestartsAt721()
+        {
+            Form1 f1 = new Form1();
+            Program.NewFolder();
+            write("absa.klf", "100");
+            write("asba.klf", "001");
+            ClockWise c = new ClockWise(f1);
+            Assert.Equal(103UL, c.getCounter());
+            Assert.Equal("100", f1.lCounter.Text);
+
+            foreach (string m in new[] { "asCode", "codeAs" })
+            {
+                typeof(ClockWise).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, null);
+            }
+            Assert.Equal("103", File.ReadAllText("absa.klf"));
+            Assert.Equal("301", File.ReadAllText("asba.klf"));
+            Assert.Equal(106UL, new ClockWise(f1).getCounter());
+
+            write("asba.klf", "302");
+            Assert.Equal(724UL, new ClockWise(f1).getCounter());
+            File.Delete("asba.klf");
+            Assert.Equal(724UL, new ClockWise(f1).getCounter());
+        }
+
+        [Fact]
+        public void TerminalCrcIsTheCommonCrc32()
+        {
+            Form1 f1 = Program.Start();
+            Assert.Equal(0xCBF43926u, f1.egu0.getSunCrc32(Encoding.ASCII.GetBytes("123456789")));
+            Assert.Equal(0u, f1.egu0.getSunCrc32(new byte[0]));
+        }
+
+        [Fact]
+        public void ThePortChooserOpensADevicePathByItsNumber()
+        {
+            using (Process socat = Process.Start("socat", "pty,raw,echo=0,link=/dev/ttyS9 pty,raw,echo=0"))
+            {
+                try
+                {
+                    Assert.True(Program.WaitFor(() => File.Exists("/dev/ttyS9"), 5));
+                    Form1 f1 = Program.Start();
+                    Assert.Equal("/dev/ttyS9", f1.comboBox1.Items[9]);
+                    f1.intern = true;
+                    f1.comboBox1.SelectedIndex = 9;
+                    f1.intern = false;
+                    f1.egu0.setCom();
+                    Assert.Equal(9, f1.egu0.wCom);
+                    Assert.Equal(9, f1.comboBox1.SelectedIndex);
+                }
+                finally
+                {
+                    socat.Kill();
+                    File.Delete("/dev/ttyS9");
+                }
+            }
+        }
+
+        [Fact]
+        public void AnsweringNoToASecondCopyLeavesTheFirstRunning()
+        {
+            // Mono names another process after its executable, so both copies run on a copy of
+            // mono named WelveRen, as stsrt.Main looks for them.
+            string exe = typeof(Form1).Assembly.Location;
+            string dir = Program.NewFolder();
+            string mono = Path.Combine(dir, "WelveRen");
+            File.Copy("/usr/bin/mono-sgen", mono);
+            Process.Start("chmod", "+x " + mono).WaitForExit();
+            ProcessStartInfo start = new ProcessStartInfo(mono, "\"" + exe + "\"") { WorkingDirectory = dir, UseShellExecute = false };
+            Process first = Process.Start(start);
+            Process second = null;
+            try
+            {
+                System.Threading.Thread.Sleep(1000);
+                second = Process.Start(start);
+                string no = "";
+                Assert.True(Program.WaitFor(() => (no = xdotool("search --name ^No$")) != "", 30));
+                xdotool("mousemove --window " + no.Split('\n')[0] + " 5 5 click 1");
+                Assert.True(second.WaitForExit(20000));
+                Assert.False(first.HasExited);
+            }
+            finally
+            {
+                if (second != null && !second.HasExited) second.Kill();
+                if (!first.HasExited) first.Kill();
+            }
+        }
+
+        static string xdotool(string args)
+        {
+            Process p = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardOutput = true });
+            string o = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return o.Trim();
+        }
+
+        [Fact]
+        public void SetUpPrintLoadsRotatesAndMarksAClickedCell()
+        {
+            Program.NewFolder();
+            // A slip-like image: white, with a red grid every 20 pixels.
+            using (Bitmap b = new Bitmap(400, 300))
+            {
+                for (int x = 0; x < 400; x++)
+                    for (int y = 0; y < 300; y++)
+                        b.SetPixel(x, y, x % 20 == 0 || y % 20 == 0 ? Color.Red : Color.White);
+                b.Save("slip.bmp", System.Drawing.Imaging.ImageFormat.Bmp);
+            }
+            zennoLin.Print.FSetUpPrint f = new zennoLin.Print.FSetUpPrint();
+            f.Show();
+            Application.DoEvents();
+            FieldInfo loadForm = typeof(zennoLin.Print.FSetUpPrint).GetField("LoadForm", BindingFlags.NonPublic | BindingFlags.Instance);
+            OpenFileDialog d = (OpenFileDialog)loadForm.GetValue(f);
+            d.FileName = Path.GetFullPath("slip.bmp");
+            invoke(f, "LoadForm_FileOk", new System.ComponentModel.CancelEventArgs());
+            PictureBox box = (PictureBox)f.Controls["pictureBox1"];
+            Assert.Equal(400, box.Image.Width);
+
+            invoke(f, "toolStripRotate_Click", EventArgs.Empty);
+            Assert.Equal(300, box.Image.Width);
+            invoke(f, "toolStripRotate_Click", EventArgs.Empty);
+            invoke(f, "toolStripRotate_Click", EventArgs.Empty);
+            invoke(f, "toolStripRotate_Click", EventArgs.Empty);
+
+            double xr = 400.0 / box.Width, yr = 300.0 / box.Height;
+            // A click inside the cell whose corners are (100,100) and (120,120).
+            Point click = new Point((int)(110 / xr), (int)(110 / yr));
+            invoke(f, "pictureBox1_MouseClick", new MouseEventArgs(MouseButtons.Left, 1, click.X, click.Y, 0));
+            Bitmap marked = (Bitmap)box.Image;
+            Assert.Equal(Color.Black.ToArgb(), marked.GetPixel(108, 108).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), marked.GetPixel(105, 115).ToArgb());
+            f.Close();
+        }
+
+        static void invoke(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new[] { o }.Concat(args));
+        }
+    }
+
+    static class ArrayExtensions
+    {
+        internal static object[] Concat(this object[] a, object[] b)
+        {
+            object[] r = new object[a.Length + b.Length];
+            a.CopyTo(r, 0);
+            b.CopyTo(r, a.Length);
+            return r;
+        }
+    }
+}
