@@ -105,8 +105,13 @@ namespace WelveRen.Tests
                 second = Process.Start(start);
                 string no = "";
                 Assert.True(Program.WaitFor(() => (no = xdotool("search --name ^No$")) != "", 30));
-                xdotool("mousemove --window " + no.Split('\n')[0] + " 5 5 click 1");
-                Assert.True(second.WaitForExit(20000));
+                // The box may take clicks only once it is drawn.
+                for (int i = 0; i < 10 && !second.HasExited; i++)
+                {
+                    xdotool("mousemove --window " + no.Split('\n')[0] + " 5 5 click 1");
+                    second.WaitForExit(2000);
+                }
+                Assert.True(second.HasExited);
                 Assert.False(first.HasExited);
             }
             finally
