@@ -29,28 +29,28 @@ namespace zennoLin.big
         internal static FTzoga fTzoga;
 
         private IContainer components;
-        private NumericUpDown[] home;
-        private NumericUpDown[] away;
+        private ComboBox[] home;
+        private ComboBox[] away;
         private RadioButton radio3;
         private RadioButton radio4;
         private Label lHome;
         private Label lAway;
         private Label lGame1;
-        private NumericUpDown numHome1;
-        private NumericUpDown numAway1;
+        private ComboBox cbHome1;
+        private ComboBox cbAway1;
         private Label lGame2;
-        private NumericUpDown numHome2;
-        private NumericUpDown numAway2;
+        private ComboBox cbHome2;
+        private ComboBox cbAway2;
         private Label lGame3;
-        private NumericUpDown numHome3;
-        private NumericUpDown numAway3;
+        private ComboBox cbHome3;
+        private ComboBox cbAway3;
         private Label lGame4;
-        private NumericUpDown numHome4;
-        private NumericUpDown numAway4;
+        private ComboBox cbHome4;
+        private ComboBox cbAway4;
         private Label lMachpil;
-        private NumericUpDown numMachpil;
+        private TextBox tMachpil;
         private Label lSikoy;
-        private NumericUpDown numSikoy;
+        private TextBox tSikoy;
         private Button bAdd;
         private Button bTzoga;
         private Button bSend;
@@ -59,15 +59,20 @@ namespace zennoLin.big
         public FBig()
         {
             InitializeComponent();
-            home = new NumericUpDown[] { numHome1, numHome2, numHome3, numHome4 };
-            away = new NumericUpDown[] { numAway1, numAway2, numAway3, numAway4 };
+            home = new ComboBox[] { cbHome1, cbHome2, cbHome3, cbHome4 };
+            away = new ComboBox[] { cbAway1, cbAway2, cbAway3, cbAway4 };
+            for (int i = 0; i < 4; i++)
+            {
+                home[i].SelectedIndex = 0;
+                away[i].SelectedIndex = 0;
+            }
             radio4.Checked = t == 4;
             showState();
         }
 
         private void showState()
         {
-            numHome4.Enabled = numAway4.Enabled = t == 4;
+            cbHome4.Enabled = cbAway4.Enabled = t == 4;
             lCount.Text = "טורים: " + torim.Count;
         }
 
@@ -83,16 +88,26 @@ namespace zennoLin.big
             showState();
         }
 
+        /// <summary>
+        /// Adds a ticket: the goals of each match (0 to 9, as the operator's page offers), the
+        /// multiplier and the chance in percent.
+        /// </summary>
         private void bAdd_Click(object sender, EventArgs e)
         {
             bTor tor = new bTor();
+            float pct;
+            if (!float.TryParse(tMachpil.Text, out tor.machpil) || !float.TryParse(tSikoy.Text, out pct)
+                || tor.machpil <= 0 || pct <= 0 || pct > 100)
+            {
+                lCount.Text = "יש להזין מכפיל וסיכוי באחוזים (עד 100)";
+                return;
+            }
             tor.result = new int[t][];
             for (int i = 0; i < t; i++)
             {
-                tor.result[i] = new int[] { (int)home[i].Value, (int)away[i].Value };
+                tor.result[i] = new int[] { home[i].SelectedIndex, away[i].SelectedIndex };
             }
-            tor.machpil = (float)numMachpil.Value;
-            tor.sikoy = (float)numSikoy.Value / 100f;
+            tor.sikoy = pct / 100f;
             // The return is the odds weighted by the probability, as OddsCalc.hechzer does.
             tor.hechzer = tor.machpil * tor.sikoy;
             torim.Add(tor);
@@ -133,21 +148,21 @@ namespace zennoLin.big
             this.lHome = new System.Windows.Forms.Label();
             this.lAway = new System.Windows.Forms.Label();
             this.lGame1 = new System.Windows.Forms.Label();
-            this.numHome1 = new System.Windows.Forms.NumericUpDown();
-            this.numAway1 = new System.Windows.Forms.NumericUpDown();
+            this.cbHome1 = new System.Windows.Forms.ComboBox();
+            this.cbAway1 = new System.Windows.Forms.ComboBox();
             this.lGame2 = new System.Windows.Forms.Label();
-            this.numHome2 = new System.Windows.Forms.NumericUpDown();
-            this.numAway2 = new System.Windows.Forms.NumericUpDown();
+            this.cbHome2 = new System.Windows.Forms.ComboBox();
+            this.cbAway2 = new System.Windows.Forms.ComboBox();
             this.lGame3 = new System.Windows.Forms.Label();
-            this.numHome3 = new System.Windows.Forms.NumericUpDown();
-            this.numAway3 = new System.Windows.Forms.NumericUpDown();
+            this.cbHome3 = new System.Windows.Forms.ComboBox();
+            this.cbAway3 = new System.Windows.Forms.ComboBox();
             this.lGame4 = new System.Windows.Forms.Label();
-            this.numHome4 = new System.Windows.Forms.NumericUpDown();
-            this.numAway4 = new System.Windows.Forms.NumericUpDown();
+            this.cbHome4 = new System.Windows.Forms.ComboBox();
+            this.cbAway4 = new System.Windows.Forms.ComboBox();
             this.lMachpil = new System.Windows.Forms.Label();
-            this.numMachpil = new System.Windows.Forms.NumericUpDown();
+            this.tMachpil = new System.Windows.Forms.TextBox();
             this.lSikoy = new System.Windows.Forms.Label();
-            this.numSikoy = new System.Windows.Forms.NumericUpDown();
+            this.tSikoy = new System.Windows.Forms.TextBox();
             this.bAdd = new System.Windows.Forms.Button();
             this.bTzoga = new System.Windows.Forms.Button();
             this.bSend = new System.Windows.Forms.Button();
@@ -195,23 +210,27 @@ namespace zennoLin.big
             this.lGame1.Name = "lGame1";
             this.lGame1.Text = "משחק 1";
             // 
-            // numHome1
+            // cbHome1
             // 
-            this.numHome1.Location = new System.Drawing.Point(80, 60);
-            this.numHome1.Maximum = new decimal(new int[] { 9, 0, 0, 0 });
-            this.numHome1.Name = "numHome1";
-            this.numHome1.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.numHome1.Size = new System.Drawing.Size(45, 20);
-            this.numHome1.TabIndex = 2;
+            this.cbHome1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbHome1.Items.AddRange(new object[] {
+            "0", "1", "2", "3", "4", "5", "6", "7", "8", "9"});
+            this.cbHome1.Location = new System.Drawing.Point(80, 60);
+            this.cbHome1.Name = "cbHome1";
+            this.cbHome1.RightToLeft = System.Windows.Forms.RightToLeft.No;
+            this.cbHome1.Size = new System.Drawing.Size(45, 21);
+            this.cbHome1.TabIndex = 2;
             // 
-            // numAway1
+            // cbAway1
             // 
-            this.numAway1.Location = new System.Drawing.Point(140, 60);
-            this.numAway1.Maximum = new decimal(new int[] { 9, 0, 0, 0 });
-            this.numAway1.Name = "numAway1";
-            this.numAway1.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.numAway1.Size = new System.Drawing.Size(45, 20);
-            this.numAway1.TabIndex = 3;
+            this.cbAway1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbAway1.Items.AddRange(new object[] {
+            "0", "1", "2", "3", "4", "5", "6", "7", "8", "9"});
+            this.cbAway1.Location = new System.Drawing.Point(140, 60);
+            this.cbAway1.Name = "cbAway1";
+            this.cbAway1.RightToLeft = System.Windows.Forms.RightToLeft.No;
+            this.cbAway1.Size = new System.Drawing.Size(45, 21);
+            this.cbAway1.TabIndex = 3;
             // 
             // lGame2
             // 
@@ -220,23 +239,27 @@ namespace zennoLin.big
             this.lGame2.Name = "lGame2";
             this.lGame2.Text = "משחק 2";
             // 
-            // numHome2
+            // cbHome2
             // 
-            this.numHome2.Location = new System.Drawing.Point(80, 90);
-            this.numHome2.Maximum = new decimal(new int[] { 9, 0, 0, 0 });
-            this.numHome2.Name = "numHome2";
-            this.numHome2.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.numHome2.Size = new System.Drawing.Size(45, 20);
-            this.numHome2.TabIndex = 4;
+            this.cbHome2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbHome2.Items.AddRange(new object[] {
+            "0", "1", "2", "3", "4", "5", "6", "7", "8", "9"});
+            this.cbHome2.Location = new System.Drawing.Point(80, 90);
+            this.cbHome2.Name = "cbHome2";
+            this.cbHome2.RightToLeft = System.Windows.Forms.RightToLeft.No;
+            this.cbHome2.Size = new System.Drawing.Size(45, 21);
+            this.cbHome2.TabIndex = 4;
             // 
-            // numAway2
+            // cbAway2
             // 
-            this.numAway2.Location = new System.Drawing.Point(140, 90);
-            this.numAway2.Maximum = new decimal(new int[] { 9, 0, 0, 0 });
-            this.numAway2.Name = "numAway2";
-            this.numAway2.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.numAway2.Size = new System.Drawing.Size(45, 20);
-            this.numAway2.TabIndex = 5;
+            this.cbAway2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbAway2.Items.AddRange(new object[] {
+            "0", "1", "2", "3", "4", "5", "6", "7", "8", "9"});
+            this.cbAway2.Location = new System.Drawing.Point(140, 90);
+            this.cbAway2.Name = "cbAway2";
+            this.cbAway2.RightToLeft = System.Windows.Forms.RightToLeft.No;
+            this.cbAway2.Size = new System.Drawing.Size(45, 21);
+            this.cbAway2.TabIndex = 5;
             // 
             // lGame3
             // 
@@ -245,23 +268,27 @@ namespace zennoLin.big
             this.lGame3.Name = "lGame3";
             this.lGame3.Text = "משחק 3";
             // 
-            // numHome3
+            // cbHome3
             // 
-            this.numHome3.Location = new System.Drawing.Point(80, 120);
-            this.numHome3.Maximum = new decimal(new int[] { 9, 0, 0, 0 });
-            this.numHome3.Name = "numHome3";
-            this.numHome3.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.numHome3.Size = new System.Drawing.Size(45, 20);
-            this.numHome3.TabIndex = 6;
+            this.cbHome3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbHome3.Items.AddRange(new object[] {
+            "0", "1", "2", "3", "4", "5", "6", "7", "8", "9"});
+            this.cbHome3.Location = new System.Drawing.Point(80, 120);
+            this.cbHome3.Name = "cbHome3";
+            this.cbHome3.RightToLeft = System.Windows.Forms.RightToLeft.No;
+            this.cbHome3.Size = new System.Drawing.Size(45, 21);
+            this.cbHome3.TabIndex = 6;
             // 
-            // numAway3
+            // cbAway3
             // 
-            this.numAway3.Location = new System.Drawing.Point(140, 120);
-            this.numAway3.Maximum = new decimal(new int[] { 9, 0, 0, 0 });
-            this.numAway3.Name = "numAway3";
-            this.numAway3.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.numAway3.Size = new System.Drawing.Size(45, 20);
-            this.numAway3.TabIndex = 7;
+            this.cbAway3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbAway3.Items.AddRange(new object[] {
+            "0", "1", "2", "3", "4", "5", "6", "7", "8", "9"});
+            this.cbAway3.Location = new System.Drawing.Point(140, 120);
+            this.cbAway3.Name = "cbAway3";
+            this.cbAway3.RightToLeft = System.Windows.Forms.RightToLeft.No;
+            this.cbAway3.Size = new System.Drawing.Size(45, 21);
+            this.cbAway3.TabIndex = 7;
             // 
             // lGame4
             // 
@@ -270,23 +297,27 @@ namespace zennoLin.big
             this.lGame4.Name = "lGame4";
             this.lGame4.Text = "משחק 4";
             // 
-            // numHome4
+            // cbHome4
             // 
-            this.numHome4.Location = new System.Drawing.Point(80, 150);
-            this.numHome4.Maximum = new decimal(new int[] { 9, 0, 0, 0 });
-            this.numHome4.Name = "numHome4";
-            this.numHome4.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.numHome4.Size = new System.Drawing.Size(45, 20);
-            this.numHome4.TabIndex = 8;
+            this.cbHome4.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbHome4.Items.AddRange(new object[] {
+            "0", "1", "2", "3", "4", "5", "6", "7", "8", "9"});
+            this.cbHome4.Location = new System.Drawing.Point(80, 150);
+            this.cbHome4.Name = "cbHome4";
+            this.cbHome4.RightToLeft = System.Windows.Forms.RightToLeft.No;
+            this.cbHome4.Size = new System.Drawing.Size(45, 21);
+            this.cbHome4.TabIndex = 8;
             // 
-            // numAway4
+            // cbAway4
             // 
-            this.numAway4.Location = new System.Drawing.Point(140, 150);
-            this.numAway4.Maximum = new decimal(new int[] { 9, 0, 0, 0 });
-            this.numAway4.Name = "numAway4";
-            this.numAway4.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.numAway4.Size = new System.Drawing.Size(45, 20);
-            this.numAway4.TabIndex = 9;
+            this.cbAway4.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbAway4.Items.AddRange(new object[] {
+            "0", "1", "2", "3", "4", "5", "6", "7", "8", "9"});
+            this.cbAway4.Location = new System.Drawing.Point(140, 150);
+            this.cbAway4.Name = "cbAway4";
+            this.cbAway4.RightToLeft = System.Windows.Forms.RightToLeft.No;
+            this.cbAway4.Size = new System.Drawing.Size(45, 21);
+            this.cbAway4.TabIndex = 9;
             // 
             // lMachpil
             // 
@@ -295,17 +326,13 @@ namespace zennoLin.big
             this.lMachpil.Name = "lMachpil";
             this.lMachpil.Text = "מכפיל";
             // 
-            // numMachpil
+            // tMachpil
             // 
-            this.numMachpil.DecimalPlaces = 2;
-            this.numMachpil.Location = new System.Drawing.Point(80, 190);
-            this.numMachpil.Maximum = new decimal(new int[] { 1000000, 0, 0, 0 });
-            this.numMachpil.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            this.numMachpil.Name = "numMachpil";
-            this.numMachpil.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.numMachpil.Size = new System.Drawing.Size(105, 20);
-            this.numMachpil.TabIndex = 10;
-            this.numMachpil.Value = new decimal(new int[] { 1, 0, 0, 0 });
+            this.tMachpil.Location = new System.Drawing.Point(80, 190);
+            this.tMachpil.Name = "tMachpil";
+            this.tMachpil.RightToLeft = System.Windows.Forms.RightToLeft.No;
+            this.tMachpil.Size = new System.Drawing.Size(105, 20);
+            this.tMachpil.TabIndex = 10;
             // 
             // lSikoy
             // 
@@ -314,14 +341,13 @@ namespace zennoLin.big
             this.lSikoy.Name = "lSikoy";
             this.lSikoy.Text = "סיכוי %";
             // 
-            // numSikoy
+            // tSikoy
             // 
-            this.numSikoy.DecimalPlaces = 2;
-            this.numSikoy.Location = new System.Drawing.Point(80, 220);
-            this.numSikoy.Name = "numSikoy";
-            this.numSikoy.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.numSikoy.Size = new System.Drawing.Size(105, 20);
-            this.numSikoy.TabIndex = 11;
+            this.tSikoy.Location = new System.Drawing.Point(80, 220);
+            this.tSikoy.Name = "tSikoy";
+            this.tSikoy.RightToLeft = System.Windows.Forms.RightToLeft.No;
+            this.tSikoy.Size = new System.Drawing.Size(105, 20);
+            this.tSikoy.TabIndex = 11;
             // 
             // bAdd
             // 
@@ -365,21 +391,21 @@ namespace zennoLin.big
             this.Controls.Add(this.bSend);
             this.Controls.Add(this.bTzoga);
             this.Controls.Add(this.bAdd);
-            this.Controls.Add(this.numSikoy);
+            this.Controls.Add(this.tSikoy);
             this.Controls.Add(this.lSikoy);
-            this.Controls.Add(this.numMachpil);
+            this.Controls.Add(this.tMachpil);
             this.Controls.Add(this.lMachpil);
-            this.Controls.Add(this.numAway1);
-            this.Controls.Add(this.numHome1);
+            this.Controls.Add(this.cbAway1);
+            this.Controls.Add(this.cbHome1);
             this.Controls.Add(this.lGame1);
-            this.Controls.Add(this.numAway2);
-            this.Controls.Add(this.numHome2);
+            this.Controls.Add(this.cbAway2);
+            this.Controls.Add(this.cbHome2);
             this.Controls.Add(this.lGame2);
-            this.Controls.Add(this.numAway3);
-            this.Controls.Add(this.numHome3);
+            this.Controls.Add(this.cbAway3);
+            this.Controls.Add(this.cbHome3);
             this.Controls.Add(this.lGame3);
-            this.Controls.Add(this.numAway4);
-            this.Controls.Add(this.numHome4);
+            this.Controls.Add(this.cbAway4);
+            this.Controls.Add(this.cbHome4);
             this.Controls.Add(this.lGame4);
             this.Controls.Add(this.lAway);
             this.Controls.Add(this.lHome);
