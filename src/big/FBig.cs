@@ -13,7 +13,7 @@ namespace zennoLin.big
     {
         /// <summary>
         /// One ticket: result[match] is the [home, away] goals pair, machpil the multiplier, sikoy
-        /// the chance (0 to 1), hechzer the return (machpil * sikoy) and sign the operator's receipt.
+        /// the chance (0 to 1), hechzer the return (machpil * sikoy) and sign what the operator logged.
         /// </summary>
         public struct bTor
         {
