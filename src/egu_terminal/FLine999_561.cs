@@ -148,7 +148,7 @@ namespace zennoLin.egu_terminal
 							return;
 						}
 
-						if(dr.HasFlag(DialogResult.Retry))
+						if(dr == DialogResult.Retry)
 						{
 							j--;
 							cancelled = false;

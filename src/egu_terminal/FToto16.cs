@@ -110,7 +110,7 @@ namespace zennoLin.egu_terminal
                         {
                             return;
                         }
-                        if (dr.HasFlag(DialogResult.Retry))
+                        if (dr == DialogResult.Retry)
                         {
                             // Undoes the loop increment, so the same form number is sent again.
                             // tofesx is not advanced, so the same data is rebuilt.
