@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Ports;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Json;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using zennoLin;
+using zennoLin.egu_terminal;
+
+namespace WelveRen.Tests
+{
+    /// <summary>
+    /// The send windows' base (FEgu) against the stand-in terminal on a socat pseudo-terminal
+    /// pair. The licence gate parks the port every second, so each test hands FEgu an EguNew
+    /// whose gate thread it has stopped, with the port opened by the test.
+    /// </summary>
+    public class TerminalTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "welveren-egu-" + Guid.NewGuid().ToString("N"));
+        readonly Process socat, terminal;
+        readonly List<string> said = new List<string>();
+        readonly EguNew egu;
+
+        public TerminalTests()
+        {
+            Directory.CreateDirectory(dir);
+            string prog = Path.Combine(dir, "port"), term = Path.Combine(dir, "terminal");
+            socat = Process.Start("socat", "pty,raw,echo=0,link=" + prog + " pty,raw,echo=0,link=" + term);
+            Assert.True(Program.WaitFor(() => File.Exists(prog) && File.Exists(term), 5));
+            ProcessStartInfo p = new ProcessStartInfo("mono", "\"" + typeof(EguTerminal.Terminal).Assembly.Location + "\" " + term)
+            { UseShellExecute = false, RedirectStandardOutput = true };
+            terminal = Process.Start(p);
+            terminal.OutputDataReceived += (s, e) => { if (e.Data != null) lock (said) said.Add(e.Data); };
+            terminal.BeginOutputReadLine();
+            Assert.True(Program.WaitFor(() => heard("terminal stand-in on"), 15));
+
+            Form1 f1 = Program.Start();
+            egu = new EguNew(f1.egu0.job, f1.egu0.txtOut, f1.egu0.txtIn);
+            Thread gate = (Thread)typeof(EguNew).GetField("z", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(egu);
+            gate.Abort();
+            gate.Join();
+            egu.serialPort1 = new SerialPort(prog, 115200, Parity.None, 8, StopBits.One);
+            egu.serialPort1.Open();
+        }
+
+        public void Dispose()
+        {
+            egu.serialPort1.Close();
+            terminal.Kill();
+            socat.Kill();
+            socat.WaitForExit();
+            Directory.Delete(dir, true);
+        }
+
+        bool heard(string text)
+        {
+            lock (said) return said.Exists(l => l.Contains(text));
+        }
+
+        int count(string text)
+        {
+            lock (said) return said.FindAll(l => l.Contains(text)).Count;
+        }
+
+        [DataContract]
+        class Slip
+        {
+            [DataMember] public string family = "DRAW";
+            [DataMember] public string type = "TOTO_16_ADDON";
+            [DataMember] public Bet[] bet;
+            [DataMember] public zennoLin.egu_terminal.Attribute[] attribute = new zennoLin.egu_terminal.Attribute[2];
+        }
+
+        [DataContract]
+        class Bet
+        {
+            [DataMember] public string name;
+            [DataMember] public Outcome[] outcome = new Outcome[2];
+        }
+
+        /// <summary>Sends its range as the send windows do, one slip with i bets per slip number i.</summary>
+        class Sender : FEgu
+        {
+            internal List<bool> accepted = new List<bool>();
+
+            protected override void sendTfasim()
+            {
+                try
+                {
+                    for (int i = (int)tofes0.Value; i <= tofes1.Value; i++)
+                    {
+                        if (cancelled) break;
+                        lTofesNum.Text = "טופס מספר " + i;
+                        progressBar1.Value = (int)((i / (double)tofes1.Value) * 100);
+                        Slip slip = new Slip { bet = new Bet[i] };
+                        slip.attribute[0].name = "coupon";
+                        slip.attribute[0].type = "TEXT";
+                        slip.attribute[0].data = "733";
+                        slip.attribute[1].name = "gameIdx";
+                        slip.attribute[1].type = "NUMBER";
+                        slip.attribute[1].data = 4;
+                        for (int b = 0; b < i; b++)
+                        {
+                            slip.bet[b] = new Bet { name = "0" + (b + 1) };
+                            slip.bet[b].outcome[0].name = "1";
+                            slip.bet[b].outcome[1].name = "3";
+                        }
+                        MemoryStream stream1 = new MemoryStream();
+                        new DataContractJsonSerializer(typeof(Slip)).WriteObject(stream1, slip);
+                        byte[] loop = new byte[40000];
+                        setEgu(ref loop);
+                        setId(ref loop);
+                        setSize(ref loop, (uint)stream1.Length);
+                        setPayLoad(ref loop, stream1);
+                        egu.sendByteArray(loop, 16 + (int)stream1.Length);
+                        Thread.Sleep(10);
+                        accepted.Add(getResponse(i, i == tofes1.Value));
+                    }
+                }
+                finally
+                {
+                    sendFinished = true;
+                    endSessesion();
+                    Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void TheStartButtonSendsTheRangeAndTheTerminalAcceptsEachSlip()
+        {
+            Sender f = new Sender();
+            f.egu = egu;
+            f.tofes1.Maximum = 5;
+            f.tofes0.Value = 2;
+            f.tofes1.Value = 4;
+            f.Show();
+            ((Button)f.Controls["bStart"]).PerformClick();
+            Assert.True(Program.WaitFor(() => { Application.DoEvents(); return f.sendFinished && !f.Visible; }, 30));
+            Assert.Equal(new[] { true, true, true }, f.accepted.ToArray());
+            Assert.True(Program.WaitFor(() => heard("session ended, 3 slips accepted"), 5));
+            Assert.True(heard("slip accepted: DRAW TOTO_16_ADDON, 2 bets"));
+            Assert.True(heard("slip accepted: DRAW TOTO_16_ADDON, 4 bets"));
+            Assert.Equal("", f.errorMessage);
+        }
+
+        /// <summary>Builds a frame with the string payload, spoils it, sends it and reads the answer.</summary>
+        static bool send(FEgu f, string payLoad, Action<byte[]> spoil)
+        {
+            byte[] b = new byte[40000];
+            f.setEgu(ref b);
+            f.setId(ref b);
+            f.setSize(ref b, (uint)payLoad.Length);
+            f.setPayLoad(ref b, payLoad);
+            spoil(b);
+            f.egu.sendByteArray(b, 16 + payLoad.Length);
+            Thread.Sleep(10);
+            return f.getResponse(1, true);
+        }
+
+        [Fact]
+        public void BrokenFramesAreRefusedWithTheTerminalsReason()
+        {
+            FEgu f = new FEgu();
+            f.egu = egu;
+            string slip = "{\r\n\t\"family\" : \"SPORT\",\r\n\t\"type\" : \"WINNERLINE_A\",\r\n\t\"bet\" : [{\"name\" : \"01\"}]\r\n}";
+
+            Assert.False(send(f, slip, b => b[20] ^= 1));
+            Assert.Equal("שגיאת CRC בטופס", f.errorMessage);
+            Assert.False(send(f, slip, b => b[1] = (byte)'X'));
+            Assert.Equal("סימן מסגרת שגוי", f.errorMessage);
+            Assert.False(send(f, slip, b => b[8] += 1));
+            Assert.Equal("המסגרת קצרה מהאורך שבכותרת", f.errorMessage);
+            Assert.False(send(f, slip.Replace("\"family\" : \"SPORT\",", ""), b => { }));
+            Assert.Equal("טופס לא תקין: חסר family", f.errorMessage);
+            Assert.False(send(f, slip.Substring(1), b => { }));
+            Assert.StartsWith("טופס לא תקין: ", f.errorMessage);
+
+            Assert.True(send(f, slip, b => { }));
+            Assert.Equal("", f.errorMessage);
+            Assert.Equal(1, count("slip accepted: SPORT WINNERLINE_A, 1 bets"));
+        }
+    }
+}
