@@ -140,9 +140,10 @@ namespace WelveRen.Tests
             f.tofes1.Maximum = 5;
             f.tofes0.Value = 2;
             f.tofes1.Value = 4;
-            f.Show();
-            ((Button)f.Controls["bStart"]).PerformClick();
-            Assert.True(Program.WaitFor(() => { Application.DoEvents(); return f.sendFinished && !f.Visible; }, 30));
+            // Opened as the game windows open it; the sending loop closes it when done.
+            f.Shown += (s, e) => ((Button)f.Controls["bStart"]).PerformClick();
+            f.ShowDialog();
+            Assert.True(f.sendFinished);
             Assert.Equal(new[] { true, true, true }, f.accepted.ToArray());
             Assert.True(Program.WaitFor(() => heard("session ended, 3 slips accepted"), 5));
             Assert.True(heard("slip accepted: DRAW TOTO_16_ADDON, 2 bets"));
