@@ -32,5 +32,35 @@ namespace zennoLin.Properties {
                 return ((string)(this["WelveRen_Regs_reg"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/TemplateUpdate.svc")]
+        public string WelveRen_TemplateUpdate_TemplateService {
+            get {
+                return ((string)(this["WelveRen_TemplateUpdate_TemplateService"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/lantavio/SUpdate.asmx")]
+        public string WelveRen_lantavioUpdate_SUpdate {
+            get {
+                return ((string)(this["WelveRen_lantavioUpdate_SUpdate"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/totozila/SUpdate.asmx")]
+        public string WelveRen_sideClasses_totozilaUpdate_SUpdate {
+            get {
+                return ((string)(this["WelveRen_sideClasses_totozilaUpdate_SUpdate"]));
+            }
+        }
     }
 }

@@ -72,4 +72,37 @@ namespace zennoLin.TemplateUpdate
         {
         }
     }
+
+    /// <summary>
+    /// The Winner-program service's contract; getTyota561's result is the program (an
+    /// EyeData.DWinner) as the DataSet's XML.
+    /// </summary>
+    [GeneratedCode("System.ServiceModel", "4.0.0.0"), ServiceContract(ConfigurationName="TemplateUpdate.ITemplateService")]
+    public interface ITemplateService
+    {
+        [OperationContract(Action="http://tempuri.org/ITemplateService/getTyota561", ReplyAction="http://tempuri.org/ITemplateService/getTyota561Response")]
+        getTyota561Response getTyota561(getTyota561Request request);
+    }
+
+    [DebuggerStepThrough, GeneratedCode("System.ServiceModel", "4.0.0.0")]
+    public partial class TemplateServiceClient : ClientBase<ITemplateService>, ITemplateService
+    {
+        public TemplateServiceClient(System.ServiceModel.Channels.Binding binding, EndpointAddress remoteAddress) : base(binding, remoteAddress)
+        {
+        }
+
+        [EditorBrowsable(EditorBrowsableState.Advanced)]
+        getTyota561Response ITemplateService.getTyota561(getTyota561Request request)
+        {
+            return base.Channel.getTyota561(request);
+        }
+
+        public byte[] getTyota561()
+        {
+            getTyota561Request inValue = new getTyota561Request();
+            inValue.Body = new getTyota561RequestBody();
+            getTyota561Response retVal = ((ITemplateService)(this)).getTyota561(inValue);
+            return retVal.Body.getTyota561Result;
+        }
+    }
 }
