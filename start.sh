@@ -9,7 +9,7 @@ dotnet build -nologo -v q stubs/StandIn/StandIn.csproj
 mkdir -p run
 pids=""
 trap 'kill $pids 2>/dev/null' EXIT
-mono stubs/StandIn/bin/Debug/net48/StandIn.exe >run/standin.log 2>&1 &
+mono stubs/StandIn/bin/Debug/net48/StandIn.exe http://127.0.0.1:8731/ stubs/StandIn/data >run/standin.log 2>&1 &
 pids="$pids $!"
 if [ -z "$DISPLAY" ]; then
     Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &

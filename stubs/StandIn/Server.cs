@@ -3,7 +3,6 @@
 // The round-data calls (the Winner program, the round, the Toto 16 odds) are answered from the
 // files in data/ (beside the server, or the folder given as the second argument), read at each call.
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.IO;
