@@ -11,7 +11,7 @@ dotnet build -nologo -v q stubs/EguTerminal/EguTerminal.csproj
 mkdir -p run
 pids=""
 trap 'kill $pids 2>/dev/null' EXIT
-mono stubs/StandIn/bin/Debug/net48/StandIn.exe >run/standin.log 2>&1 &
+mono stubs/StandIn/bin/Debug/net48/StandIn.exe http://127.0.0.1:8731/ stubs/StandIn/data >run/standin.log 2>&1 &
 pids="$pids $!"
 rm -f /dev/ttyS7 run/egu-terminal
 socat pty,raw,echo=0,link=/dev/ttyS7 pty,raw,echo=0,link=run/egu-terminal &
