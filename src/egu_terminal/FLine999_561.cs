@@ -79,9 +79,9 @@ namespace zennoLin.egu_terminal
 			tofes0.Value = 1;
 			tofes0.Minimum = new decimal(1);
 			tofes0.Maximum = new decimal(cr.count);
-			tofes1.Value = new decimal(cr.count);
 			tofes1.Minimum = new decimal(1);
 			tofes1.Maximum = new decimal(cr.count);
+			tofes1.Value = new decimal(cr.count);
 			tofes0.Update();
 			tofes1.Update();
 		}

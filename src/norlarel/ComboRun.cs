@@ -1,4 +1,5 @@
 using System;
+using sideClasses;
 using System.Runtime.Serialization;
 using System.Collections;
 using System.IO;

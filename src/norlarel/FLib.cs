@@ -297,6 +297,7 @@ namespace zennoLin.norlarel
             sf.setMovtach(comboMovtach.SelectedIndex);
             fw.lib.expand(fw.cr, sf);
             sf.finalize();
+            fw.lib.Serialize();
                 
             Dispose(true);
         }

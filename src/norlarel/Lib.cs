@@ -1,4 +1,5 @@
 using System;
+using sideClasses;
 using System.Collections;
 using System.Windows.Forms;
 
@@ -622,6 +623,8 @@ namespace zennoLin.norlarel
 				shx.addTor(t);
 			}
 			
+			if (wLib[cr.combo.length] == null)
+				wLib[cr.combo.length] = new ArrayList();
 			wLib[cr.combo.length].Add(shx);
 			return;
 			

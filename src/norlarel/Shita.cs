@@ -1,4 +1,5 @@
 using System;
+using sideClasses;
 using System.Collections;
 namespace zennoLin.norlarel
 {

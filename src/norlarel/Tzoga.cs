@@ -1,4 +1,5 @@
 using System;
+using sideClasses;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;

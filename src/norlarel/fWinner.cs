@@ -1,4 +1,5 @@
 using System;
+using sideClasses;
 
 namespace zennoLin.norlarel
 {
@@ -41,6 +42,7 @@ namespace zennoLin.norlarel
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
 		private System.Windows.Forms.ToolStripButton toolStripBTzoga;
 		private System.Windows.Forms.ToolStripButton toolStripBCheck;
+		private System.Windows.Forms.ToolStripButton toolStripBLib;
 	
 		internal System.Windows.Forms.StatusStrip statusStrip1;
 		private System.Windows.Forms.DataGridView[] dGrids=new System.Windows.Forms.DataGridView[8];
@@ -254,7 +256,7 @@ namespace zennoLin.norlarel
 							cell.Style.ForeColor=System.Drawing.Color.White;
 						}
 						if(col.Name=="odds1" || col.Name=="oddsX" || col.Name=="odds2"){
-							((System.Windows.Forms.DataGridViewButtonCell)cell).FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+							((System.Windows.Forms.DataGridViewButtonCell)cell).FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 							cell.Style.ForeColor=System.Drawing.SystemColors.ButtonShadow;
 							cell.Style.SelectionForeColor=System.Drawing.SystemColors.ButtonShadow;
 							cell.Style.BackColor=System.Drawing.Color.White;
@@ -520,6 +522,7 @@ namespace zennoLin.norlarel
 			this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
 			this.toolStripBTzoga = new System.Windows.Forms.ToolStripButton();
 			this.toolStripBCheck = new System.Windows.Forms.ToolStripButton();
+			this.toolStripBLib = new System.Windows.Forms.ToolStripButton();
 			this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
 			this.toolStripDropPrint = new System.Windows.Forms.ToolStripDropDownButton();
 			this.toolStripBPitkit = new System.Windows.Forms.ToolStripButton();
@@ -721,6 +724,7 @@ namespace zennoLin.norlarel
 				this.toolStripSeparator3,
 				this.toolStripBTzoga,
 				this.toolStripBCheck,
+				this.toolStripBLib,
 				this.toolStripSeparator2,
 				this.toolStripDropPrint,
 				this.toolStripSeparator4,
@@ -909,6 +913,13 @@ namespace zennoLin.norlarel
 			this.toolStripBCheck.Size = new System.Drawing.Size(89, 24);
 			this.toolStripBCheck.Text = "בדיקת זכיות";
 			this.toolStripBCheck.Click += new System.EventHandler(this.bCheck_Click);
+			// 
+			// toolStripBLib
+			// 
+			this.toolStripBLib.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.toolStripBLib.Name = "toolStripBLib";
+			this.toolStripBLib.Text = "שמור לספריה";
+			this.toolStripBLib.Click += new System.EventHandler(this.bLib_Click);
 			// 
 			// toolStripSeparator2
 			// 
@@ -1505,6 +1516,7 @@ namespace zennoLin.norlarel
 			this.dataGridView1.Size = new System.Drawing.Size(792, 507);
 			this.dataGridView1.TabIndex = 44;
 			this.dataGridView1.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellContentClick);
+			this.dataGridView1.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dataGridView1_CellFormatting);
 			// 
 			// dWinner1
 			// 
@@ -1873,6 +1885,15 @@ namespace zennoLin.norlarel
 			fcr.Show();
 		} 
 
+		private void bLib_Click(object sender, System.EventArgs e)
+		{
+			if(cr==null){
+				System.Windows.Forms.MessageBox.Show("תחילה בנה שיטה");
+				return;
+			}
+			new FLib(this).Show();
+		}
+
 		private EyeData.DWinner.winnerRow wr0=null;
 		private void showShita() { 
 			for(int i=0;i<order.Length;i++){
@@ -1891,7 +1912,7 @@ namespace zennoLin.norlarel
 						}
 					}
 					if((name=="odds2" && wr.checkA) || (name=="odds1" && wr.checkH) || (name=="oddsX" && wr.checkT)  ){
-						((System.Windows.Forms.DataGridViewButtonCell)c).FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+						((System.Windows.Forms.DataGridViewButtonCell)c).FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 						c.Style.BackColor=System.Drawing.Color.DarkSlateBlue;
 						c.Style.ForeColor=System.Drawing.Color.White;
 					}
@@ -2117,7 +2138,7 @@ namespace zennoLin.norlarel
 				swinner.bShita.Insert(0,null);
 			}
 			if(znif>0){
-				swinner.split[0,0]=swinner.split[1,0]=swinner.split[2,0]=0;
+				swinner.split[1,0]=swinner.split[2,0]=swinner.split[3,0]=0;
 				for(int i=0;i<order.Length;i++){  
 					EyeData.DWinner.winnerRow wr=(EyeData.DWinner.winnerRow)dWinner1.winner.Rows[order[i]];
 					fixYetzia(wr);
@@ -2152,7 +2173,7 @@ namespace zennoLin.norlarel
 								c.Style.SelectionBackColor=c.Style.BackColor;
 							}
 							if(c.OwningColumn.Name=="odds1" || c.OwningColumn.Name=="oddsX" ||c.OwningColumn.Name=="odds2")  {
-								((System.Windows.Forms.DataGridViewButtonCell)c).FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+								((System.Windows.Forms.DataGridViewButtonCell)c).FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 								c.Style.BackColor=System.Drawing.SystemColors.Control;
 								c.Style.SelectionBackColor=System.Drawing.SystemColors.Control;
 								c.Style.ForeColor= System.Drawing.SystemColors.ButtonShadow;
@@ -2177,7 +2198,7 @@ namespace zennoLin.norlarel
 						c.Style.SelectionBackColor=c.Style.BackColor;
 					}
 					if(c.OwningColumn.Name=="odds1" || c.OwningColumn.Name=="oddsX" ||c.OwningColumn.Name=="odds2")  {
-						((System.Windows.Forms.DataGridViewButtonCell)c).FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+						((System.Windows.Forms.DataGridViewButtonCell)c).FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 						c.Style.BackColor=System.Drawing.SystemColors.Control;
 						c.Style.SelectionBackColor=System.Drawing.SystemColors.Control;
 						c.Style.ForeColor= System.Drawing.SystemColors.ButtonShadow;
@@ -2417,7 +2438,7 @@ namespace zennoLin.norlarel
 				if(wr.מכפיל_בית=="1.00")return;
 				wr.checkH=!wr.checkH;
 				if(wr.checkH){
-					((System.Windows.Forms.DataGridViewButtonCell)cell).FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+					((System.Windows.Forms.DataGridViewButtonCell)cell).FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 					cell.Style.BackColor=System.Drawing.Color.DarkSlateBlue;
 					cell.Style.ForeColor=System.Drawing.Color.White;
 				}else{
@@ -2431,7 +2452,7 @@ namespace zennoLin.norlarel
 				if(wr.מכפיל_תיקו=="1.00")return;
 				wr.checkT=!wr.checkT;
 				if(wr.checkT){
-					((System.Windows.Forms.DataGridViewButtonCell)cell).FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+					((System.Windows.Forms.DataGridViewButtonCell)cell).FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 					cell.Style.BackColor=System.Drawing.Color.DarkSlateBlue;
 					cell.Style.ForeColor=System.Drawing.Color.White;
 				}else{
@@ -2445,7 +2466,7 @@ namespace zennoLin.norlarel
 				if(wr.מכפיל_חוץ=="1.00")return;
 				wr.checkA=!wr.checkA;
 				if(wr.checkA){
-					((System.Windows.Forms.DataGridViewButtonCell)cell).FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+					((System.Windows.Forms.DataGridViewButtonCell)cell).FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 					cell.Style.BackColor=System.Drawing.Color.DarkSlateBlue;
 					cell.Style.ForeColor=System.Drawing.Color.White;
 					hiLightRow(wr,true);
@@ -2734,6 +2755,15 @@ namespace zennoLin.norlarel
 						}
 					}
 				}
+			}
+		}
+
+		// The computed columns (return, chances, statistics, order) show their cell's NullValue;
+		// Mono shows a cell without a value as empty text unless it is formatted here.
+		private void dataGridView1_CellFormatting(object sender, System.Windows.Forms.DataGridViewCellFormattingEventArgs e) {
+			if(e.Value==null && e.CellStyle.NullValue!=null){
+				e.Value=e.CellStyle.NullValue;
+				e.FormattingApplied=true;
 			}
 		}
 

@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using sideClasses;
 namespace zennoLin.norlarel {
     using System;
     using System.IO;
@@ -135,7 +136,7 @@ namespace zennoLin.norlarel {
                 this.perok = perok;
             }
             else {
-                perok = 0;
+                this.perok = perok = 0;
             }
 
             if (count == 9 && (perok == 0 || perok == 4 || perok == 3)) {
