@@ -173,10 +173,11 @@ namespace zennoLin.egu_terminal
 			}
 			finally
 			{
+				// The window is closed, not disposed: disposing it from this thread would leave the
+				// dialog's loop waiting.
 				sendFinished = true;
 				endSessesion();
 				Close();
-				base.Dispose();
 			}
 			
 		}

@@ -213,11 +213,13 @@ namespace zennoLin.norlarel
 		
 		internal void fillList(int b)
 		{
-			// bayt[b, 0] holds the match count of group b. An empty group is skipped by moving
-			// bNum on. After group 3 the run starts, so a window whose groups are all empty goes
+			// bayt[b, 0] holds the match count of group b. An empty group gets no system (null,
+			// so each group's system stays at its group's place) and is skipped by moving bNum
+			// on. After group 3 the run starts, so a window whose groups are all empty goes
 			// straight to runShita.
 			if (fw.swinner.bayt[b, 0] == 0)
 			{
+				fw.swinner.bShita.Add(null);
 				if (b < 3)
 				{
 					bNum++;
