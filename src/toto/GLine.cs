@@ -239,9 +239,9 @@ namespace zennoLin.toto
         private System.Windows.Forms.ToolTip toolTip1;
         internal System.Windows.Forms.Label lteam;
         internal GameCtrl gameCtrl1;
-        private sideClasses.xButt l1;
-        private sideClasses.xButt lx;
-        private sideClasses.xButt l2;
+        private xButt l1;
+        private xButt lx;
+        private xButt l2;
 
         /// <summary>
         /// Required method for Designer support - do not modify
@@ -252,9 +252,9 @@ namespace zennoLin.toto
             this.components = new System.ComponentModel.Container();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.lteam = new System.Windows.Forms.Label();
-            this.l1 = new sideClasses.xButt();
-            this.lx = new sideClasses.xButt();
-            this.l2 = new sideClasses.xButt();
+            this.l1 = new xButt();
+            this.lx = new xButt();
+            this.l2 = new xButt();
             this.gameCtrl1 = new zennoLin.toto.GameCtrl();
             this.SuspendLayout();
             // 

@@ -674,6 +674,7 @@ namespace zennoLin.toto
 			Tor w;
 			while((w=bm.nextTor())!=null)
 				store.push(w);
+			store.cutToSize();
 			displayRun();
 		}
 		internal void rumOddsNefila(zennoLin.toto.nodes.FOddsNefila mz)
@@ -692,6 +693,7 @@ namespace zennoLin.toto
 			on.setWheal(wheal);
 			while((wheal=on.nextTor())!=null)
 				store.push(wheal);
+			store.cutToSize();
 			displayRun();
 		}
 		internal void displayRun()

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
+using sideClasses;
 
 namespace zennoLin.toto
 {
@@ -340,7 +341,7 @@ namespace zennoLin.toto
         }
         /// <summary>
         /// Same as the overload, but reads the fields set by `setFt`. Online odds are fetched for
-        /// codes 60 and 85 instead.
+        /// codes 60 and 96, as there.
         /// </summary>
         public void fillOdds()
         {
@@ -350,7 +351,7 @@ namespace zennoLin.toto
             line = new PiLine[length];
             int[] kofl;
             int[] inetOdds = null;
-            if ((gameCode == 60 || gameCode == 85))
+            if ((gameCode == 60 || gameCode == 96))
             {
                 try
                 {
@@ -387,7 +388,7 @@ namespace zennoLin.toto
                             code0 = ((totozilaUpdate.DMachzor.toto15Row)(tyota.toto15.Rows[j])).code0;
                             code1 = ((totozilaUpdate.DMachzor.toto15Row)(tyota.toto15.Rows[j])).code1;
                         }
-                        if (gameCode == 85 || gameCode == 60)
+                        if (gameCode == 96 || gameCode == 60)
                         {
                             code0 = ((totozilaUpdate.DMachzor.toto166Row)(tyota.toto166.Rows[j])).code0;
                             code1 = ((totozilaUpdate.DMachzor.toto166Row)(tyota.toto166.Rows[j])).code1;
@@ -406,7 +407,7 @@ namespace zennoLin.toto
                             kofl = OddsCalc.kofl2histabrot(check);
                             line[j].setOdds(kofl[0], kofl[1], kofl[2]);
                         }
-                        else if (gameCode == 60 || gameCode == 85) line[j].setOdds(inetOdds[(j * 3) + 0], inetOdds[(j * 3) + 1], inetOdds[(j * 3) + 2]);
+                        else if (gameCode == 60 || gameCode == 96) line[j].setOdds(inetOdds[(j * 3) + 0], inetOdds[(j * 3) + 1], inetOdds[(j * 3) + 2]);
                     }
                 }
                 catch { }

@@ -80,7 +80,7 @@ namespace zennoLin.toto.nodes
       s0[lines] = s;
     }
 
-    protected double[] s0 = new double[16];
+    protected double[] s0 = new double[17];
 
     public OddsNode() { }
 

@@ -25,7 +25,6 @@ namespace zennoLin.toto.nodes
 			ImageIndex=2;
 			SelectedImageIndex=2;
 			this.st=st;
-			load(stream,formatter);
 			setText();
 			
 		}
