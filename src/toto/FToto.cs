@@ -336,6 +336,7 @@ namespace zennoLin.toto
         private void menuOpen_Click(object sender, EventArgs e)
         {
             OpenFileDialog d = new OpenFileDialog();
+            d.InitialDirectory = Environment.CurrentDirectory;
             d.Filter = "טוטו (*.tto)|*.tto";
             if (d.ShowDialog() == DialogResult.OK)
             {
@@ -346,6 +347,7 @@ namespace zennoLin.toto
         private void menuSave_Click(object sender, EventArgs e)
         {
             SaveFileDialog d = new SaveFileDialog();
+            d.InitialDirectory = Environment.CurrentDirectory;
             d.Filter = "טוטו (*.tto)|*.tto";
             if (d.ShowDialog() == DialogResult.OK)
             {
@@ -354,11 +356,13 @@ namespace zennoLin.toto
         }
 
         /// <summary>
-        /// Columns from text files, one column a line, one digit (a pick mask) a match.
+        /// Columns from text files, one column a line, one digit (a pick mask) a match. The file
+        /// windows start in the working folder, where the program keeps its files.
         /// </summary>
         private void menuImport_Click(object sender, EventArgs e)
         {
             OpenFileDialog d = new OpenFileDialog();
+            d.InitialDirectory = Environment.CurrentDirectory;
             d.Multiselect = true;
             d.Filter = "טורים (*.txt)|*.txt|הכל|*.*";
             if (d.ShowDialog() == DialogResult.OK)

@@ -66,9 +66,9 @@ namespace zennoLin.toto
             orderView();
             this.gameCtrl1.k = fix;
             pinned = fix;
-            l1.k = fix;
-            l2.k = fix;
-            lx.k = fix;
+            l1.k = fix && l1.sidori > 0;
+            l2.k = fix && l2.sidori > 0;
+            lx.k = fix && lx.sidori > 0;
         }
 
         /// <summary>
