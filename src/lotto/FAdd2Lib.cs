@@ -303,6 +303,8 @@ namespace zennoLin.lotto
 			this.textShita.Size = new System.Drawing.Size(460, 256);
 			this.textShita.TabIndex = 3;
 			this.textShita.Text = resources.GetString("textShita.Text");
+			this.textShita.DragDrop += new System.Windows.Forms.DragEventHandler(this.textShita_DragDrop);
+			this.textShita.DragEnter += new System.Windows.Forms.DragEventHandler(this.textShita_DragEnter);
 			// 
 			// openFileDialog1
 			// 

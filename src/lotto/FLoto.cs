@@ -1701,17 +1701,17 @@ namespace zennoLin.lotto
             }
             else weefs = null;
             this.buildListBox1();
-            string[] st = f1.laJola.listRange(maxSidori - getK(), ((ButtonTf)sender).tofes, 7, -1);
+            string[] st = f1.laJola.listRange(maxSidori - getK() - getTnLength(), ((ButtonTf)sender).tofes, 7, -1);
             listBox2.Items.Clear();
             listBox2.Items.AddRange(st);
 
             listWeefs.Items.Clear();
             if (weefs != null)
             {
-                st = weefs.listRange(maxSidori - getK(), ((ButtonTf)sender).tofes, 7);
+                st = weefs.listRange(maxSidori - getK() - getTnLength(), ((ButtonTf)sender).tofes, 7);
                 listWeefs.Items.AddRange(st);
             }
-            st = myLib.getList(((ButtonTf)sender).tofes, maxSidori - getK());
+            st = myLib.getList(((ButtonTf)sender).tofes, maxSidori - getK() - getTnLength());
             listPrivate.Items.Clear();
             listPrivate.Items.AddRange(st);
 
@@ -2689,6 +2689,7 @@ namespace zennoLin.lotto
                             st = st.Substring(0, st.IndexOf('#'));
                             
                         }
+                        torim[k, j] = Convert.ToByte(st);
                     }
                 }
                 if (gHazak)
