@@ -83,10 +83,11 @@ namespace zennoLin.egu_terminal
             catch (Exception e) { MessageBox.Show(e.Message); }
             finally
             {
+                // The window is closed, not disposed: disposing it from this thread would leave the
+                // dialog's loop waiting.
                 sendFinished = true;
                 endSessesion();
                 Close();
-                this.Dispose();
             }
         }
 

@@ -95,6 +95,7 @@ namespace zennoLin.lotto
             this.numericHorizontal.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.numericHorizontal.Minimum = new decimal(new int[] { 1000, 0, 0, -2147483648 });
             this.numericHorizontal.Name = "numericHorizontal";
+            this.numericHorizontal.RightToLeft = System.Windows.Forms.RightToLeft.No;
             this.numericHorizontal.Size = new System.Drawing.Size(80, 20);
             this.numericHorizontal.TabIndex = 0;
             // 
@@ -104,6 +105,7 @@ namespace zennoLin.lotto
             this.numericVertical.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.numericVertical.Minimum = new decimal(new int[] { 1000, 0, 0, -2147483648 });
             this.numericVertical.Name = "numericVertical";
+            this.numericVertical.RightToLeft = System.Windows.Forms.RightToLeft.No;
             this.numericVertical.Size = new System.Drawing.Size(80, 20);
             this.numericVertical.TabIndex = 1;
             // 
@@ -113,6 +115,7 @@ namespace zennoLin.lotto
             this.numericKivotz.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.numericKivotz.Minimum = new decimal(new int[] { 1000, 0, 0, -2147483648 });
             this.numericKivotz.Name = "numericKivotz";
+            this.numericKivotz.RightToLeft = System.Windows.Forms.RightToLeft.No;
             this.numericKivotz.Size = new System.Drawing.Size(80, 20);
             this.numericKivotz.TabIndex = 2;
             // 

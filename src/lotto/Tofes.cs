@@ -33,10 +33,12 @@ namespace zennoLin.lotto
             else
             {
                 byte[] free = fl.getFreeArray();
+                LShita chosen = fl.shita;
+                int tofes = chosen.tofes;
                 byte[,] sys = system(fl, free.Length);
                 List<byte[]> picks = housePicks(fl);
-                count = (sys != null ? sys.GetLength(0) : over.meal(free.Length, fl.shita.tofes)) * picks.Count;
-                lines = expand(free, fl.getKArray(), sys, fl.shita.tofes, picks);
+                count = (sys != null ? sys.GetLength(0) : over.meal(free.Length, tofes)) * picks.Count;
+                lines = expand(free, fl.getKArray(), sys, tofes, picks);
             }
             step();
         }
