@@ -1806,7 +1806,6 @@ namespace zennoLin.lotto
             string cst = getCost();
             lCost0.Text = cst+" שח";
             lTorim.Text = "" + getTorNum();
-            lYachas0.Text=getYachasSt();
             #region
             shita.source="private";
 			shita.n=maxSidori-getK()-getTnLength();
@@ -1815,6 +1814,7 @@ namespace zennoLin.lotto
 			shita.movtach=arr[0];
 			shita.tnay=arr[1];
 			#endregion
+            lYachas0.Text=getYachasSt();
 		}
 
         private void listWeefs_SelectedIndexChanged(object sender, System.EventArgs e)

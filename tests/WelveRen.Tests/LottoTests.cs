@@ -131,6 +131,11 @@ namespace WelveRen.Tests
             strong(fl, 1, 3);
             Assert.Equal(new[] { 1, 3, 1 }, new[] { fl.getHazak(0), fl.getHazak(1), fl.getHazak(2) });
 
+            // Another slip size lists systems over the 6 free numbers, as the marking does.
+            slipSize(fl, 5);
+            Assert.NotEmpty(list(fl, "listWeefs").Items);
+            Assert.All(list(fl, "listWeefs").Items.Cast<string>().Concat(list(fl, "listBox2").Items.Cast<string>()), st => Assert.StartsWith("6 ", st));
+
             get<ComboBox>(fl, "comboBox1").SelectedIndex = 5;
             Assert.Equal("6", fl.lMark0.Text);
             Assert.Equal(6, fl.lb.Count(b => b != null && b.sidori > 0));
@@ -561,6 +566,7 @@ namespace WelveRen.Tests
             Assert.Single(p.Items);
             p.SelectedIndex = 0;
             Assert.Equal("4", get<Label>(fl, "lTorim").Text);
+            Assert.Equal("1:" + (28 / 4.0).ToString("f2"), get<Label>(fl, "lYachas0").Text);
             Assert.Equal(new[] { "11,12,13,14,15,16", "11,12,13,14,17,18", "11,12,15,16,17,18", "13,14,15,16,17,18" }, lines(fl).Select(text));
 
             ListBox l = get<ListBox>(a, "listBox1");
