@@ -1701,17 +1701,17 @@ namespace zennoLin.lotto
             }
             else weefs = null;
             this.buildListBox1();
-            string[] st = f1.laJola.listRange(maxSidori - getK(), ((ButtonTf)sender).tofes, 7, -1);
+            string[] st = f1.laJola.listRange(maxSidori - getK() - getTnLength(), ((ButtonTf)sender).tofes, 7, -1);
             listBox2.Items.Clear();
             listBox2.Items.AddRange(st);
 
             listWeefs.Items.Clear();
             if (weefs != null)
             {
-                st = weefs.listRange(maxSidori - getK(), ((ButtonTf)sender).tofes, 7);
+                st = weefs.listRange(maxSidori - getK() - getTnLength(), ((ButtonTf)sender).tofes, 7);
                 listWeefs.Items.AddRange(st);
             }
-            st = myLib.getList(((ButtonTf)sender).tofes, maxSidori - getK());
+            st = myLib.getList(((ButtonTf)sender).tofes, maxSidori - getK() - getTnLength());
             listPrivate.Items.Clear();
             listPrivate.Items.AddRange(st);
 
@@ -1806,7 +1806,6 @@ namespace zennoLin.lotto
             string cst = getCost();
             lCost0.Text = cst+" שח";
             lTorim.Text = "" + getTorNum();
-            lYachas0.Text=getYachasSt();
             #region
             shita.source="private";
 			shita.n=maxSidori-getK()-getTnLength();
@@ -1815,6 +1814,7 @@ namespace zennoLin.lotto
 			shita.movtach=arr[0];
 			shita.tnay=arr[1];
 			#endregion
+            lYachas0.Text=getYachasSt();
 		}
 
         private void listWeefs_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -2689,6 +2689,7 @@ namespace zennoLin.lotto
                             st = st.Substring(0, st.IndexOf('#'));
                             
                         }
+                        torim[k, j] = Convert.ToByte(st);
                     }
                 }
                 if (gHazak)
