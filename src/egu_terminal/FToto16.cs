@@ -131,11 +131,11 @@ namespace zennoLin.egu_terminal
             finally
             {
                 // Runs after normal completion, Abort or an exception alike. The session is always
-                // ended and the window closed.
+                // ended and the window closed, not disposed: disposing it from this thread would
+                // leave the dialog's loop waiting.
                 sendFinished = true;
                 endSessesion();
                 Close();
-                this.Dispose();
             }
         }
 

@@ -68,6 +68,55 @@ namespace sideClasses
             return l.ToArray();
         }
 
+        /// <summary>
+        /// Toto systems on a house of n lines, each line played as its first pick (the favourite)
+        /// or as its other picks: a column holds k favourites. For each condition p (exactly p of
+        /// the n favourites come up), from n down, a column meeting them in t misses k + p - 2t
+        /// lines; of the ways (k, t) to miss at most nefila, the one of fewest columns. Systems over
+        /// more than maxSets p-subsets, or past maxListSets for the list, are left out.
+        /// </summary>
+        public string[] listNefila(int n, int nefila)
+        {
+            List<string> l = new List<string>();
+            long sets = 0;
+            for (int p = n; p > 0; p--)
+            {
+                byte[,] best = null;
+                int bk = 0, bt = 0;
+                for (int k = p + nefila; k >= p - nefila; k -= 2)
+                {
+                    int t = (k + p - nefila) / 2;
+                    long m = over.meal(n, p);
+                    if (k < 1 || k > n || t < 1 || sets + m > maxListSets) continue;
+                    byte[,] s = build(n, k, p, t);
+                    if (s == null) continue;
+                    sets += m;
+                    if (best == null || s.GetLength(0) < best.GetLength(0))
+                    {
+                        best = s;
+                        bk = k;
+                        bt = t;
+                    }
+                }
+                if (best != null)
+                {
+                    l.Add("תנאי " + p + " מועדפים מתוך " + n + ",  מובטח " + nefila + " נפילות,  ב" + best.GetLength(0) + " טורים  (" + bk + "/" + bt + ")");
+                }
+            }
+            return l.ToArray();
+        }
+
+        /// <summary>
+        /// The columns of a listNefila system on count lines: rows of the 1-based lines that take
+        /// their favourite. Null for a text listNefila did not make.
+        /// </summary>
+        public byte[,] getShita(int count, string shita)
+        {
+            int a = shita.LastIndexOf('('), b = shita.IndexOf('/', a + 1);
+            if (a < 0 || b < 0) return null;
+            return build(count, numAfter(shita, a, 1), getXyz(shita)[1], numAfter(shita, b, 1));
+        }
+
         internal static void add(List<string> l, ref long sets, int n, int k, int p, int t, string kind)
         {
             long m = over.meal(n, p);

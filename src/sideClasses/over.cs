@@ -34,5 +34,20 @@ namespace sideClasses
             }
             return r;
         }
+
+        /// <summary>
+        /// The plain columns of a house of d doubles and t triples that miss exactly m of its
+        /// first picks: m lines off their first pick, a triple in two ways, a double in one.
+        /// For example var_num(2,1,1) is 4: the triple's two others, or either double's other.
+        /// </summary>
+        public static int var_num(int d, int t, int m)
+        {
+            long r = 0;
+            for (int j = 0; j <= m && j <= t; j++)
+            {
+                r += meal(t, j) * power(2, j) * meal(d, m - j);
+            }
+            return (int)r;
+        }
     }
 }

@@ -308,13 +308,9 @@ namespace zennoLin.toto
             send();
         }
 
-        /// <summary>
-        /// The send window closes and disposes itself from its sending thread, which Mono's modal
-        /// loop does not survive, so it is shown modeless.
-        /// </summary>
         internal void send()
         {
-            new egu_terminal.FToto16(f1.egu0, new Tofes(this), name).Show();
+            new egu_terminal.FToto16(f1.egu0, new Tofes(this), name).ShowDialog();
         }
 
         internal void save(string file)
