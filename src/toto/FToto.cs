@@ -107,11 +107,6 @@ namespace zennoLin.toto
         internal Button bCheck;
         internal Button bSend;
 
-        public FToto()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// The window for gameCode, named name (the menu entry's text) in the send window.
         /// </summary>

@@ -355,19 +355,22 @@ namespace WelveRen.Tests
             // The 1X column, too small for a system slip, goes as two single columns.
             Assert.Equal(new[] { "1,2,4", "2,2,4", "4,1,1" }, columns().Select(t => t.b[0] + "," + t.b[1] + "," + t.b[2]).OrderBy(x => x));
 
-            // Favourite against the rest: X, 2 and 2 (the first picks) where a row says so, the others elsewhere.
+            // Favourite against the rest: 1, X and 2 (the first picks) where a row says so, the others elsewhere.
             ft.masterTable1.line[0].dBase();
-            ft.listLaJola.SelectedIndex = ft.listLaJola.Items.Count - 2;
+            ft.listLaJola.SelectedIndex = ft.listLaJola.Items.Count - 1;
             byte[,] rows = ft.f1.laJola.getShita(3, (string)ft.listLaJola.SelectedItem);
             ft.bRunShita.PerformClick();
-            List<Tor> got = columns();
-            Assert.Equal(rows.GetLength(0), got.Count);
-            for (int r = 0; r < got.Count; r++)
+            // (A column left with a double goes as two single columns.)
+            List<byte[]> want = new List<byte[]>();
+            for (int r = 0; r < rows.GetLength(0); r++)
             {
-                byte[] want = { 6, 2, 4 };
-                for (int j = 0; j < rows.GetLength(1); j++) want[rows[r, j] - 1] = new byte[] { 1, 2, 4 }[rows[r, j] - 1];
-                Assert.Contains(got, t => t.b.Take(3).SequenceEqual(want));
+                byte[] w = { 6, 1, 1 };
+                for (int j = 0; j < rows.GetLength(1); j++) w[rows[r, j] - 1] = new byte[] { 1, 2, 4 }[rows[r, j] - 1];
+                want.Add(w);
             }
+            Assert.Equal(2, rows.GetLength(1));
+            Assert.Equal(want.Sum(w => w.Aggregate(1, (x, b) => x * FToto.lSum[b])), columns().Sum(t => t.sum));
+            Assert.All(columns(), t => Assert.Contains(want, w => Enumerable.Range(0, 3).All(i => (t.b[i] & ~w[i]) == 0)));
             ft.Close();
         }
 
