@@ -1967,9 +1967,7 @@ namespace zennoLin.chance
 				Tor t=new Tor(f,true);
 				splitInsert(t);
 			}
-			// The multiplier here is SelectedIndex+1. That equals the draw count only for the
-			// first four combo entries.
-			lCost.Text="מחיר "+(sum*getCost()*(comboHagralot.SelectedIndex+1))+" שח";
+			lCost.Text="מחיר "+(sum*getCost()*pHagralot[comboHagralot.SelectedIndex])+" שח";
 			lTorim.Text="טורים "+torim.Count;
 			if(torim.Count>0)
 				lYachas.Text="יחס 1:"+(CardLine.getCombination()/torim.Count);
@@ -2047,7 +2045,7 @@ namespace zennoLin.chance
 					nUpDownA[8+i].Value=1;
 				}
 				eirbol(torim0,0,1);
-				lCost.Text="מחיר "+(torim.Count*getCost()*(comboHagralot.SelectedIndex+1))+" שח";
+				lCost.Text="מחיר "+(torim.Count*getCost()*pHagralot[comboHagralot.SelectedIndex])+" שח";
 				lTorim.Text="טורים "+torim.Count;
 				if(torim.Count>0)
 					lYachas.Text="יחס 1:"+((double)(CardLine.getCombination()*1d/torim.Count)).ToString("f2");
@@ -2182,7 +2180,7 @@ namespace zennoLin.chance
 				}
 			}
 			double cost=getCost();
-			lCost.Text="מחיר "+(sum*cost*(comboHagralot.SelectedIndex+1))+" שח";
+			lCost.Text="מחיר "+(sum*cost*pHagralot[comboHagralot.SelectedIndex])+" שח";
 			lTorim.Text="טורים "+torim.Count;
 			if(torim.Count>0)
 				lYachas.Text="יחס 1:"+(CardLine.getCombination()/sum);
@@ -2229,12 +2227,12 @@ namespace zennoLin.chance
 				s=s.Substring(0,s.IndexOf('"'));
 				if(s.IndexOf(' ')>0)
 					s=s.Substring(0,s.IndexOf(' '));
-				s.ToUpper();
+				s=s.ToUpper();
 				Tor tor=new Tor(s,true);
 				splitInsert(tor);
 			}
 			double cost=getCost();
-			lCost.Text="מחיר "+(sum*cost*(comboHagralot.SelectedIndex+1))+" שח";
+			lCost.Text="מחיר "+(sum*cost*pHagralot[comboHagralot.SelectedIndex])+" שח";
 			lTorim.Text="טורים "+torim.Count;
 			if(torim.Count>0)
 				lYachas.Text="יחס 1:"+(CardLine.getCombination()/sum);
@@ -2277,7 +2275,7 @@ namespace zennoLin.chance
 				}
 			}
 			double cost=getCost();
-			lCost.Text="מחיר "+(sum*cost*(comboHagralot.SelectedIndex+1))+" שח";
+			lCost.Text="מחיר "+(sum*cost*pHagralot[comboHagralot.SelectedIndex])+" שח";
 			lTorim.Text="טורים "+torim.Count;
 			if(torim.Count>0)
 				lYachas.Text="יחס 1:"+(CardLine.getCombination()/sum);
