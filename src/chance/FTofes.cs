@@ -22,11 +22,13 @@ namespace zennoLin.chance
 		public FTofes(ArrayList torim)
 		{
 			InitializeComponent();
+			listView1.BeginUpdate();
 			for(int i=0;i<torim.Count;i++)
 			{
 				Tor t=(Tor)torim[i];
 				listView1.Items.Add(new ListViewItem(new string[]{""+(i+1),cards(t.b[0]),cards(t.b[1]),cards(t.b[2]),cards(t.b[3])}));
 			}
+			listView1.EndUpdate();
 			this.Text="טורים: "+torim.Count;
 		}
 
