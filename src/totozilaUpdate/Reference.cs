@@ -1,4 +1,4 @@
-namespace zennoLin.sideClasses.totozilaUpdate
+namespace sideClasses.totozilaUpdate
 {
     using System.ComponentModel;
     using System.Diagnostics;
