@@ -8,7 +8,9 @@ cd "$(dirname "$0")"
 dotnet build -nologo -v q src/WelveRen.csproj
 dotnet build -nologo -v q stubs/StandIn/StandIn.csproj
 dotnet build -nologo -v q stubs/EguTerminal/EguTerminal.csproj
-mkdir -p run
+# The program's folders: Winner's saved games (progs) and system library (sportToto\wlib, a
+# name Mono takes literally).
+mkdir -p run/progs 'run/sportToto\wlib'
 pids=""
 trap 'kill $pids 2>/dev/null' EXIT
 mono stubs/StandIn/bin/Debug/net48/StandIn.exe http://127.0.0.1:8731/ stubs/StandIn/data >run/standin.log 2>&1 &

@@ -186,6 +186,54 @@ namespace sideClasses
         }
 
         /// <summary>
+        /// Winner's systems of tickets of t matches on a house of n (1-based positions), one row
+        /// per condition p from t + 1 below n: { "lj", n, p, t, tickets }. Whenever p of the n
+        /// matches come up, some ticket has all its t matches right. Systems over more than
+        /// maxSets p-subsets, or past maxListSets for the list, are left out.
+        /// </summary>
+        public System.Collections.ArrayList list4Winner(int n, int t)
+        {
+            System.Collections.ArrayList l = new System.Collections.ArrayList();
+            long sets = 0;
+            for (int p = t + 1; p < n; p++)
+            {
+                long m = over.meal(n, p);
+                if (m > maxSets || sets + m > maxListSets) continue;
+                byte[,] s = build(n, t, p, t);
+                if (s == null) continue;
+                sets += m;
+                l.Add(new string[] { "lj", n.ToString(), p.ToString(), t.ToString(), s.GetLength(0).ToString() });
+            }
+            return l;
+        }
+
+        /// <summary>
+        /// The tickets of list4Winner's system: l matches, condition tnay, tickets of movtach.
+        /// </summary>
+        public static System.Collections.ArrayList getWShita(int l, int tnay, int movtach)
+        {
+            return tickets(build(l, movtach, tnay, movtach));
+        }
+
+        /// <summary>
+        /// A system's lines as a list of byte[]; empty for no system.
+        /// </summary>
+        internal static System.Collections.ArrayList tickets(byte[,] s)
+        {
+            System.Collections.ArrayList r = new System.Collections.ArrayList();
+            for (int i = 0; s != null && i < s.GetLength(0); i++)
+            {
+                byte[] line = new byte[s.GetLength(1)];
+                for (int j = 0; j < line.Length; j++)
+                {
+                    line[j] = s[i, j];
+                }
+                r.Add(line);
+            }
+            return r;
+        }
+
+        /// <summary>
         /// Greedy construction: while some p-subset is not yet met in t numbers by a line, the
         /// best of a few candidate lines that meet it is added; then lines that only repeat what
         /// others cover are dropped. The p-subsets are kept by their colex rank.

@@ -43,5 +43,36 @@ namespace sideClasses
             }
             return l.ToArray();
         }
+
+        /// <summary>
+        /// Winner's wheels with guarantee t on a house of n (1-based positions), one row per
+        /// condition p from t + 1 below n: { "wfs", n, p, t, tickets }. The tickets hold p matches
+        /// each; whenever p of the n matches come up, some ticket has at least t of them right
+        /// (it wins when split by t). Systems over more than LaJola.maxSets p-subsets, or past
+        /// LaJola.maxListSets for the list, are left out.
+        /// </summary>
+        public System.Collections.ArrayList list4Winner(int n, int t)
+        {
+            System.Collections.ArrayList l = new System.Collections.ArrayList();
+            long sets = 0;
+            for (int p = t + 1; p < n; p++)
+            {
+                long m = over.meal(n, p);
+                if (m > LaJola.maxSets || sets + m > LaJola.maxListSets) continue;
+                byte[,] s = LaJola.build(n, p, p, t);
+                if (s == null) continue;
+                sets += m;
+                l.Add(new string[] { "wfs", n.ToString(), p.ToString(), t.ToString(), s.GetLength(0).ToString() });
+            }
+            return l;
+        }
+
+        /// <summary>
+        /// The tickets of list4Winner's wheel: l matches, guarantee movtach, condition tnay.
+        /// </summary>
+        public System.Collections.ArrayList getShita(int l, int movtach, int tnay)
+        {
+            return LaJola.tickets(LaJola.build(l, tnay, tnay, movtach));
+        }
     }
 }
