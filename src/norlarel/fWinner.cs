@@ -2235,6 +2235,7 @@ namespace zennoLin.norlarel
 		}
 
 		private double getMaxKofel(EyeData.DWinner.winnerRow wr){
+			if(wr.מכפיל_בית=="ט.נ")return 1;
 			double h=System.Convert.ToDouble(wr.מכפיל_בית), t=System.Convert.ToDouble(wr.מכפיל_תיקו), a=System.Convert.ToDouble(wr.מכפיל_חוץ);
 			if(wr.checkA && wr.checkH && wr.checkT)return (h+t+a)/3;
 			if(wr.checkH && wr.checkT)return (h+t)/2;

@@ -294,8 +294,10 @@ namespace WelveRen.Tests
             ToolStripButton blocks = get<ToolStripButton>(fw, "toolStripOnLine");
             blocks.PerformClick();
             Assert.Equal("הפעל חסימות", blocks.Text);
-            mark(fw, 0, 1);
-            Assert.Equal(2, fw.order.Length);
+            // The line not yet priced ("ט.נ") counts as a multiplier of 1, as in the tickets' wins.
+            mark(fw, 0, 1, 11);
+            Assert.Equal(3, fw.order.Length);
+            Assert.Equal("כופל " + (2.10 * 3.40).ToString("f1"), fw.toolStripStatusKofel.Text);
             blocks.PerformClick();
             Assert.Equal("שחרר חסימות", blocks.Text);
             Assert.Equal("", fw.order);
