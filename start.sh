@@ -4,7 +4,7 @@
 # WelveRen.exe under Mono in run/ (under Xvfb when there is no display).
 set -e
 cd "$(dirname "$0")"
-.ci/install
+.ci/install --printer
 dotnet build -nologo -v q src/WelveRen.csproj
 dotnet build -nologo -v q stubs/StandIn/StandIn.csproj
 dotnet build -nologo -v q stubs/EguTerminal/EguTerminal.csproj
