@@ -113,6 +113,6 @@ public FGadolKatan(byte[] gadol,byte[] katan){
  //****************************************
  private void bOk_Click(object sender, System.EventArgs e){
  hefresh=comboBox1.SelectedIndex;
- Visible=false;
+ DialogResult=DialogResult.OK;
  }//*********
 }}

@@ -106,6 +106,38 @@ namespace zennoLin.toto
         internal Button bView;
         internal Button bCheck;
         internal Button bSend;
+        internal OddsTable oddsTable1;
+        private MenuItem menuStrategy;
+        private MenuItem menuShowStrategy;
+        private MenuItem menuOpenStrategy;
+        private MenuItem menuSaveStrategy;
+        private MenuItem menuOpenLib;
+        private MenuItem menuSaveLib;
+        private MenuItem menuTools;
+        private MenuItem menuOddsNefila;
+        private MenuItem menuMazal;
+        private MenuItem menuMatzav;
+        internal ContextMenu contextTree;
+        internal MenuItem menuAddJunction;
+        internal MenuItem menuAddTnay;
+        internal MenuItem menuAddRetzef;
+        internal MenuItem menuAddShbirot;
+        internal MenuItem menuAddGK;
+        internal MenuItem menuAddOdds;
+        internal MenuItem menuAddFall;
+        internal MenuItem menuAddTz;
+        internal MenuItem menuEditNode;
+        internal MenuItem menuDeleteNode;
+
+        /// <summary>
+        /// The bases a node may weigh, as buildGK names them: the first, second and third picks of
+        /// the open lines (buildShBase 1-3), then the open lines holding 1, X or 2 (buildBase).
+        /// </summary>
+        internal static string[] baseNames = { "בסיס ראשון", "בסיס שני", "הפתעות", "ל1", "לX", "ל2" };
+        /// <summary>The sequence node's names by base (RetzefNode.refresh).</summary>
+        internal static string[] retzefNames = { "רצף מבסיס ראשון", "רצף מבסיס שני", "רצף הפתעות", "רצף 1", "רצף X", "רצף 2" };
+        /// <summary>The falls node's type by base (tFallNode.refresh).</summary>
+        internal static int[] fallTypes = { 1, 2, 3, 8, 9, 11 };
 
         /// <summary>
         /// The window for gameCode, named name (the menu entry's text) in the send window.
@@ -118,6 +150,7 @@ namespace zennoLin.toto
             FToto.gameCode = gameCode;
             lines = gameCode == 96 ? 17 : gameCode == 87 ? 15 : 14;
             InitializeComponent();
+            buildTreeMenu();
             treeShita.Nodes.Add(new nodes.ENode(this));
             masterTable1.setFToto(this);
             lg += new logOnEventHandler(f1.trnsJob_lg);
@@ -132,6 +165,7 @@ namespace zennoLin.toto
             masterTable1.load(lines, gameCode);
             masterTable1.clear();
             masterTable1.markB(0);
+            oddsTable1.setFtDirect(Form1.dMachzor1, lines, gameCode);
         }
 
         private void FToto_Closed(object sender, EventArgs e)
@@ -182,7 +216,7 @@ namespace zennoLin.toto
         /// </summary>
         internal byte[][] buildGK(string st)
         {
-            string[] names = { "בסיס ראשון", "בסיס שני", "הפתעות", "ל1", "לX", "ל2" };
+            string[] names = baseNames;
             byte[][] gk = new byte[2][];
             int at = 0;
             for (int k = 0; k < 2; k++)
@@ -201,10 +235,16 @@ namespace zennoLin.toto
                 }
                 if (first < 0) continue;
                 at = pos + names[first].Length;
-                byte[][] b = first < 3 ? buildShBase((byte)(first + 1)) : buildBase(power2[first - 3]);
+                byte[][] b = baseOf(first);
                 for (int l = 0; l < b[2][0]; l++) gk[k][b[0][l]] = b[1][b[0][l]];
             }
             return gk;
+        }
+
+        /// <summary>Base i of baseNames, as buildShBase and buildBase give it.</summary>
+        internal byte[][] baseOf(int i)
+        {
+            return i < 3 ? buildShBase((byte)(i + 1)) : buildBase(power2[i - 3]);
         }
 
         internal void markSelected(TreeNode n)
@@ -230,6 +270,340 @@ namespace zennoLin.toto
             {
                 setTexts((nodes.ENode)c);
             }
+        }
+
+        /// <summary>
+        /// The tree's menu: the sequences by base, the compares by their two bases (the bigger
+        /// first), the shapes of two and three lines, and the falls by base, whose systems are
+        /// listed when the base opens.
+        /// </summary>
+        private void buildTreeMenu()
+        {
+            foreach (string st in retzefNames)
+            {
+                menuAddRetzef.MenuItems.Add(st, new EventHandler(retzef_Click));
+            }
+            foreach (string g in baseNames)
+            {
+                MenuItem m = menuAddGK.MenuItems.Add(g);
+                foreach (string k in baseNames)
+                {
+                    if (k != g)
+                    {
+                        m.MenuItems.Add(k, new EventHandler(gadolKatan_Click));
+                    }
+                }
+            }
+            string[] picks = { "1", "X", "2" };
+            for (int len = 2; len <= 3; len++)
+            {
+                MenuItem m = menuAddTz.MenuItems.Add(len + " משחקים");
+                for (int c = 0; c < (len == 2 ? 9 : 27); c++)
+                {
+                    string shape = "";
+                    for (int k = 0, x = c; k < len; k++, x /= 3)
+                    {
+                        shape = picks[x % 3] + (k == 0 ? "" : "-") + shape;
+                    }
+                    m.MenuItems.Add(shape, new EventHandler(tzora_Click));
+                }
+            }
+            foreach (string b in baseNames)
+            {
+                MenuItem m = menuAddFall.MenuItems.Add(b);
+                m.MenuItems.Add("...");
+                m.Popup += new EventHandler(fallBase_Popup);
+            }
+        }
+
+        /// <summary>
+        /// Where new nodes go: the selected junction, or the junction holding the selected node;
+        /// the root when nothing is selected.
+        /// </summary>
+        internal nodes.ENode junction()
+        {
+            TreeNode n = treeShita.SelectedNode ?? treeShita.Nodes[0];
+            while (n.GetType() != typeof(nodes.ENode))
+            {
+                n = n.Parent;
+            }
+            return (nodes.ENode)n;
+        }
+
+        /// <summary>
+        /// Puts n under junction j, which then requires all its children; a new junction is
+        /// selected to take nodes, else j stays selected.
+        /// </summary>
+        internal void addNode(nodes.ENode j, nodes.ENode n)
+        {
+            j.Nodes.Add(n);
+            j.setMinMax();
+            j.Expand();
+            markSelected(n.GetType() == typeof(nodes.ENode) ? n : j);
+            pStrategy.BringToFront();
+        }
+
+        /// <summary>A right click selects the node under it for the tree's menu.</summary>
+        private void treeShita_MouseDown(object sender, MouseEventArgs e)
+        {
+            TreeNode n = treeShita.GetNodeAt(e.X, e.Y);
+            if (e.Button == MouseButtons.Right && n != null)
+            {
+                treeShita.SelectedNode = n;
+            }
+        }
+
+        private void menuAddJunction_Click(object sender, EventArgs e)
+        {
+            addNode(junction(), new nodes.ENode("צומת"));
+        }
+
+        /// <summary>The condition's editor (FEditTnay) puts the node under the junction on OK.</summary>
+        private void menuAddTnay_Click(object sender, EventArgs e)
+        {
+            new nodes.NodeTnay(junction());
+        }
+
+        private void retzef_Click(object sender, EventArgs e)
+        {
+            int i = ((MenuItem)sender).Index;
+            nodes.ENode j = junction();
+            nodes.RetzefNode n = new nodes.RetzefNode(retzefNames[i], baseOf(i));
+            if (n.getMinMax())
+            {
+                addNode(j, n);
+            }
+        }
+
+        /// <summary>The breaks node's editor (EnodeMinMax) puts it under the junction on OK.</summary>
+        private void menuAddShbirot_Click(object sender, EventArgs e)
+        {
+            new nodes.ShbirotNode(junction(), MasterTable.marked).getMinMax();
+        }
+
+        /// <summary>
+        /// Compares two bases, named "bigger-smaller": a column passes with the bigger base's
+        /// hits ahead by the difference chosen in FGadolKatan; a difference the bases cannot give
+        /// is refused with the node's message.
+        /// </summary>
+        private void gadolKatan_Click(object sender, EventArgs e)
+        {
+            MenuItem k = (MenuItem)sender;
+            string st = ((MenuItem)k.Parent).Text + "-" + k.Text;
+            nodes.ENode j = junction();
+            byte[][] gk = buildGK(st);
+            FGadolKatan f = new FGadolKatan(gk[0], gk[1]);
+            f.ShowDialog();
+            int hefresh = f.hefresh;
+            f.Dispose();
+            if (hefresh < 0)
+            {
+                return;
+            }
+            try
+            {
+                addNode(j, new nodes.GadolKatanNode(st, (byte)gk[0].Length, gk[0], gk[1], hefresh));
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        /// <summary>Expected surprises over the odds table's odds, its range set in FOddsMinMax.</summary>
+        private void menuAddOdds_Click(object sender, EventArgs e)
+        {
+            nodes.ENode j = junction();
+            nodes.OddsNode n = new nodes.OddsNode("צפי הפתעות", MasterTable.marked, oddsTable1.getOdds(), 0, 0, 99, 0);
+            if (n.getMinMax())
+            {
+                addNode(j, n);
+            }
+        }
+
+        /// <summary>Lists the exact-condition fall systems (1-3 falls) on the base's lines.</summary>
+        private void fallBase_Popup(object sender, EventArgs e)
+        {
+            MenuItem b = (MenuItem)sender;
+            int n = baseOf(b.Index)[2][0];
+            b.MenuItems.Clear();
+            for (int f = 1; f <= 3; f++)
+            {
+                foreach (string st in f1.laJola.listNefila(n, f))
+                {
+                    b.MenuItems.Add(st, new EventHandler(fall_Click));
+                }
+            }
+            if (b.MenuItems.Count == 0)
+            {
+                b.MenuItems.Add("אין שיטות").Enabled = false;
+            }
+        }
+
+        private void fall_Click(object sender, EventArgs e)
+        {
+            MenuItem m = (MenuItem)sender;
+            int i = ((MenuItem)m.Parent).Index;
+            byte[][] basis = baseOf(i);
+            addNode(junction(), new nodes.tFallNode(fallTypes[i], m.Text, basis, f1.laJola.getShita(basis[2][0], m.Text)));
+        }
+
+        /// <summary>A shape ("1-X": a pick a line) and how often it comes up, set in FTzMinMax.</summary>
+        private void tzora_Click(object sender, EventArgs e)
+        {
+            string shape = ((MenuItem)sender).Text;
+            string[] picks = shape.Split('-');
+            byte[] tzora = new byte[picks.Length];
+            for (int k = 0; k < picks.Length; k++)
+            {
+                tzora[k] = (byte)Array.IndexOf(X12, picks[k]);
+            }
+            nodes.ENode j = junction();
+            nodes.TzNode n = new nodes.TzNode("צורה " + shape, tzora);
+            if (n.getMinMax())
+            {
+                addNode(j, n);
+            }
+        }
+
+        /// <summary>The selected node's editor: a junction's range shows in the tree.</summary>
+        private void menuEditNode_Click(object sender, EventArgs e)
+        {
+            if (treeShita.SelectedNode != null)
+            {
+                ((nodes.ENode)treeShita.SelectedNode).getMinMax();
+            }
+        }
+
+        private void menuDeleteNode_Click(object sender, EventArgs e)
+        {
+            TreeNode n = treeShita.SelectedNode;
+            if (n == null || n.Parent == null)
+            {
+                return;
+            }
+            nodes.ENode j = (nodes.ENode)n.Parent;
+            n.Remove();
+            j.setMinMax();
+            markSelected(j);
+        }
+
+        /// <summary>The tree shares its place with the houses' panels: shows one or the other.</summary>
+        private void menuShowStrategy_Click(object sender, EventArgs e)
+        {
+            if (Controls.GetChildIndex(pStrategy) < Controls.GetChildIndex(pB))
+            {
+                pStrategy.SendToBack();
+            }
+            else
+            {
+                pStrategy.BringToFront();
+            }
+        }
+
+        internal void saveStrategy(string file)
+        {
+            using (Stream stream = File.Create(file))
+            {
+                ((nodes.ENode)treeShita.Nodes[0]).save(stream, new BinaryFormatter());
+            }
+        }
+
+        internal void openStrategy(string file)
+        {
+            using (Stream stream = File.OpenRead(file))
+            {
+                ((nodes.ENode)treeShita.Nodes[0]).load(stream, new BinaryFormatter());
+            }
+            markSelected(treeShita.Nodes[0]);
+            pStrategy.BringToFront();
+        }
+
+        /// <summary>The library keeps a junction (or the whole tree) a file, in the folder slib.</summary>
+        internal void saveLib(string file)
+        {
+            using (Stream stream = File.Create(file))
+            {
+                junction().saveLib(stream, new BinaryFormatter());
+            }
+        }
+
+        /// <summary>A library entry comes in as a new junction under the selected one.</summary>
+        internal void openLib(string file)
+        {
+            nodes.ENode n = new nodes.ENode("צומת");
+            using (Stream stream = File.OpenRead(file))
+            {
+                n.loadLib(stream, new BinaryFormatter());
+            }
+            addNode(junction(), n);
+        }
+
+        private static FileDialog strategyDialog(FileDialog d, bool lib)
+        {
+            d.InitialDirectory = Environment.CurrentDirectory;
+            d.Filter = "איסטרטגיה (*.stg)|*.stg";
+            if (lib)
+            {
+                d.InitialDirectory = Directory.CreateDirectory("slib").FullName;
+                d.Filter = "ספריית איסטרטגיות (*.slb)|*.slb";
+            }
+            return d;
+        }
+
+        private void menuOpenStrategy_Click(object sender, EventArgs e)
+        {
+            FileDialog d = strategyDialog(new OpenFileDialog(), sender == menuOpenLib);
+            if (d.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            if (sender == menuOpenLib)
+            {
+                openLib(d.FileName);
+            }
+            else
+            {
+                openStrategy(d.FileName);
+            }
+        }
+
+        private void menuSaveStrategy_Click(object sender, EventArgs e)
+        {
+            FileDialog d = strategyDialog(new SaveFileDialog(), sender == menuSaveLib);
+            if (d.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            if (sender == menuSaveLib)
+            {
+                saveLib(d.FileName);
+            }
+            else
+            {
+                saveStrategy(d.FileName);
+            }
+        }
+
+        private void menuOddsNefila_Click(object sender, EventArgs e)
+        {
+            new nodes.FOddsNefila(masterTable1, oddsTable1.getOdds()).Show();
+        }
+
+        private void menuMazal_Click(object sender, EventArgs e)
+        {
+            new FMazal(masterTable1).Show();
+        }
+
+        /// <summary>The status snapshot shows the run's columns, so it waits for a run.</summary>
+        private void menuTools_Popup(object sender, EventArgs e)
+        {
+            menuMatzav.Enabled = MasterTable.store != null;
+        }
+
+        private void menuMatzav_Click(object sender, EventArgs e)
+        {
+            new FMatzav().Show();
         }
 
         private void bb_Click(object sender, EventArgs e)
@@ -451,6 +825,28 @@ namespace zennoLin.toto
             this.bView = new System.Windows.Forms.Button();
             this.bCheck = new System.Windows.Forms.Button();
             this.bSend = new System.Windows.Forms.Button();
+            this.oddsTable1 = new zennoLin.toto.OddsTable();
+            this.menuStrategy = new System.Windows.Forms.MenuItem();
+            this.menuShowStrategy = new System.Windows.Forms.MenuItem();
+            this.menuOpenStrategy = new System.Windows.Forms.MenuItem();
+            this.menuSaveStrategy = new System.Windows.Forms.MenuItem();
+            this.menuOpenLib = new System.Windows.Forms.MenuItem();
+            this.menuSaveLib = new System.Windows.Forms.MenuItem();
+            this.menuTools = new System.Windows.Forms.MenuItem();
+            this.menuOddsNefila = new System.Windows.Forms.MenuItem();
+            this.menuMazal = new System.Windows.Forms.MenuItem();
+            this.menuMatzav = new System.Windows.Forms.MenuItem();
+            this.contextTree = new System.Windows.Forms.ContextMenu();
+            this.menuAddJunction = new System.Windows.Forms.MenuItem();
+            this.menuAddTnay = new System.Windows.Forms.MenuItem();
+            this.menuAddRetzef = new System.Windows.Forms.MenuItem();
+            this.menuAddShbirot = new System.Windows.Forms.MenuItem();
+            this.menuAddGK = new System.Windows.Forms.MenuItem();
+            this.menuAddOdds = new System.Windows.Forms.MenuItem();
+            this.menuAddFall = new System.Windows.Forms.MenuItem();
+            this.menuAddTz = new System.Windows.Forms.MenuItem();
+            this.menuEditNode = new System.Windows.Forms.MenuItem();
+            this.menuDeleteNode = new System.Windows.Forms.MenuItem();
             this.groupTotals.SuspendLayout();
             this.pB.SuspendLayout();
             this.pLib0.SuspendLayout();
@@ -463,7 +859,9 @@ namespace zennoLin.toto
             // mainMenu1
             // 
             this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.menuFile});
+            this.menuFile,
+            this.menuStrategy,
+            this.menuTools});
             // 
             // menuFile
             // 
@@ -506,11 +904,151 @@ namespace zennoLin.toto
             this.menuPrint.Text = "הגדרת מדפסת";
             this.menuPrint.Click += new System.EventHandler(this.menuPrint_Click);
             // 
+            // menuStrategy
+            // 
+            this.menuStrategy.Index = 1;
+            this.menuStrategy.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+            this.menuShowStrategy,
+            this.menuOpenStrategy,
+            this.menuSaveStrategy,
+            this.menuOpenLib,
+            this.menuSaveLib});
+            this.menuStrategy.Text = "איסטרטגיה";
+            // 
+            // menuShowStrategy
+            // 
+            this.menuShowStrategy.Index = 0;
+            this.menuShowStrategy.Text = "הצג/הסתר איסטרטגיה";
+            this.menuShowStrategy.Click += new System.EventHandler(this.menuShowStrategy_Click);
+            // 
+            // menuOpenStrategy
+            // 
+            this.menuOpenStrategy.Index = 1;
+            this.menuOpenStrategy.Text = "פתח איסטרטגיה";
+            this.menuOpenStrategy.Click += new System.EventHandler(this.menuOpenStrategy_Click);
+            // 
+            // menuSaveStrategy
+            // 
+            this.menuSaveStrategy.Index = 2;
+            this.menuSaveStrategy.Text = "שמור איסטרטגיה";
+            this.menuSaveStrategy.Click += new System.EventHandler(this.menuSaveStrategy_Click);
+            // 
+            // menuOpenLib
+            // 
+            this.menuOpenLib.Index = 3;
+            this.menuOpenLib.Text = "הוסף מספריית האיסטרטגיות";
+            this.menuOpenLib.Click += new System.EventHandler(this.menuOpenStrategy_Click);
+            // 
+            // menuSaveLib
+            // 
+            this.menuSaveLib.Index = 4;
+            this.menuSaveLib.Text = "שמור צומת בספרייה";
+            this.menuSaveLib.Click += new System.EventHandler(this.menuSaveStrategy_Click);
+            // 
+            // menuTools
+            // 
+            this.menuTools.Index = 2;
+            this.menuTools.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+            this.menuOddsNefila,
+            this.menuMazal,
+            this.menuMatzav});
+            this.menuTools.Text = "כלים";
+            this.menuTools.Popup += new System.EventHandler(this.menuTools_Popup);
+            // 
+            // menuOddsNefila
+            // 
+            this.menuOddsNefila.Index = 0;
+            this.menuOddsNefila.Text = "נפילות לפי יחסים";
+            this.menuOddsNefila.Click += new System.EventHandler(this.menuOddsNefila_Click);
+            // 
+            // menuMazal
+            // 
+            this.menuMazal.Index = 1;
+            this.menuMazal.Text = "מזל";
+            this.menuMazal.Click += new System.EventHandler(this.menuMazal_Click);
+            // 
+            // menuMatzav
+            // 
+            this.menuMatzav.Index = 2;
+            this.menuMatzav.Text = "תמונת מצב";
+            this.menuMatzav.Click += new System.EventHandler(this.menuMatzav_Click);
+            // 
+            // contextTree
+            // 
+            this.contextTree.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+            this.menuAddJunction,
+            this.menuAddTnay,
+            this.menuAddRetzef,
+            this.menuAddShbirot,
+            this.menuAddGK,
+            this.menuAddOdds,
+            this.menuAddFall,
+            this.menuAddTz,
+            this.menuEditNode,
+            this.menuDeleteNode});
+            this.contextTree.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
+            // 
+            // menuAddJunction
+            // 
+            this.menuAddJunction.Index = 0;
+            this.menuAddJunction.Text = "צומת";
+            this.menuAddJunction.Click += new System.EventHandler(this.menuAddJunction_Click);
+            // 
+            // menuAddTnay
+            // 
+            this.menuAddTnay.Index = 1;
+            this.menuAddTnay.Text = "תנאי…";
+            this.menuAddTnay.Click += new System.EventHandler(this.menuAddTnay_Click);
+            // 
+            // menuAddRetzef
+            // 
+            this.menuAddRetzef.Index = 2;
+            this.menuAddRetzef.Text = "רצף…";
+            // 
+            // menuAddShbirot
+            // 
+            this.menuAddShbirot.Index = 3;
+            this.menuAddShbirot.Text = "שבירות";
+            this.menuAddShbirot.Click += new System.EventHandler(this.menuAddShbirot_Click);
+            // 
+            // menuAddGK
+            // 
+            this.menuAddGK.Index = 4;
+            this.menuAddGK.Text = "השוואת טורים…";
+            // 
+            // menuAddOdds
+            // 
+            this.menuAddOdds.Index = 5;
+            this.menuAddOdds.Text = "צפי הפתעות";
+            this.menuAddOdds.Click += new System.EventHandler(this.menuAddOdds_Click);
+            // 
+            // menuAddFall
+            // 
+            this.menuAddFall.Index = 6;
+            this.menuAddFall.Text = "נפילות…";
+            // 
+            // menuAddTz
+            // 
+            this.menuAddTz.Index = 7;
+            this.menuAddTz.Text = "צורה…";
+            // 
+            // menuEditNode
+            // 
+            this.menuEditNode.Index = 8;
+            this.menuEditNode.Text = "ערוך";
+            this.menuEditNode.Click += new System.EventHandler(this.menuEditNode_Click);
+            // 
+            // menuDeleteNode
+            // 
+            this.menuDeleteNode.Index = 9;
+            this.menuDeleteNode.Text = "מחק";
+            this.menuDeleteNode.Click += new System.EventHandler(this.menuDeleteNode_Click);
+            // 
             // label1
             // 
             this.label1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(177)));
-            this.label1.Location = new System.Drawing.Point(576, 4);
+            this.label1.Location = new System.Drawing.Point(676, 4);
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(314, 24);
             this.label1.TabIndex = 0;
@@ -519,11 +1057,19 @@ namespace zennoLin.toto
             // masterTable1
             // 
             this.masterTable1.BackColor = System.Drawing.Color.White;
-            this.masterTable1.Location = new System.Drawing.Point(576, 32);
+            this.masterTable1.Location = new System.Drawing.Point(676, 32);
             this.masterTable1.Name = "masterTable1";
             this.masterTable1.RightToLeft = System.Windows.Forms.RightToLeft.No;
             this.masterTable1.Size = new System.Drawing.Size(314, 510);
             this.masterTable1.TabIndex = 1;
+            // 
+            // oddsTable1
+            // 
+            this.oddsTable1.Location = new System.Drawing.Point(576, 32);
+            this.oddsTable1.Name = "oddsTable1";
+            this.oddsTable1.RightToLeft = System.Windows.Forms.RightToLeft.No;
+            this.oddsTable1.Size = new System.Drawing.Size(96, 510);
+            this.oddsTable1.TabIndex = 12;
             // 
             // groupTotals
             // 
@@ -885,10 +1431,12 @@ namespace zennoLin.toto
             // 
             // treeShita
             // 
+            this.treeShita.ContextMenu = this.contextTree;
             this.treeShita.Dock = System.Windows.Forms.DockStyle.Fill;
             this.treeShita.Font = new System.Drawing.Font("Courier New", 8.25F);
             this.treeShita.Name = "treeShita";
             this.treeShita.TabIndex = 0;
+            this.treeShita.MouseDown += new System.Windows.Forms.MouseEventHandler(this.treeShita_MouseDown);
             // 
             // groupFloat
             // 
@@ -1062,7 +1610,7 @@ namespace zennoLin.toto
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(896, 548);
+            this.ClientSize = new System.Drawing.Size(996, 548);
             this.Controls.Add(this.pB);
             this.Controls.Add(this.pLib0);
             this.Controls.Add(this.pStrategy);
@@ -1074,6 +1622,7 @@ namespace zennoLin.toto
             this.Controls.Add(this.groupFloat);
             this.Controls.Add(this.groupTotals);
             this.Controls.Add(this.masterTable1);
+            this.Controls.Add(this.oddsTable1);
             this.Controls.Add(this.label1);
             this.Menu = this.mainMenu1;
             this.Name = "FToto";

@@ -213,12 +213,13 @@ using System.Windows.Forms;
 
 
             /// <summary>
-            /// Hides the dialog rather than disposing it, so the caller can still read ok and both
-            /// combo boxes.
+            /// Ends the dialog: a modal window is hidden, not disposed, so the caller can still read
+            /// ok and both combo boxes. (Hidden through Visible instead, Mono leaves the other
+            /// windows disabled.)
             /// </summary>
             protected virtual void bOk_Click(object sender, System.EventArgs e) {
             ok = true;
-            this.Visible = false;
+            this.DialogResult = DialogResult.OK;
            }
 
             /// <summary>

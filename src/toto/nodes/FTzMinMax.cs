@@ -184,7 +184,7 @@ namespace zennoLin.toto.nodes {
             min = comboBox1.SelectedIndex;
             // The comboBox2 index is an offset from min; index 2 with min 4 gives max 6.
             max = comboBox2.SelectedIndex + min;
-            this.Visible = false;
+            this.DialogResult = DialogResult.OK;
             ok = true;
         }
 

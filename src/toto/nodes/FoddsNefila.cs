@@ -647,4 +647,174 @@ namespace zennoLin.toto.nodes
         }
 
     }
+
+    /// <summary>
+    /// Falls by the odds: from the table's columns, the likeliest column by the odds (odds per
+    /// match, 1 X 2 in percent, in table), then each next likeliest that differs from those taken
+    /// on enough lines for nefila falls, until Length columns are taken, none more surprising
+    /// than gag percent. "בצע" runs it (MasterTable.rumOddsNefila).
+    /// </summary>
+    public class FOddsNefila : System.Windows.Forms.Form
+    {
+        internal int[,] table;
+        internal int nefila = 1;
+        internal int Length = 100;
+        internal int gag = 60;
+
+        private MasterTable master;
+        private System.Windows.Forms.Label lNefila;
+        private System.Windows.Forms.Label lLength;
+        private System.Windows.Forms.Label lGag;
+        internal System.Windows.Forms.ComboBox comboNefila;
+        internal System.Windows.Forms.ComboBox comboLength;
+        internal System.Windows.Forms.ComboBox comboGag;
+        internal System.Windows.Forms.Button bRun;
+        private System.ComponentModel.Container components = null;
+
+        public FOddsNefila(MasterTable master, int[,] table)
+        {
+            this.master = master;
+            this.table = table;
+            InitializeComponent();
+            comboNefila.SelectedIndex = nefila - 1;
+            comboLength.Text = Length.ToString();
+            comboGag.SelectedIndex = gag / 10 - 1;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+        private void InitializeComponent()
+        {
+            this.lNefila = new System.Windows.Forms.Label();
+            this.comboNefila = new System.Windows.Forms.ComboBox();
+            this.lLength = new System.Windows.Forms.Label();
+            this.comboLength = new System.Windows.Forms.ComboBox();
+            this.lGag = new System.Windows.Forms.Label();
+            this.comboGag = new System.Windows.Forms.ComboBox();
+            this.bRun = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // lNefila
+            // 
+            this.lNefila.Location = new System.Drawing.Point(120, 15);
+            this.lNefila.Name = "lNefila";
+            this.lNefila.Size = new System.Drawing.Size(150, 21);
+            this.lNefila.TabIndex = 0;
+            this.lNefila.Text = "הפרש בין הטורים";
+            // 
+            // comboNefila
+            // 
+            this.comboNefila.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboNefila.Items.AddRange(new object[] {
+            "נפילה",
+            "2 נפילות",
+            "3 נפילות"});
+            this.comboNefila.Location = new System.Drawing.Point(12, 12);
+            this.comboNefila.Name = "comboNefila";
+            this.comboNefila.Size = new System.Drawing.Size(100, 21);
+            this.comboNefila.TabIndex = 1;
+            // 
+            // lLength
+            // 
+            this.lLength.Location = new System.Drawing.Point(120, 42);
+            this.lLength.Name = "lLength";
+            this.lLength.Size = new System.Drawing.Size(150, 21);
+            this.lLength.TabIndex = 2;
+            this.lLength.Text = "כמות טורים";
+            // 
+            // comboLength
+            // 
+            this.comboLength.Items.AddRange(new object[] {
+            "10",
+            "20",
+            "50",
+            "100",
+            "200",
+            "500",
+            "1000"});
+            this.comboLength.Location = new System.Drawing.Point(12, 39);
+            this.comboLength.Name = "comboLength";
+            this.comboLength.Size = new System.Drawing.Size(100, 21);
+            this.comboLength.TabIndex = 3;
+            // 
+            // lGag
+            // 
+            this.lGag.Location = new System.Drawing.Point(120, 69);
+            this.lGag.Name = "lGag";
+            this.lGag.Size = new System.Drawing.Size(150, 21);
+            this.lGag.TabIndex = 4;
+            this.lGag.Text = "שיעור הפתעות מקסימלי";
+            // 
+            // comboGag
+            // 
+            this.comboGag.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboGag.Items.AddRange(new object[] {
+            "10",
+            "20",
+            "30",
+            "40",
+            "50",
+            "60",
+            "70",
+            "80",
+            "90"});
+            this.comboGag.Location = new System.Drawing.Point(12, 66);
+            this.comboGag.Name = "comboGag";
+            this.comboGag.Size = new System.Drawing.Size(100, 21);
+            this.comboGag.TabIndex = 5;
+            // 
+            // bRun
+            // 
+            this.bRun.Location = new System.Drawing.Point(12, 100);
+            this.bRun.Name = "bRun";
+            this.bRun.Size = new System.Drawing.Size(100, 24);
+            this.bRun.TabIndex = 6;
+            this.bRun.Text = "בצע";
+            this.bRun.Click += new System.EventHandler(this.bRun_Click);
+            // 
+            // FOddsNefila
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(280, 136);
+            this.Controls.Add(this.bRun);
+            this.Controls.Add(this.comboGag);
+            this.Controls.Add(this.lGag);
+            this.Controls.Add(this.comboLength);
+            this.Controls.Add(this.lLength);
+            this.Controls.Add(this.comboNefila);
+            this.Controls.Add(this.lNefila);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.Name = "FOddsNefila";
+            this.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
+            this.Text = "נפילות לפי יחסים";
+            this.ResumeLayout(false);
+
+        }
+        #endregion
+
+        /// <summary>
+        /// Takes the choices (a column count that is not a whole number keeps the last) and runs.
+        /// </summary>
+        private void bRun_Click(object sender, System.EventArgs e)
+        {
+            nefila = comboNefila.SelectedIndex + 1;
+            int n;
+            if (int.TryParse(comboLength.Text, out n)) Length = n;
+            gag = (comboGag.SelectedIndex + 1) * 10;
+            master.rumOddsNefila(this);
+        }
+    }
 }

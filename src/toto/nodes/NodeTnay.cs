@@ -182,7 +182,7 @@ min=fed.comboBox1.SelectedIndex;max=fed.comboBox2.SelectedIndex+min;
 length=(byte)fed.length;
 basis=fed.basis;index=fed.index;st=fed.st;fed.Dispose();
 setText();
-if(!bc)
+if(!bc && en!=null)
     {en.Nodes.Add(this);en.setMinMax();en.Expand();
      ft.markSelected(ft.treeShita.Nodes[0]);
 

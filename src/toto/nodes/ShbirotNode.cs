@@ -174,8 +174,9 @@ namespace zennoLin.toto.nodes
       min0 = length - max - 1;
       emm.Dispose();
       setText();
-      // This guard ensures the node is attached to its parent only on the first confirm.
-      if (!added)
+      // This guard ensures the node is attached to its parent only on the first confirm; a node
+      // made by the other constructors (loaded with its tree) has no en and is in its tree already.
+      if (!added && en != null)
       {
         en.Nodes.Add(this);
         en.setMinMax();
