@@ -243,8 +243,16 @@ namespace WelveRen.Tests
             ft.treeShita.SelectedNode = root.Nodes[0].Nodes[2];
             ft.menuEditNode.PerformClick();
             range(ft, 2, 4);
-            Assert.Equal(4, root.Nodes[0].Nodes.Count);
             Assert.Equal(4, ((ENode)root.Nodes[0].Nodes[2]).max);
+            ft.treeShita.SelectedNode = root.Nodes[0].Nodes[0];
+            ft.menuEditNode.PerformClick();
+            FEditTnay fe = Application.OpenForms.OfType<FEditTnay>().Last();
+            fe.comboBox2.SelectedIndex = 0;
+            fe.bOk.PerformClick();
+            NodeTnay t = (NodeTnay)root.Nodes[0].Nodes[0];
+            Assert.Equal(new byte[] { 0, 1, 3 }, t.index.Take(t.length));
+            Assert.Equal(new[] { 1, 1 }, new[] { t.min, t.max });
+            Assert.Equal(4, root.Nodes[0].Nodes.Count);
 
             // The library: the junction as a file, back as a new junction needing all its nodes.
             ft.treeShita.SelectedNode = root.Nodes[0];

@@ -96,9 +96,9 @@ public NodeTnay(string st,byte[][] basis) {
 //**************************************************
 internal override bool getMinMax(){
 fed=new FEditTnay();
+fed.Show();
 fed.setTnayNode(this);
 fed.bOk.Click+=new EventHandler(bOk_Click);
-fed.Show();
 return true;
 }
 //**************************************************
