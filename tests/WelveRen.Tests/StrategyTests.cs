@@ -288,8 +288,10 @@ namespace WelveRen.Tests
             }
             Assert.InRange(winner, 1, 16);
 
-            answer<FOddsMinMax>(f => { Assert.Equal(ft.oddsTable1.getOdds(), f.table); f.comboRitzpa.SelectedIndex = 30; f.comboGag.SelectedIndex = 70; f.bOk.PerformClick(); });
+            int[,] shown = null;
+            answer<FOddsMinMax>(f => { shown = f.table; f.comboRitzpa.SelectedIndex = 30; f.comboGag.SelectedIndex = 70; f.bOk.PerformClick(); });
             ft.menuAddOdds.PerformClick();
+            Assert.Equal(ft.oddsTable1.getOdds(), shown);
             OddsNode on = (OddsNode)ft.treeShita.Nodes[0].Nodes[0];
             Assert.Contains("מ 30 עד 70", on.Text);
             ft.bRunShita.PerformClick();
