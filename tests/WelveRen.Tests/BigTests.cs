@@ -17,7 +17,7 @@ namespace WelveRen.Tests
             FBig.torim.Clear();
             FBig.t = 3;
             Form1 f1 = Program.Start();
-            f1.Menu.MenuItems[0].MenuItems.Cast<MenuItem>().First(m => m.Text == "תוצאה מדויקת").PerformClick();
+            Program.OpenGame(f1, "תוצאה מדויקת");
             FBig f = Application.OpenForms.OfType<FBig>().Last();
             Application.DoEvents();
             return f;

@@ -64,7 +64,7 @@ namespace WelveRen.Tests
             FLoto.myLib = null;
             FLoto.torim = null;
             FLoto.hazakim = null;
-            get<MenuItem>(f1, "menuGames").MenuItems.Cast<MenuItem>().First(m => m.Text == game).PerformClick();
+            Program.OpenGame(f1, game);
             return Application.OpenForms.OfType<FLoto>().Last(f => f.f1 == f1);
         }
 
@@ -559,7 +559,7 @@ namespace WelveRen.Tests
             // The library is read again from its file.
             FLoto.myLib = null;
             fl.Close();
-            get<MenuItem>(fl.f1, "menuGames").MenuItems.Cast<MenuItem>().First(m => m.Text == "לוטו 37").PerformClick();
+            Program.OpenGame(fl.f1, "לוטו 37");
             fl = Application.OpenForms.OfType<FLoto>().Last();
             mark(fl, 11, 18);
             ListBox p = list(fl, "listPrivate");
@@ -592,43 +592,16 @@ namespace WelveRen.Tests
             Assert.True(refused.Single().manoy);
 
             // C(9,7) = 36 lines, three to a slip: 12 slips.
-            string dir = Program.NewFolder();
-            string port = Path.Combine(dir, "port"), term = Path.Combine(dir, "terminal");
-            List<string> said = new List<string>();
-            Process socat = Process.Start("socat", "pty,raw,echo=0,link=" + port + " pty,raw,echo=0,link=" + term);
-            Process terminal = null;
-            EguNew egu = null;
-            try
+            using (Line t = new Line(fl.f1, true))
             {
-                Assert.True(Program.WaitFor(() => File.Exists(port) && File.Exists(term), 5));
-                terminal = Process.Start(new ProcessStartInfo("mono", "\"" + typeof(EguTerminal.Terminal).Assembly.Location + "\" " + term)
-                { UseShellExecute = false, RedirectStandardOutput = true });
-                terminal.OutputDataReceived += (s, e) => { if (e.Data != null) lock (said) said.Add(e.Data); };
-                terminal.BeginOutputReadLine();
-                Assert.True(Program.WaitFor(() => { lock (said) return said.Count > 0; }, 15));
-                // The licence gate parks the port every second, so its thread is stopped.
-                egu = new EguNew(fl.f1.egu0.job, fl.f1.egu0.txtOut, fl.f1.egu0.txtIn);
-                Thread gate = get<Thread>(egu, "z");
-                gate.Abort();
-                gate.Join();
-                egu.serialPort1 = new SerialPort(port, 115200, Parity.None, 8, StopBits.One);
-                egu.serialPort1.Open();
-
-                zennoLin.egu_terminal.FMilyoner f = new zennoLin.egu_terminal.FMilyoner(egu, new Tofes(fl), "miluner");
+                zennoLin.egu_terminal.FMilyoner f = new zennoLin.egu_terminal.FMilyoner(t.egu, new Tofes(fl), "miluner");
                 Assert.Equal(12, f.tofes1.Value);
                 f.tofes0.Value = 11;
                 f.Shown += (s, e) => ((Button)f.Controls["bStart"]).PerformClick();
                 f.ShowDialog();
                 Assert.True(f.sendFinished);
-                Assert.True(Program.WaitFor(() => { lock (said) return said.Exists(x => x.Contains("session ended, 2 slips accepted")); }, 5));
-                lock (said) Assert.Equal(2, said.Count(x => x.Contains("slip accepted: DRAW MILLIONAIRE, 3 bets")));
-            }
-            finally
-            {
-                if (egu != null && egu.serialPort1 != null) egu.serialPort1.Close();
-                if (terminal != null) terminal.Kill();
-                socat.Kill();
-                socat.WaitForExit();
+                Assert.True(Program.WaitFor(() => t.heard("session ended, 2 slips accepted"), 5));
+                Assert.Equal(2, t.count("slip accepted: DRAW MILLIONAIRE, 3 bets"));
             }
             fl.Close();
         }

@@ -14,19 +14,10 @@ namespace WelveRen.Tests
     /// <summary>The Toto window's strategy tree, its nodes and tools.</summary>
     public class StrategyTests
     {
-        static FToto open(string game)
-        {
-            Form1 f1 = Program.Start();
-            Assert.True(Program.WaitFor(() => Form1.dMachzor1.general.Rows.Count > 0, 10));
-            f1.Menu.MenuItems[0].MenuItems.Cast<MenuItem>().First(m => m.Text == game).PerformClick();
-            Application.DoEvents();
-            return f1.ft;
-        }
-
         /// <summary>Marks the table, a line a word of its picks (1, X, 2) in order.</summary>
         static FToto table(string game, params string[] lines)
         {
-            FToto ft = open(game);
+            FToto ft = TotoTests.open(game);
             for (int l = 0; l < lines.Length; l++)
             {
                 foreach (char c in lines[l]) ft.masterTable1.line[l].lxInsert(c == '1' ? (byte)1 : c == 'X' ? (byte)2 : (byte)4);

@@ -22,50 +22,17 @@ namespace WelveRen.Tests
     /// </summary>
     public class TerminalTests : IDisposable
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "welveren-egu-" + Guid.NewGuid().ToString("N"));
-        readonly Process socat, terminal;
-        readonly List<string> said = new List<string>();
+        readonly Line line = new Line(Program.Start(), true);
         readonly EguNew egu;
 
         public TerminalTests()
         {
-            Directory.CreateDirectory(dir);
-            string prog = Path.Combine(dir, "port"), term = Path.Combine(dir, "terminal");
-            socat = Process.Start("socat", "pty,raw,echo=0,link=" + prog + " pty,raw,echo=0,link=" + term);
-            Assert.True(Program.WaitFor(() => File.Exists(prog) && File.Exists(term), 5));
-            ProcessStartInfo p = new ProcessStartInfo("mono", "\"" + typeof(EguTerminal.Terminal).Assembly.Location + "\" " + term)
-            { UseShellExecute = false, RedirectStandardOutput = true };
-            terminal = Process.Start(p);
-            terminal.OutputDataReceived += (s, e) => { if (e.Data != null) lock (said) said.Add(e.Data); };
-            terminal.BeginOutputReadLine();
-            Assert.True(Program.WaitFor(() => heard("terminal stand-in on"), 15));
-
-            Form1 f1 = Program.Start();
-            egu = new EguNew(f1.egu0.job, f1.egu0.txtOut, f1.egu0.txtIn);
-            Thread gate = (Thread)typeof(EguNew).GetField("z", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(egu);
-            gate.Abort();
-            gate.Join();
-            egu.serialPort1 = new SerialPort(prog, 115200, Parity.None, 8, StopBits.One);
-            egu.serialPort1.Open();
+            egu = line.egu;
         }
 
         public void Dispose()
         {
-            egu.serialPort1.Close();
-            terminal.Kill();
-            socat.Kill();
-            socat.WaitForExit();
-            Directory.Delete(dir, true);
-        }
-
-        bool heard(string text)
-        {
-            lock (said) return said.Exists(l => l.Contains(text));
-        }
-
-        int count(string text)
-        {
-            lock (said) return said.FindAll(l => l.Contains(text)).Count;
+            line.Dispose();
         }
 
         [DataContract]
@@ -145,9 +112,9 @@ namespace WelveRen.Tests
             f.ShowDialog();
             Assert.True(f.sendFinished);
             Assert.Equal(new[] { true, true, true }, f.accepted.ToArray());
-            Assert.True(Program.WaitFor(() => heard("session ended, 3 slips accepted"), 5));
-            Assert.True(heard("slip accepted: DRAW TOTO_16_ADDON, 2 bets"));
-            Assert.True(heard("slip accepted: DRAW TOTO_16_ADDON, 4 bets"));
+            Assert.True(Program.WaitFor(() => line.heard("session ended, 3 slips accepted"), 5));
+            Assert.True(line.heard("slip accepted: DRAW TOTO_16_ADDON, 2 bets"));
+            Assert.True(line.heard("slip accepted: DRAW TOTO_16_ADDON, 4 bets"));
             Assert.Equal("", f.errorMessage);
         }
 
@@ -185,7 +152,7 @@ namespace WelveRen.Tests
 
             Assert.True(send(f, slip, b => { }));
             Assert.Equal("", f.errorMessage);
-            Assert.Equal(1, count("slip accepted: SPORT WINNERLINE_A, 1 bets"));
+            Assert.Equal(1, line.count("slip accepted: SPORT WINNERLINE_A, 1 bets"));
         }
     }
 }

@@ -20,11 +20,11 @@ namespace WelveRen.Tests
     public class TotoTests
     {
         /// <summary>Opens a Toto window as the main window's menu does, once the round is in.</summary>
-        static FToto open(string game)
+        internal static FToto open(string game)
         {
             Form1 f1 = Program.Start();
             Assert.True(Program.WaitFor(() => Form1.dMachzor1.general.Rows.Count > 0, 10));
-            f1.Menu.MenuItems[0].MenuItems.Cast<MenuItem>().First(m => m.Text == game).PerformClick();
+            Program.OpenGame(f1, game);
             Application.DoEvents();
             return f1.ft;
         }
@@ -428,55 +428,6 @@ namespace WelveRen.Tests
             Assert.Equal("16.00 שח", ft.lCost0.Text);
             ft.Close();
         }
-        /// <summary>
-        /// A socat pseudo-terminal pair: the program's end open in an EguNew whose licence gate
-        /// thread is stopped (as in TerminalTests), the other end free or served by the stand-in terminal.
-        /// </summary>
-        sealed class Line : IDisposable
-        {
-            readonly string dir = Path.Combine(Path.GetTempPath(), "welveren-toto-" + Guid.NewGuid().ToString("N"));
-            readonly Process socat, terminal;
-            readonly List<string> said = new List<string>();
-            internal readonly string term;
-            internal readonly EguNew egu;
-
-            internal Line(Form1 f1, bool standIn)
-            {
-                Directory.CreateDirectory(dir);
-                string prog = Path.Combine(dir, "port");
-                term = Path.Combine(dir, "terminal");
-                socat = Process.Start("socat", "pty,raw,echo=0,link=" + prog + " pty,raw,echo=0,link=" + term);
-                Assert.True(Program.WaitFor(() => File.Exists(prog) && File.Exists(term), 5));
-                if (standIn)
-                {
-                    terminal = Process.Start(new ProcessStartInfo("mono", "\"" + typeof(EguTerminal.Terminal).Assembly.Location + "\" " + term) { UseShellExecute = false, RedirectStandardOutput = true });
-                    terminal.OutputDataReceived += (o, e) => { if (e.Data != null) lock (said) said.Add(e.Data); };
-                    terminal.BeginOutputReadLine();
-                    Assert.True(Program.WaitFor(() => heard("terminal stand-in on"), 15));
-                }
-                egu = new EguNew(f1.egu0.job, f1.egu0.txtOut, f1.egu0.txtIn);
-                Thread gate = (Thread)typeof(EguNew).GetField("z", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(egu);
-                gate.Abort();
-                gate.Join();
-                egu.serialPort1 = new SerialPort(prog, 115200, Parity.None, 8, StopBits.One);
-                egu.serialPort1.Open();
-            }
-
-            internal bool heard(string text)
-            {
-                lock (said) return said.Exists(l => l.Contains(text));
-            }
-
-            public void Dispose()
-            {
-                egu.serialPort1.Close();
-                if (terminal != null) terminal.Kill();
-                socat.Kill();
-                socat.WaitForExit();
-                Directory.Delete(dir, true);
-            }
-        }
-
         /// <summary>Toto 16 run to a few system and single slips.</summary>
         static FToto slips16()
         {

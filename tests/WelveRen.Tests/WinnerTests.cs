@@ -46,7 +46,7 @@ namespace WelveRen.Tests
             Assert.True(Program.WaitFor(() => f1.dw561 != null && Form1.dMachzor1.general.Rows.Count > 0, 30));
             Directory.CreateDirectory("sportToto\\wlib");
             Directory.CreateDirectory("progs");
-            f1.Menu.MenuItems[0].MenuItems.Cast<MenuItem>().First(m => m.Text == "ווינר ליין").PerformClick();
+            Program.OpenGame(f1, "ווינר ליין");
             Application.DoEvents();
             return f1.fw;
         }
@@ -335,62 +335,6 @@ namespace WelveRen.Tests
             return t;
         }
 
-        /// <summary>
-        /// The stand-in terminal on a socat pair, and an EguNew on the program's end whose licence
-        /// gate thread is stopped (as in TerminalTests).
-        /// </summary>
-        sealed class Terminal : IDisposable
-        {
-            readonly string dir = Path.Combine(Path.GetTempPath(), "welveren-wnr-" + Guid.NewGuid().ToString("N"));
-            readonly Process socat;
-            internal readonly Process process;
-            readonly List<string> said = new List<string>();
-            internal readonly EguNew egu;
-
-            internal Terminal(Form1 f1)
-            {
-                Directory.CreateDirectory(dir);
-                string prog = Path.Combine(dir, "port"), term = Path.Combine(dir, "terminal");
-                socat = Process.Start("socat", "pty,raw,echo=0,link=" + prog + " pty,raw,echo=0,link=" + term);
-                Assert.True(Program.WaitFor(() => File.Exists(prog) && File.Exists(term), 5));
-                ProcessStartInfo p = new ProcessStartInfo("mono", "\"" + typeof(EguTerminal.Terminal).Assembly.Location + "\" " + term) { UseShellExecute = false, RedirectStandardOutput = true };
-                process = Process.Start(p);
-                process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (said) said.Add(e.Data); };
-                process.BeginOutputReadLine();
-                Assert.True(Program.WaitFor(() => heard("terminal stand-in on"), 15));
-                egu = new EguNew(f1.egu0.job, f1.egu0.txtOut, f1.egu0.txtIn);
-                Thread gate = get<Thread>(egu, "z");
-                gate.Abort();
-                gate.Join();
-                egu.serialPort1 = new SerialPort(prog, 115200, Parity.None, 8, StopBits.One);
-                egu.serialPort1.Open();
-            }
-
-            internal bool heard(string text)
-            {
-                lock (said) return said.Exists(l => l.Contains(text));
-            }
-
-            internal int count(string text)
-            {
-                lock (said) return said.FindAll(l => l.Contains(text)).Count;
-            }
-
-            internal void signal(string name)
-            {
-                Process.Start("kill", "-" + name + " " + process.Id).WaitForExit();
-            }
-
-            public void Dispose()
-            {
-                egu.serialPort1.Close();
-                process.Kill();
-                socat.Kill();
-                socat.WaitForExit();
-                Directory.Delete(dir, true);
-            }
-        }
-
         static void send(FLine999_561 s)
         {
             s.Shown += (a, b) => ((Button)s.Controls["bStart"]).PerformClick();
@@ -419,7 +363,7 @@ namespace WelveRen.Tests
             Assert.Equal("אין מנוי בתוקף לתוכנה. הפעולה נחסמה.", refusal);
             Assert.Empty(Application.OpenForms.OfType<FLine999_561>());
 
-            using (Terminal t = new Terminal(fw.f))
+            using (Line t = new Line(fw.f, true))
             {
                 FLine999_561 s = new FLine999_561(t.egu, fw.cr, "line561");
                 Assert.Equal(121, s.tofes1.Value);
@@ -436,7 +380,7 @@ namespace WelveRen.Tests
             fWinner fw = open();
             mark(fw, 0, 2, 3, 4);
             condition(shita(fw), 3, 3);
-            using (Terminal t = new Terminal(fw.f))
+            using (Line t = new Line(fw.f, true))
             {
                 FLine999_561 s = new FLine999_561(t.egu, fw.cr, "line561");
                 s.tofes1.Value = 3;
