@@ -298,10 +298,10 @@ namespace zennoLin
 					// each preceded by a space.
 					if (job.mainF.checkShowCom.Checked && txtOut.Visible) {
 						if (a<16) {
-						    txtOut.AppendText(" "+b[a]);
+						    mirror(txtOut, " "+b[a]);
 						}
 						else {
-						    txtOut.AppendText(" "+(char)b[a]);
+						    mirror(txtOut, " "+(char)b[a]);
 						}
 					}
 					
@@ -317,13 +317,19 @@ namespace zennoLin
 					// Same mirroring as above, but with no separator between values.
 					if (job.mainF.checkShowCom.Checked && txtOut.Visible) {
 						if (a<16) {
-						    txtOut.AppendText(""+b[a]);
+						    mirror(txtOut, ""+b[a]);
 						}
 						else {
-						    txtOut.AppendText(""+(char)b[a]);
+						    mirror(txtOut, ""+(char)b[a]);
 						}
 					}
 				}
+			}
+
+			// The sending thread adds to the boxes on their own thread (under Mono a write from
+			// another thread deadlocks the box).
+			private void mirror(TextBox t, string s) {
+				t.BeginInvoke(new MethodInvoker(delegate { t.AppendText(s); }));
 			}
 
 			private bool writeB(byte b) {
@@ -354,12 +360,12 @@ namespace zennoLin
 				while(serialPort1.BytesToRead>0) {
 					temp[len]=(byte)serialPort1.ReadByte();
 					if (job.mainF.checkShowCom.Checked && txtIn.Visible) {
-						txtIn.AppendText(" "+(char)temp[len]);
+						mirror(txtIn, " "+(char)temp[len]);
 					}
 					len++;
 				}
 				// Appended even when mirroring is off.
-				txtIn.Text+="  ";
+				mirror(txtIn, "  ");
 				byte[] b=new byte[len];
 				for(int a=0;a<len;a++) {
 					b[a]=temp[a];
@@ -370,7 +376,7 @@ namespace zennoLin
 			private byte readByte() {
 				byte b = (byte) serialPort1.ReadByte();
                 if (job.mainF.checkShowCom.Checked && txtIn.Visible) {
-					txtIn.AppendText(" "+(char)b);
+					mirror(txtIn, " "+(char)b);
 				}
 				return b;
 			}

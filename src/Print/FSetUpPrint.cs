@@ -26,6 +26,8 @@ namespace zennoLin.Print
         private float yDpy;
         private double xRatio;
         private double yRatio;
+        private int xOff;
+        private int yOff;
         private rgb bColor;
         private rgb gridColor;
         private Bitmap bmp;
@@ -88,7 +90,7 @@ namespace zennoLin.Print
             guard = true;
             // Middle row in bitmap coordinates: for example, a 539 px box with `yRatio` 2.0 gives
             // row 538.
-            int r = (int)((pictureBox1.Height / 2) * yRatio);
+            int r = (int)((pictureBox1.Height / 2 - yOff) * yRatio);
             
             rgb[] rgb = new rgb[1000];
             int[] count = new int[1000];
@@ -132,8 +134,8 @@ namespace zennoLin.Print
         {
             Point p;
             p = new Point();
-            p0.X = (int)(p0.X * xRatio);
-            p0.Y = (int)(p0.Y * yRatio);
+            p0.X = (int)((p0.X - xOff) * xRatio);
+            p0.Y = (int)((p0.Y - yOff) * yRatio);
             int xm = -1;
             int xp = -1;
             for (int i = 1; i < 20; i++)
@@ -252,8 +254,7 @@ namespace zennoLin.Print
             pictureBox1.Image = bmp;
             pictureBox1.SizeMode = PictureBoxSizeMode.Zoom;
             // The ratios and colors must follow the loaded image, not the one the form opened with.
-            xRatio = ((double)bmp.Width) / ((double)pictureBox1.Width);
-            yRatio = ((double)bmp.Height) / ((double)pictureBox1.Height);
+            setZoom();
             guard = false;
             getColor();
             pictureBox1.Refresh();
@@ -262,7 +263,19 @@ namespace zennoLin.Print
         private void toolStripRotate_Click(object sender, EventArgs e)
         {
             pictureBox1.Image.RotateFlip(RotateFlipType.Rotate90FlipNone);
+            setZoom();
             pictureBox1.Refresh(); ;
+        }
+
+        /// <summary>
+        /// Zoom shows the image scaled by one factor, the larger of the two sides' ratios, and
+        /// centred: the ratios take that factor and the offsets the margins around the image.
+        /// </summary>
+        private void setZoom()
+        {
+            xRatio = yRatio = Math.Max((double)bmp.Width / pictureBox1.Width, (double)bmp.Height / pictureBox1.Height);
+            xOff = (int)((pictureBox1.Width - bmp.Width / xRatio) / 2);
+            yOff = (int)((pictureBox1.Height - bmp.Height / yRatio) / 2);
         }
 
         protected override void Dispose(bool disposing)

@@ -55,9 +55,11 @@ namespace zennoLin.big
         private Button bTzoga;
         private Button bSend;
         private Label lCount;
+        private Form1 f1;
 
-        public FBig()
+        public FBig(Form1 f1)
         {
+            this.f1 = f1;
             InitializeComponent();
             home = new ComboBox[] { cbHome1, cbHome2, cbHome3, cbHome4 };
             away = new ComboBox[] { cbAway1, cbAway2, cbAway3, cbAway4 };
@@ -116,19 +118,32 @@ namespace zennoLin.big
 
         private void bTzoga_Click(object sender, EventArgs e)
         {
-            if (fTzoga == null)
+            // The list fills itself when shown, so each click shows a fresh one.
+            if (fTzoga != null)
             {
-                fTzoga = new FTzoga();
-                fTzoga.Show();
+                fTzoga.Close();
             }
-            else
-            {
-                fTzoga.Activate();
-            }
+            fTzoga = new FTzoga();
+            fTzoga.Show();
         }
 
         private void bSend_Click(object sender, EventArgs e)
         {
+            if (f1.clock.getErr() > 0 || stsrt.id < 32000)
+            {
+                f1.trnsJob_lg(this, new eventHandlers.logOnArgs(true, false, false, false));
+                return;
+            }
+            if (f1.clock.getV())
+            {
+                f1.trnsJob_lg(this, new eventHandlers.logOnArgs(false, false, true, false));
+                return;
+            }
+            if (!f1.isOk())
+            {
+                f1.trnsJob_lg(this, new eventHandlers.logOnArgs(false, true, false, false));
+                return;
+            }
             new FSendM(torim).Show();
         }
 

@@ -1732,7 +1732,7 @@ namespace zennoLin.chance
 			numericMax.Value=4;
 			numericMin.Value=0;
 			comboHagralot.SelectedIndex=0;
-			torim=new ArrayList();
+			clearShita();
 			intern=false;
 		}
 		private void bNew_Click(object sender, System.EventArgs e)
@@ -1961,6 +1961,8 @@ namespace zennoLin.chance
 		private void openFileDialog1_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			StreamReader read=File.OpenText(openFileDialog1.FileName);
+			sum=0;
+			torim=new ArrayList();
 			while(!read.EndOfStream)
 			{
 				string f=read.ReadLine();

@@ -259,6 +259,7 @@ namespace zennoLin.toto
         internal void runStrategy()
         {
             nodes.ENode root = (nodes.ENode)treeShita.Nodes[0];
+            setSums(root);
             root.startRum();
             setTexts(root);
         }
@@ -269,6 +270,16 @@ namespace zennoLin.toto
             foreach (TreeNode c in n.Nodes)
             {
                 setTexts((nodes.ENode)c);
+            }
+        }
+
+        /// <summary>Each node counts a run afresh.</summary>
+        private static void setSums(nodes.ENode n)
+        {
+            n.setSum();
+            foreach (TreeNode c in n.Nodes)
+            {
+                setSums((nodes.ENode)c);
             }
         }
 

@@ -70,11 +70,13 @@ namespace WelveRen.Tests
                 "  2.   2:1    1:1    3:0      40  1.00  2.50  ",
                 "  3.   0:0    1:2    9:9      120.75  0.97  0.80  " }, tzogaRows());
 
-            // One list window at a time; closing it lets a new one open.
+            // One list window at a time, shown afresh with the tickets added since.
+            enter(f, new[] { 3, 3, 0, 0, 1, 1 }, "10", "5");
             find<Button>(f, "bTzoga").PerformClick();
-            Assert.Same(z, FBig.fTzoga);
+            Assert.NotSame(z, FBig.fTzoga);
             Assert.Single(Application.OpenForms.OfType<FTzoga>());
-            z.Close();
+            Assert.Equal("  4.   3:3    0:0    1:1      10  0.50  5.00  ", tzogaRows()[3]);
+            FBig.fTzoga.Close();
             Assert.Null(FBig.fTzoga);
             f.Close();
         }
@@ -108,7 +110,7 @@ namespace WelveRen.Tests
         }
 
         [Fact]
-        public void TheSendWindowOpensAndClosesWithoutError()
+        public void SendIsRefusedWithTheMainWindowsMessageAndTheSendWindowOpensPastTheGate()
         {
             List<Exception> errors = new List<Exception>();
             ThreadExceptionEventHandler h = (s, e) => errors.Add(e.Exception);
@@ -117,7 +119,10 @@ namespace WelveRen.Tests
             {
                 FBig f = open();
                 enter(f, new[] { 1, 0, 2, 2, 0, 3 }, "8.5", "12.5");
-                find<Button>(f, "bSend").PerformClick();
+                Assert.Equal(new[] { "מנוי" }, ChanceTests.closingBoxes(() => find<Button>(f, "bSend").PerformClick(), f));
+                Assert.Empty(Application.OpenForms.OfType<FSendM>());
+                // Past the gate, as the button opens it.
+                new FSendM(FBig.torim).Show();
                 FSendM s = Application.OpenForms.OfType<FSendM>().Single();
                 for (int i = 0; i < 20; i++)
                 {

@@ -71,7 +71,7 @@ namespace WelveRen.Tests
 
         /// <summary>Runs a, closing each window it opens modally (message boxes, the print dialog);
         /// returns their captions.</summary>
-        static List<string> closingBoxes(Action a, params Form[] keep)
+        internal static List<string> closingBoxes(Action a, params Form[] keep)
         {
             List<string> seen = new List<string>();
             Timer t = new Timer { Interval = 300 };
@@ -141,6 +141,7 @@ namespace WelveRen.Tests
 
             call(fc, "bNew_Click", null, EventArgs.Empty);
             Assert.Empty(fc.torim);
+            Assert.Equal(new[] { "טורים", "מחיר", "טופס", "יחס" }, new[] { "lTorim", "lCost", "lTofes", "lYachas" }.Select(l => text(fc, l)));
             Assert.Equal(0, CardLine.lines());
             Assert.Equal(0m, get<NumericUpDown[]>(fc, "nUpDownA")[0].Value);
             fc.Close();
@@ -274,6 +275,10 @@ namespace WelveRen.Tests
             Form1 f1;
             FChance fc = open(out f1);
             File.WriteAllText("lines.fchance", "A,K,7,10\n9,J,Q\n");
+            // Loaded after a build: priced by the loaded lines alone.
+            mark(fc, "0:7,8", "1:J", "2:10", "3:A");
+            get<CheckBox>(fc, "checkHai").Checked = true;
+            Assert.Equal("מחיר 10 שח", text(fc, "lCost"));
             fc.comboHagralot.SelectedIndex = 5;
             get<OpenFileDialog>(fc, "openFileDialog1").FileName = Path.GetFullPath("lines.fchance");
             call(fc, "openFileDialog1_FileOk", null, new System.ComponentModel.CancelEventArgs());

@@ -133,12 +133,12 @@ namespace WelveRen.Tests
         public void SetUpPrintLoadsRotatesAndMarksAClickedCell()
         {
             Program.NewFolder();
-            // A slip-like image: white, with a red grid every 20 pixels.
-            using (Bitmap b = new Bitmap(400, 300))
+            // A slip-like image, shaped unlike the box: white, with a black grid every 20 pixels.
+            using (Bitmap b = new Bitmap(400, 810))
             {
                 for (int x = 0; x < 400; x++)
-                    for (int y = 0; y < 300; y++)
-                        b.SetPixel(x, y, x % 20 == 0 || y % 20 == 0 ? Color.Red : Color.White);
+                    for (int y = 0; y < 810; y++)
+                        b.SetPixel(x, y, x % 20 == 0 || y % 20 == 0 ? Color.Black : Color.White);
                 b.Save("slip.bmp", System.Drawing.Imaging.ImageFormat.Bmp);
             }
             zennoLin.Print.FSetUpPrint f = new zennoLin.Print.FSetUpPrint();
@@ -151,20 +151,28 @@ namespace WelveRen.Tests
             PictureBox box = (PictureBox)f.Controls["pictureBox1"];
             Assert.Equal(400, box.Image.Width);
 
-            invoke(f, "toolStripRotate_Click", EventArgs.Empty);
-            Assert.Equal(300, box.Image.Width);
-            invoke(f, "toolStripRotate_Click", EventArgs.Empty);
-            invoke(f, "toolStripRotate_Click", EventArgs.Empty);
-            invoke(f, "toolStripRotate_Click", EventArgs.Empty);
-
-            double xr = 400.0 / box.Width, yr = 300.0 / box.Height;
-            // A click inside the cell whose corners are (100,100) and (120,120).
-            Point click = new Point((int)(110 / xr), (int)(110 / yr));
-            invoke(f, "pictureBox1_MouseClick", new MouseEventArgs(MouseButtons.Left, 1, click.X, click.Y, 0));
+            // A click on the centre of the cell whose corners are (100,100) and (120,120), where
+            // Zoom shows it: scaled by one factor and centred.
+            clickZoomed(f, box, 110, 110);
             Bitmap marked = (Bitmap)box.Image;
             Assert.Equal(Color.Black.ToArgb(), marked.GetPixel(108, 108).ToArgb());
             Assert.Equal(Color.White.ToArgb(), marked.GetPixel(105, 115).ToArgb());
+
+            // Turned a quarter, the image is 810 x 400 with its upright lines at x = 9, 29, ...
+            invoke(f, "toolStripRotate_Click", EventArgs.Empty);
+            Assert.Equal(810, box.Image.Width);
+            clickZoomed(f, box, 119, 110);
+            marked = (Bitmap)box.Image;
+            Assert.Equal(Color.Black.ToArgb(), marked.GetPixel(117, 108).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), marked.GetPixel(114, 115).ToArgb());
             f.Close();
+        }
+
+        static void clickZoomed(Form f, PictureBox box, int x, int y)
+        {
+            double s = Math.Max((double)box.Image.Width / box.Width, (double)box.Image.Height / box.Height);
+            int left = (int)((box.Width - box.Image.Width / s) / 2), top = (int)((box.Height - box.Image.Height / s) / 2);
+            invoke(f, "pictureBox1_MouseClick", new MouseEventArgs(MouseButtons.Left, 1, (int)(x / s) + left, (int)(y / s) + top, 0));
         }
 
         static void invoke(object o, string name, params object[] args)

@@ -203,6 +203,10 @@ namespace WelveRen.Tests
             Assert.EndsWith(want.Count.ToString(), j.Text);
             Assert.EndsWith(want.Count.ToString(), ft.treeShita.Nodes[0].Text);
             Assert.True(ft.Controls.GetChildIndex(ft.pStrategy) < ft.Controls.GetChildIndex(ft.pB));
+            // Run again: each node counts afresh.
+            string[] texts = all((ENode)ft.treeShita.Nodes[0]).Select(n => n.Text).ToArray();
+            ft.bRunShita.PerformClick();
+            Assert.Equal(texts, all((ENode)ft.treeShita.Nodes[0]).Select(n => n.Text));
             ft.Close();
         }
 

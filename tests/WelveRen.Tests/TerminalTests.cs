@@ -102,6 +102,9 @@ namespace WelveRen.Tests
         [Fact]
         public void TheStartButtonSendsTheRangeAndTheTerminalAcceptsEachSlip()
         {
+            // The main window shown with its traffic mirror ticked.
+            egu.job.mainF.Show();
+            egu.job.mainF.checkShowCom.Checked = true;
             Sender f = new Sender();
             f.egu = egu;
             f.tofes1.Maximum = 5;
@@ -116,6 +119,12 @@ namespace WelveRen.Tests
             Assert.True(line.heard("slip accepted: DRAW TOTO_16_ADDON, 2 bets"));
             Assert.True(line.heard("slip accepted: DRAW TOTO_16_ADDON, 4 bets"));
             Assert.Equal("", f.errorMessage);
+            Application.DoEvents();
+            Assert.StartsWith(" 69 71 85 0 ", egu.txtOut.Text);
+            Assert.Contains(" \" f a m i l y \" : \" D R A W \"", egu.txtOut.Text);
+            Assert.Contains(" E G U", egu.txtIn.Text);
+            Assert.Contains(" O K", egu.txtIn.Text);
+            egu.job.mainF.Close();
         }
 
         /// <summary>Builds a frame with the string payload, spoils it, sends it and reads the answer.</summary>
