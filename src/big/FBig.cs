@@ -129,19 +129,10 @@ namespace zennoLin.big
 
         private void bSend_Click(object sender, EventArgs e)
         {
-            if (f1.clock.getErr() > 0 || stsrt.id < 32000)
+            eventHandlers.logOnArgs refused = f1.refusal();
+            if (refused != null)
             {
-                f1.trnsJob_lg(this, new eventHandlers.logOnArgs(true, false, false, false));
-                return;
-            }
-            if (f1.clock.getV())
-            {
-                f1.trnsJob_lg(this, new eventHandlers.logOnArgs(false, false, true, false));
-                return;
-            }
-            if (!f1.isOk())
-            {
-                f1.trnsJob_lg(this, new eventHandlers.logOnArgs(false, true, false, false));
+                f1.trnsJob_lg(this, refused);
                 return;
             }
             new FSendM(torim).Show();

@@ -259,27 +259,18 @@ namespace zennoLin.toto
         internal void runStrategy()
         {
             nodes.ENode root = (nodes.ENode)treeShita.Nodes[0];
-            setSums(root);
+            // Each node counts the run afresh.
+            forEachNode(root, n => n.setSum());
             root.startRum();
-            setTexts(root);
+            forEachNode(root, n => n.setText());
         }
 
-        private static void setTexts(nodes.ENode n)
+        private static void forEachNode(nodes.ENode n, Action<nodes.ENode> act)
         {
-            n.setText();
+            act(n);
             foreach (TreeNode c in n.Nodes)
             {
-                setTexts((nodes.ENode)c);
-            }
-        }
-
-        /// <summary>Each node counts a run afresh.</summary>
-        private static void setSums(nodes.ENode n)
-        {
-            n.setSum();
-            foreach (TreeNode c in n.Nodes)
-            {
-                setSums((nodes.ENode)c);
+                forEachNode((nodes.ENode)c, act);
             }
         }
 
@@ -670,19 +661,10 @@ namespace zennoLin.toto
         /// </summary>
         private void bSend_Click(object sender, EventArgs e)
         {
-            if (f1.clock.getErr() > 0 || stsrt.id < 32000)
+            logOnArgs refused = f1.refusal();
+            if (refused != null)
             {
-                lg(this, new logOnArgs(true, false, false, false));
-                return;
-            }
-            if (f1.clock.getV())
-            {
-                lg(this, new logOnArgs(false, false, true, false));
-                return;
-            }
-            if (!f1.isOk())
-            {
-                lg(this, new logOnArgs(false, true, false, false));
+                lg(this, refused);
                 return;
             }
             send();
