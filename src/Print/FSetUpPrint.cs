@@ -128,19 +128,21 @@ namespace zennoLin.Print
         /// <summary>
         /// Maps a click to bitmap pixels, then looks up to 19 px each way for the nearest pixel
         /// closer to the grid color than to the background. It centers first horizontally, then
-        /// vertically from the new X. A side with no hit stays -1 and skews the midpoint.
+        /// vertically from the new X. Without a hit on both sides (an edge cell, or no grid found) the
+        /// clicked coordinate stays; the search reads no pixel outside the bitmap.
         /// </summary>
         private Point findLocation(Point p0)
         {
             Point p;
             p = new Point();
+            Rectangle b = new Rectangle(Point.Empty, bmp.Size);
             p0.X = (int)((p0.X - xOff) * xRatio);
             p0.Y = (int)((p0.Y - yOff) * yRatio);
             int xm = -1;
             int xp = -1;
             for (int i = 1; i < 20; i++)
             {
-                if (xp == -1)
+                if (xp == -1 && b.Contains(p0.X + i, p0.Y))
                 {
                     Color p1 = bmp.GetPixel(p0.X + i, p0.Y);
                     int d1 = Math.Abs(p1.R - gridColor.R) + Math.Abs(p1.G - gridColor.G) + Math.Abs(p1.B - gridColor.B);
@@ -150,7 +152,7 @@ namespace zennoLin.Print
                         xp = p0.X + i;
                     }
                 }
-                if (xm == -1)
+                if (xm == -1 && b.Contains(p0.X - i, p0.Y))
                 {
                     Color p2 = bmp.GetPixel(p0.X - i, p0.Y);
                     int d3 = Math.Abs(p2.R - gridColor.R) + Math.Abs(p2.G - gridColor.G) + Math.Abs(p2.B - gridColor.B);
@@ -162,13 +164,13 @@ namespace zennoLin.Print
                 }
             }
             // Reset, so the vertical search reuses the same variables.
-            p.X = (xp + xm) / 2;
+            p.X = xp == -1 || xm == -1 ? p0.X : (xp + xm) / 2;
             xp = -1;
             xm = -1;
             p0.X = p.X;
             for (int i = 1; i < 20; i++)
             {
-                if (xp == -1)
+                if (xp == -1 && b.Contains(p0.X, p0.Y + i))
                 {
                     Color p1 = bmp.GetPixel(p0.X, p0.Y+i);
                     int d1 = Math.Abs(p1.R - gridColor.R) + Math.Abs(p1.G - gridColor.G) + Math.Abs(p1.B - gridColor.B);
@@ -178,7 +180,7 @@ namespace zennoLin.Print
                         xp = p0.Y + i;
                     }
                 }
-                if (xm == -1)
+                if (xm == -1 && b.Contains(p0.X, p0.Y - i))
                 {
                     Color p2 = bmp.GetPixel(p0.X, p0.Y-i);
                     int d3 = Math.Abs(p2.R - gridColor.R) + Math.Abs(p2.G - gridColor.G) + Math.Abs(p2.B - gridColor.B);
@@ -189,7 +191,7 @@ namespace zennoLin.Print
                     }
                 }
             }
-            p.Y = (xp + xm) / 2;
+            p.Y = xp == -1 || xm == -1 ? p0.Y : (xp + xm) / 2;
             return p;
         }
 
@@ -197,6 +199,7 @@ namespace zennoLin.Print
         {
             poss.Add(e.Location);
             Point pm=findLocation(e.Location);
+            Rectangle b = new Rectangle(Point.Empty, bmp.Size);
             for (int i = 0; i < 7; i++)
             {
                 for (int j = 0; j < 7; j++)
@@ -207,10 +210,10 @@ namespace zennoLin.Print
                     {
                         for (int n = 0; n < (int)yRatio + 1; n++)
                         {
-                            if (X[i, j] == 1)
+                            if (X[i, j] == 1 && b.Contains(pm.X - 2 + j + m, pm.Y - 2 + i + n))
                             {
                                 // Offset -2 places the 7x7 mark so that its cell (2,2) sits on the
-                                // found point.
+                                // found point; the part past the image's edge is left out.
                                 bmp.SetPixel(pm.X - 2 + j + m, pm.Y - 2 + i + n, Color.Black);
                             }
                         }

@@ -157,6 +157,9 @@ namespace WelveRen.Tests
             Bitmap marked = (Bitmap)box.Image;
             Assert.Equal(Color.Black.ToArgb(), marked.GetPixel(108, 108).ToArgb());
             Assert.Equal(Color.White.ToArgb(), marked.GetPixel(105, 115).ToArgb());
+            // The last column of cells has no line on its right, and the X reaches past the edge.
+            clickZoomed(f, box, 397, 110);
+            Assert.Equal(Color.Black.ToArgb(), marked.GetPixel(397, 111).ToArgb());
 
             // Turned a quarter, the image is 810 x 400 with its upright lines at x = 9, 29, ...
             invoke(f, "toolStripRotate_Click", EventArgs.Empty);
@@ -165,6 +168,9 @@ namespace WelveRen.Tests
             marked = (Bitmap)box.Image;
             Assert.Equal(Color.Black.ToArgb(), marked.GetPixel(117, 108).ToArgb());
             Assert.Equal(Color.White.ToArgb(), marked.GetPixel(114, 115).ToArgb());
+            // The bottom row of cells has no line below it.
+            clickZoomed(f, box, 119, 393);
+            Assert.Equal(Color.Black.ToArgb(), marked.GetPixel(120, 394).ToArgb());
             f.Close();
         }
 
