@@ -135,6 +135,8 @@ namespace zennoLin.Print
         {
             Point p;
             p = new Point();
+            // The box may have been resized since the image was loaded or turned.
+            setZoom();
             Rectangle b = new Rectangle(Point.Empty, bmp.Size);
             p0.X = (int)((p0.X - xOff) * xRatio);
             p0.Y = (int)((p0.Y - yOff) * yRatio);
@@ -265,18 +267,24 @@ namespace zennoLin.Print
 
         private void toolStripRotate_Click(object sender, EventArgs e)
         {
-            pictureBox1.Image.RotateFlip(RotateFlipType.Rotate90FlipNone);
+            // The working copy is turned and shown, so a click marks what is on screen.
+            bmp.RotateFlip(RotateFlipType.Rotate90FlipNone);
+            pictureBox1.Image = bmp;
             setZoom();
             pictureBox1.Refresh(); ;
         }
 
         /// <summary>
-        /// Zoom shows the image scaled by one factor, the larger of the two sides' ratios, and
-        /// centred: the ratios take that factor and the offsets the margins around the image.
+        /// StretchImage (the opening image) fills the box, each side by its own ratio. Zoom shows the
+        /// image scaled by one factor, the larger of the two sides' ratios, and centred: the ratios
+        /// take that factor and the offsets the margins around the image.
         /// </summary>
         private void setZoom()
         {
-            xRatio = yRatio = Math.Max((double)bmp.Width / pictureBox1.Width, (double)bmp.Height / pictureBox1.Height);
+            xRatio = (double)bmp.Width / pictureBox1.Width;
+            yRatio = (double)bmp.Height / pictureBox1.Height;
+            if (pictureBox1.SizeMode == PictureBoxSizeMode.Zoom)
+                xRatio = yRatio = Math.Max(xRatio, yRatio);
             xOff = (int)((pictureBox1.Width - bmp.Width / xRatio) / 2);
             yOff = (int)((pictureBox1.Height - bmp.Height / yRatio) / 2);
         }

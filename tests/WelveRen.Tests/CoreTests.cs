@@ -144,11 +144,16 @@ namespace WelveRen.Tests
             zennoLin.Print.FSetUpPrint f = new zennoLin.Print.FSetUpPrint();
             f.Show();
             Application.DoEvents();
+            PictureBox box = (PictureBox)f.Controls["pictureBox1"];
+            // Turned before any load, the 16 x 16 blank opening image is still stretched over the box:
+            // a click an eighth of the way across lands on pixel (2, 8), the X (no grid: where clicked) around it.
+            invoke(f, "toolStripRotate_Click", EventArgs.Empty);
+            invoke(f, "pictureBox1_MouseClick", new MouseEventArgs(MouseButtons.Left, 1, box.Width / 8 + 2, box.Height / 2, 0));
+            Assert.Equal(Color.Black.ToArgb(), ((Bitmap)box.Image).GetPixel(3, 9).ToArgb());
             FieldInfo loadForm = typeof(zennoLin.Print.FSetUpPrint).GetField("LoadForm", BindingFlags.NonPublic | BindingFlags.Instance);
             OpenFileDialog d = (OpenFileDialog)loadForm.GetValue(f);
             d.FileName = Path.GetFullPath("slip.bmp");
             invoke(f, "LoadForm_FileOk", new System.ComponentModel.CancelEventArgs());
-            PictureBox box = (PictureBox)f.Controls["pictureBox1"];
             Assert.Equal(400, box.Image.Width);
 
             // A click on the centre of the cell whose corners are (100,100) and (120,120), where
@@ -171,6 +176,11 @@ namespace WelveRen.Tests
             // The bottom row of cells has no line below it.
             clickZoomed(f, box, 119, 393);
             Assert.Equal(Color.Black.ToArgb(), marked.GetPixel(120, 394).ToArgb());
+            // A wider window shows the image elsewhere; a click still marks the cell under it.
+            f.Width += 200;
+            Application.DoEvents();
+            clickZoomed(f, box, 159, 150);
+            Assert.Equal(Color.Black.ToArgb(), marked.GetPixel(157, 148).ToArgb());
             f.Close();
         }
 
