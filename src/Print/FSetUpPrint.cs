@@ -128,19 +128,23 @@ namespace zennoLin.Print
         /// <summary>
         /// Maps a click to bitmap pixels, then looks up to 19 px each way for the nearest pixel
         /// closer to the grid color than to the background. It centers first horizontally, then
-        /// vertically from the new X. A side with no hit stays -1 and skews the midpoint.
+        /// vertically from the new X. Without a hit on both sides (an edge cell, or no grid found) the
+        /// clicked coordinate stays; the search reads no pixel outside the bitmap.
         /// </summary>
         private Point findLocation(Point p0)
         {
             Point p;
             p = new Point();
+            // The box may have been resized since the image was loaded or turned.
+            setZoom();
+            Rectangle b = new Rectangle(Point.Empty, bmp.Size);
             p0.X = (int)((p0.X - xOff) * xRatio);
             p0.Y = (int)((p0.Y - yOff) * yRatio);
             int xm = -1;
             int xp = -1;
             for (int i = 1; i < 20; i++)
             {
-                if (xp == -1)
+                if (xp == -1 && b.Contains(p0.X + i, p0.Y))
                 {
                     Color p1 = bmp.GetPixel(p0.X + i, p0.Y);
                     int d1 = Math.Abs(p1.R - gridColor.R) + Math.Abs(p1.G - gridColor.G) + Math.Abs(p1.B - gridColor.B);
@@ -150,7 +154,7 @@ namespace zennoLin.Print
                         xp = p0.X + i;
                     }
                 }
-                if (xm == -1)
+                if (xm == -1 && b.Contains(p0.X - i, p0.Y))
                 {
                     Color p2 = bmp.GetPixel(p0.X - i, p0.Y);
                     int d3 = Math.Abs(p2.R - gridColor.R) + Math.Abs(p2.G - gridColor.G) + Math.Abs(p2.B - gridColor.B);
@@ -162,13 +166,13 @@ namespace zennoLin.Print
                 }
             }
             // Reset, so the vertical search reuses the same variables.
-            p.X = (xp + xm) / 2;
+            p.X = xp == -1 || xm == -1 ? p0.X : (xp + xm) / 2;
             xp = -1;
             xm = -1;
             p0.X = p.X;
             for (int i = 1; i < 20; i++)
             {
-                if (xp == -1)
+                if (xp == -1 && b.Contains(p0.X, p0.Y + i))
                 {
                     Color p1 = bmp.GetPixel(p0.X, p0.Y+i);
                     int d1 = Math.Abs(p1.R - gridColor.R) + Math.Abs(p1.G - gridColor.G) + Math.Abs(p1.B - gridColor.B);
@@ -178,7 +182,7 @@ namespace zennoLin.Print
                         xp = p0.Y + i;
                     }
                 }
-                if (xm == -1)
+                if (xm == -1 && b.Contains(p0.X, p0.Y - i))
                 {
                     Color p2 = bmp.GetPixel(p0.X, p0.Y-i);
                     int d3 = Math.Abs(p2.R - gridColor.R) + Math.Abs(p2.G - gridColor.G) + Math.Abs(p2.B - gridColor.B);
@@ -189,7 +193,7 @@ namespace zennoLin.Print
                     }
                 }
             }
-            p.Y = (xp + xm) / 2;
+            p.Y = xp == -1 || xm == -1 ? p0.Y : (xp + xm) / 2;
             return p;
         }
 
@@ -197,6 +201,7 @@ namespace zennoLin.Print
         {
             poss.Add(e.Location);
             Point pm=findLocation(e.Location);
+            Rectangle b = new Rectangle(Point.Empty, bmp.Size);
             for (int i = 0; i < 7; i++)
             {
                 for (int j = 0; j < 7; j++)
@@ -207,10 +212,10 @@ namespace zennoLin.Print
                     {
                         for (int n = 0; n < (int)yRatio + 1; n++)
                         {
-                            if (X[i, j] == 1)
+                            if (X[i, j] == 1 && b.Contains(pm.X - 2 + j + m, pm.Y - 2 + i + n))
                             {
                                 // Offset -2 places the 7x7 mark so that its cell (2,2) sits on the
-                                // found point.
+                                // found point; the part past the image's edge is left out.
                                 bmp.SetPixel(pm.X - 2 + j + m, pm.Y - 2 + i + n, Color.Black);
                             }
                         }
@@ -262,18 +267,24 @@ namespace zennoLin.Print
 
         private void toolStripRotate_Click(object sender, EventArgs e)
         {
-            pictureBox1.Image.RotateFlip(RotateFlipType.Rotate90FlipNone);
+            // The working copy is turned and shown, so a click marks what is on screen.
+            bmp.RotateFlip(RotateFlipType.Rotate90FlipNone);
+            pictureBox1.Image = bmp;
             setZoom();
             pictureBox1.Refresh(); ;
         }
 
         /// <summary>
-        /// Zoom shows the image scaled by one factor, the larger of the two sides' ratios, and
-        /// centred: the ratios take that factor and the offsets the margins around the image.
+        /// StretchImage (the opening image) fills the box, each side by its own ratio. Zoom shows the
+        /// image scaled by one factor, the larger of the two sides' ratios, and centred: the ratios
+        /// take that factor and the offsets the margins around the image.
         /// </summary>
         private void setZoom()
         {
-            xRatio = yRatio = Math.Max((double)bmp.Width / pictureBox1.Width, (double)bmp.Height / pictureBox1.Height);
+            xRatio = (double)bmp.Width / pictureBox1.Width;
+            yRatio = (double)bmp.Height / pictureBox1.Height;
+            if (pictureBox1.SizeMode == PictureBoxSizeMode.Zoom)
+                xRatio = yRatio = Math.Max(xRatio, yRatio);
             xOff = (int)((pictureBox1.Width - bmp.Width / xRatio) / 2);
             yOff = (int)((pictureBox1.Height - bmp.Height / yRatio) / 2);
         }
