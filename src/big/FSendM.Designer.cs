@@ -19,6 +19,8 @@ namespace zennoLin.big
             {
                 components.Dispose();
             }
+            eventH.Sent.sent -= new eventH.tofesEventHandler(Sent_sent);
+            eventH.Signed.signed -= new eventH.tofesEventHandler(Signed_signed);
             base.Dispose(disposing);
         }
 

@@ -197,8 +197,10 @@ namespace zennoLin.big
                 return;
             sendTofes(0);
         }
-        catch
-        { }
+        catch (Exception err)
+        {
+            MessageBox.Show("הטופס לא נשלח: " + err.Message);
+        }
     }
 
     int getTorSign()
@@ -215,13 +217,13 @@ namespace zennoLin.big
             }
         }
         if (trs == null) return -1;
-        for (int i = 0; i < torim.Count; i++)
+        for (int i = 0; i < torim.Count && i * 2 < trs.Count; i++)
         {
             HtmlElementCollection tds = trs[i*2].GetElementsByTagName("TD");
-            FBig.bTor tor = (FBig.bTor)FBig.torim[i];
+            FBig.bTor tor = (FBig.bTor)torim[i];
             tor.sign = DateTime.Now.ToString() + " " + trs[i*2].OuterText + " " + tds[6].InnerText;
-            FBig.torim.Insert(i, tor);
-            FBig.torim.RemoveAt(i + 1);
+            torim.Insert(i, tor);
+            torim.RemoveAt(i + 1);
             Console.WriteLine(i + ". " + trs[i*2].OuterText + " " + tds[6].InnerText);
             Console.WriteLine();
         }
@@ -323,7 +325,7 @@ namespace zennoLin.big
                 getTorSign();
             }
         }
-        if (e.Url.AbsoluteUri.Equals(webBrowser2.Url.AbsoluteUri))
+        if (e.Url.AbsoluteUri.Equals(webBrowser2.Url.AbsoluteUri) && webBrowser2.Document.GetElementById("LoginName") != null)
         {
             setPassword();
         }
