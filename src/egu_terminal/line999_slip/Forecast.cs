@@ -11,7 +11,7 @@ namespace zennoLin.egu_terminal.line999_slip
 	{
 		[DataMember] public string name;
 		[DataMember] public Outcome[] outcome;
-		[DataMember] public Attribute[] atrribute;
+		[DataMember] public Attribute[] attribute;
         internal Forecast(int num, int x, int gameNum, int tamplet)
 			{
                 name = "" + (num + 1);
@@ -21,16 +21,16 @@ namespace zennoLin.egu_terminal.line999_slip
                 outcome = new Outcome[1];
                 outcome[0].name = "" + x;
 
-                atrribute = new Attribute[3];
-                atrribute[0].name = "marketIdx";
-				atrribute[0].type = "NUMBER";
-                atrribute[0].data = gameNum;
-				atrribute[1].name = "templateIdx";
-				atrribute[1].type = "NUMBER";
-                atrribute[1].data = 6;
-				atrribute[2].name = "typeIdx";
-				atrribute[2].type = "NUMBER";
-				atrribute[2].data = 1;
+                attribute = new Attribute[3];
+                attribute[0].name = "marketIdx";
+				attribute[0].type = "NUMBER";
+                attribute[0].data = gameNum;
+				attribute[1].name = "templateIdx";
+				attribute[1].type = "NUMBER";
+                attribute[1].data = 6;
+				attribute[2].name = "typeIdx";
+				attribute[2].type = "NUMBER";
+				attribute[2].data = 1;
 			}
 	}
 }
