@@ -351,13 +351,14 @@ namespace zennoLin
 			}
 
 			/// <summary>
-			/// Returns only bytes already buffered, without waiting. More than 4000 pending bytes
-			/// throw IndexOutOfRangeException.
+			/// Returns only bytes already buffered, without waiting; the buffer grows to hold all
+			/// of them.
 			/// </summary>
 			internal byte[] readByteArray() {
 				byte[] temp=new byte[4000];
 				int len=0;
 				while(serialPort1.BytesToRead>0) {
+					if (len==temp.Length) Array.Resize(ref temp, len*2);
 					temp[len]=(byte)serialPort1.ReadByte();
 					if (job.mainF.checkShowCom.Checked && txtIn.Visible) {
 						mirror(txtIn, " "+(char)temp[len]);

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.IO.Ports;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -84,6 +85,25 @@ namespace WelveRen.Tests
                     File.Delete("/dev/ttyS9");
                 }
             }
+        }
+
+        [Fact]
+        public void ReadingTheTerminalsPendingBytesTakesThemAll()
+        {
+            // Shown, as the program shows it: the in box mirrors what is read.
+            Form1 f1 = Program.Start();
+            f1.Show();
+            using (Line line = new Line(f1, false))
+            using (SerialPort t = new SerialPort(line.term, 115200, Parity.None, 8, StopBits.One))
+            {
+                t.Open();
+                byte[] sent = new byte[5000];
+                for (int i = 0; i < sent.Length; i++) sent[i] = (byte)('a' + i % 26);
+                t.Write(sent, 0, sent.Length);
+                Assert.True(Program.WaitFor(() => line.egu.serialPort1.BytesToRead > 4000, 5));
+                Assert.Equal(sent, line.egu.readByteArray());
+            }
+            f1.Close();
         }
 
         [Fact]
