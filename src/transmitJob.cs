@@ -6,8 +6,8 @@ using System.Collections;
 namespace zennoLin
 {
     /// <summary>
-    /// Keeps job lists and a background thread that drains the outgoing list. The ArrayLists have
-    /// no locking while callers and that thread share them.
+    /// Keeps job lists and a background thread that drains the outgoing list. The outgoing list,
+    /// which callers and that thread share, is used under its lock.
     /// </summary>
     public class transmitJob
     {
@@ -50,11 +50,11 @@ namespace zennoLin
         }
 
         public void insertOutJob(object cr) {
-            outJobs.Add(cr);
+            lock (outJobs) outJobs.Add(cr);
         }
 
         public void removeOutJob() {
-            outJobs.RemoveAt(0);
+            lock (outJobs) outJobs.RemoveAt(0);
         }
 
         /// <summary>
@@ -63,12 +63,14 @@ namespace zennoLin
         /// </summary>
         private void waitOutJob() {
             while (true) {
-                if (outJobs.Count > 0) {
-                    try {
-                        outJobs.RemoveAt(0);
+                lock (outJobs) {
+                    if (outJobs.Count > 0) {
+                        try {
+                            outJobs.RemoveAt(0);
 
-                    } catch (Exception) {
-                        break;
+                        } catch (Exception) {
+                            break;
+                        }
                     }
                 }
                 Thread.Sleep(500);
