@@ -77,7 +77,10 @@ namespace zennoLin
                         // Answering No ends without starting.
                         new stsrt();
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        System.Windows.Forms.MessageBox.Show(ex.Message);
+                    }
                 }
             }
             else
