@@ -63,12 +63,17 @@ namespace zennoLin.toto
             l1.sidori = -1;
             lx.sidori = -1;
             l2.sidori = -1;
+            this.gameCtrl1.d = db;
+            l1.d = db;
+            l2.d = db;
+            lx.d = db;
             orderView();
             this.gameCtrl1.k = fix;
             pinned = fix;
             l1.k = fix && l1.sidori > 0;
             l2.k = fix && l2.sidori > 0;
             lx.k = fix && lx.sidori > 0;
+            refresh();
         }
 
         /// <summary>

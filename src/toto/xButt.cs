@@ -58,7 +58,7 @@ namespace zennoLin.toto
             Pen pen = new Pen(GameCtrl.tagColor[this.tag], 1f);
             if (this.k)
             {
-                pen = Pens.Black;
+                pen.Color = Color.Black;
             }
             if ((this.sidori > 0) && !this.k)
             {
@@ -101,14 +101,17 @@ namespace zennoLin.toto
             {
                 brush = Brushes.Black;
             }
-            e.Graphics.DrawString(this.Text, new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point, 0xb1), brush, new PointF((float) ((this.Width / 2) - 5), (float) ((this.Size.Height / 2) - 4)));
+            using (Font font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point, 0xb1))
+                e.Graphics.DrawString(this.Text, font, brush, new PointF((float) ((this.Width / 2) - 5), (float) ((this.Size.Height / 2) - 4)));
             // The border is inset one pixel and always uses the tag colour, whatever k is set to.
-            e.Graphics.DrawRectangle(new Pen(GameCtrl.tagColor[this.tag]), 1, 1, this.Width - 2, this.Height - 2);
+            using (Pen border = new Pen(GameCtrl.tagColor[this.tag]))
+                e.Graphics.DrawRectangle(border, 1, 1, this.Width - 2, this.Height - 2);
+            pen.Dispose();
         }
 
         private void xButt_KeyPress(object sender, KeyPressEventArgs e)
         {
-            MessageBox.Show(e.KeyChar + "");
+            System.Diagnostics.Debug.WriteLine(e.KeyChar + "");
         }
     }
 }

@@ -105,6 +105,14 @@ namespace WelveRen.Tests
             raise(pick(mt.line[0], "lx"), "OnClick", EventArgs.Empty);
             foreach (Keys k in new[] { Keys.D1, Keys.D3, Keys.D2 }) raise(mt.line[1].gameCtrl1, "OnKeyDown", new KeyEventArgs(k));
             raise(pick(mt.line[2], "l2"), "OnClick", EventArgs.Empty);
+            // A key typed on a pick button stops the user with no box.
+            bool boxed = false;
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 };
+            t.Tick += (o, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { boxed = true; f.Close(); } };
+            t.Start();
+            raise(pick(mt.line[2], "l2"), "OnKeyPress", new KeyPressEventArgs('1'));
+            t.Stop();
+            Assert.False(boxed);
             // כ (double base) and house ג on the triple, ק (fixed) on the double.
             raise(mt.line[1].gameCtrl1, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 40, 5, 0));
             raise(mt.line[1].gameCtrl1, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 52, 20, 0));
@@ -183,7 +191,7 @@ namespace WelveRen.Tests
         }
 
         /// <summary>Toto 14 with house א of 2 triples and 2 doubles on the wizard's 1-fall system, a double in house ב live.</summary>
-        static FToto run()
+        internal static FToto run()
         {
             FToto ft = open("טוטו 14");
             fill(ft, "1X2", "X12", "1X", "2X", "1X/ב", "1", "X", "2", "1", "1", "1", "1", "1", "1");
@@ -260,6 +268,8 @@ namespace WelveRen.Tests
         public void ASessionSavesAndOpensAndColumnsImportFromATextFile()
         {
             FToto ft = run();
+            ft.masterTable1.line[0].dBase();
+            ft.bRunShita.PerformClick();
             string file = Path.Combine(Environment.CurrentDirectory, "a.tto");
             string torim = ft.lTorim0.Text, cost = ft.lCost0.Text;
             int count = MasterTable.store.count;
@@ -277,6 +287,10 @@ namespace WelveRen.Tests
             Assert.True(((xButt)pick(ft.masterTable1.line[6], "lx")).k);
             Assert.False(((xButt)pick(ft.masterTable1.line[6], "l1")).k);
             Assert.True(ft.bSend.Enabled);
+            // The double base comes back shown, and a toggle takes it off and counts again.
+            Assert.True(ft.masterTable1.line[0].gameCtrl1.d);
+            ft.masterTable1.line[0].dBase();
+            Assert.Equal(0, ft.masterTable1.bayt[0].db);
 
             File.WriteAllLines("torim.txt", new[] { "12412412412412", "33111111111111", "11111111111114" });
             ft.masterTable1.loadStr(new[] { "torim.txt" });
