@@ -44,9 +44,8 @@ namespace zennoLin.toto
 
         public void load(System.IO.Stream stream, System.Runtime.Serialization.IFormatter formatter)
         {
-            // Never reads more than 17 rows, matching the default `line` capacity. Rows from
-            // `length` up are skipped, not read.
-            for (int i = 0; i < 17; i++)
+            // Reads the `length` rows that `save` wrote.
+            for (int i = 0; i < length; i++)
             {
                 if (i < length)
                 {
@@ -217,6 +216,7 @@ namespace zennoLin.toto
             // had before.
             bool vis = this.Visible;
             this.Visible = false;
+            for (int c = Controls.Count - 1; c > -1; c--) Controls[c].Dispose();
             Controls.Clear();
             for (int j = 0; j < length; j++)
             {
@@ -348,7 +348,6 @@ namespace zennoLin.toto
             int l = length;
             if (tyota == null)
                 return;
-            line = new PiLine[length];
             int[] kofl;
             int[] inetOdds = null;
             if ((gameCode == 60 || gameCode == 96))
@@ -360,122 +359,128 @@ namespace zennoLin.toto
                 }
                 catch { }
             }
-            bool vis = this.Visible;
-            this.Visible = false;
-            Controls.Clear();
-            for (int j = 0; j < length; j++)
+            // The rows are this table's controls: they are made and shown on its own thread.
+            BeginInvoke((MethodInvoker)delegate
             {
-                kofl = null;
-                line[j] = new PiLine();
-                line[j].Location = new System.Drawing.Point(0, 1 + j * 30);
-                Controls.Add(line[j]);
-                line[j].setBlank();
-                try
+                line = new PiLine[length];
+                bool vis = this.Visible;
+                this.Visible = false;
+                for (int c = Controls.Count - 1; c > -1; c--) Controls[c].Dispose();
+                Controls.Clear();
+                for (int j = 0; j < length; j++)
                 {
-                    if (j < l)
+                    kofl = null;
+                    line[j] = new PiLine();
+                    line[j].Location = new System.Drawing.Point(0, 1 + j * 30);
+                    Controls.Add(line[j]);
+                    line[j].setBlank();
+                    try
                     {
-                        int code0 = -1;
-                        int code1 = -1;
-                        // Selects the table by row count here: 33 rows means totoTeko, whatever
-                        // the game code.
-                        if (length == 33)
+                        if (j < l)
                         {
-                            code0 = ((totozilaUpdate.DMachzor.totoTekoRow)(tyota.totoTeko.Rows[j])).code0;
-                            code1 = ((totozilaUpdate.DMachzor.totoTekoRow)(tyota.totoTeko.Rows[j])).code1;
+                            int code0 = -1;
+                            int code1 = -1;
+                            // Selects the table by row count here: 33 rows means totoTeko, whatever
+                            // the game code.
+                            if (length == 33)
+                            {
+                                code0 = ((totozilaUpdate.DMachzor.totoTekoRow)(tyota.totoTeko.Rows[j])).code0;
+                                code1 = ((totozilaUpdate.DMachzor.totoTekoRow)(tyota.totoTeko.Rows[j])).code1;
+                            }
+                            if (gameCode == 87)
+                            {
+                                code0 = ((totozilaUpdate.DMachzor.toto15Row)(tyota.toto15.Rows[j])).code0;
+                                code1 = ((totozilaUpdate.DMachzor.toto15Row)(tyota.toto15.Rows[j])).code1;
+                            }
+                            if (gameCode == 96 || gameCode == 60)
+                            {
+                                code0 = ((totozilaUpdate.DMachzor.toto166Row)(tyota.toto166.Rows[j])).code0;
+                                code1 = ((totozilaUpdate.DMachzor.toto166Row)(tyota.toto166.Rows[j])).code1;
+                            }
+                            if (gameCode == 86)
+                            {
+                                code0 = ((totozilaUpdate.DMachzor.toto14Row)(tyota.toto14.Rows[j])).code0;
+                                code1 = ((totozilaUpdate.DMachzor.toto14Row)(tyota.toto14.Rows[j])).code1;
+                            }
+                            string exp = "code0=" + code0.ToString() + " AND code1=" + code1.ToString();
+                            totozilaUpdate.DMachzor.winnerrRow[] foo = (totozilaUpdate.DMachzor.winnerrRow[])(tyota.winnerr.Select(exp));
+                            if (foo.Length > 0)
+                            {
+                                totozilaUpdate.DMachzor.winnerrRow row1 = foo[0];
+                                float[] check = new float[3] { Convert.ToSingle(row1.מכפיל_בית), Convert.ToSingle(row1.מכפיל_תיקו), Convert.ToSingle(row1.מכפיל_חוץ) };
+                                kofl = OddsCalc.kofl2histabrot(check);
+                                line[j].setOdds(kofl[0], kofl[1], kofl[2]);
+                            }
+                            else if (gameCode == 60 || gameCode == 96) line[j].setOdds(inetOdds[(j * 3) + 0], inetOdds[(j * 3) + 1], inetOdds[(j * 3) + 2]);
                         }
-                        if (gameCode == 87)
-                        {
-                            code0 = ((totozilaUpdate.DMachzor.toto15Row)(tyota.toto15.Rows[j])).code0;
-                            code1 = ((totozilaUpdate.DMachzor.toto15Row)(tyota.toto15.Rows[j])).code1;
-                        }
-                        if (gameCode == 96 || gameCode == 60)
-                        {
-                            code0 = ((totozilaUpdate.DMachzor.toto166Row)(tyota.toto166.Rows[j])).code0;
-                            code1 = ((totozilaUpdate.DMachzor.toto166Row)(tyota.toto166.Rows[j])).code1;
-                        }
-                        if (gameCode == 86)
-                        {
-                            code0 = ((totozilaUpdate.DMachzor.toto14Row)(tyota.toto14.Rows[j])).code0;
-                            code1 = ((totozilaUpdate.DMachzor.toto14Row)(tyota.toto14.Rows[j])).code1;
-                        }
-                        string exp = "code0=" + code0.ToString() + " AND code1=" + code1.ToString();
-                        totozilaUpdate.DMachzor.winnerrRow[] foo = (totozilaUpdate.DMachzor.winnerrRow[])(tyota.winnerr.Select(exp));
-                        if (foo.Length > 0)
-                        {
-                            totozilaUpdate.DMachzor.winnerrRow row1 = foo[0];
-                            float[] check = new float[3] { Convert.ToSingle(row1.מכפיל_בית), Convert.ToSingle(row1.מכפיל_תיקו), Convert.ToSingle(row1.מכפיל_חוץ) };
-                            kofl = OddsCalc.kofl2histabrot(check);
-                            line[j].setOdds(kofl[0], kofl[1], kofl[2]);
-                        }
-                        else if (gameCode == 60 || gameCode == 96) line[j].setOdds(inetOdds[(j * 3) + 0], inetOdds[(j * 3) + 1], inetOdds[(j * 3) + 2]);
                     }
-                }
-                catch { }
-                // The ranking fallback matches the overload: a row with no stored record and zero
-                // online odds is left unranked.
-                if (kofl == null)
-                {
-                    if (inetOdds != null && (inetOdds[(j * 3) + 0] + inetOdds[(j * 3) + 1] + inetOdds[(j * 3) + 2]) > 0)
+                    catch { }
+                    // The ranking fallback matches the overload: a row with no stored record and zero
+                    // online odds is left unranked.
+                    if (kofl == null)
                     {
-                        kofl = new int[3];
-                        kofl[0] = inetOdds[(j * 3) + 0];
-                        kofl[1] = inetOdds[(j * 3) + 1];
-                        kofl[2] = inetOdds[(j * 3) + 2];
+                        if (inetOdds != null && (inetOdds[(j * 3) + 0] + inetOdds[(j * 3) + 1] + inetOdds[(j * 3) + 2]) > 0)
+                        {
+                            kofl = new int[3];
+                            kofl[0] = inetOdds[(j * 3) + 0];
+                            kofl[1] = inetOdds[(j * 3) + 1];
+                            kofl[2] = inetOdds[(j * 3) + 2];
+
+                        }
+                        else continue;
+                    }
+
+                    if (kofl[0] >= kofl[1] && kofl[0] >= kofl[2])
+                    {
+                        seder[j, 0] = 1;
+                        if (kofl[1] >= kofl[2])
+                        {
+                            seder[j, 1] = 2;
+                            seder[j, 2] = 4;
+                        }
+                        else
+                        {
+                            seder[j, 1] = 4;
+                            seder[j, 2] = 2;
+                        }
 
                     }
-                    else continue;
-                }
 
-                if (kofl[0] >= kofl[1] && kofl[0] >= kofl[2])
-                {
-                    seder[j, 0] = 1;
-                    if (kofl[1] >= kofl[2])
+                    else if (kofl[1] >= kofl[0] && kofl[1] >= kofl[2])
                     {
-                        seder[j, 1] = 2;
-                        seder[j, 2] = 4;
+                        seder[j, 0] = 2;
+                        if (kofl[0] >= kofl[2])
+                        {
+                            seder[j, 1] = 1;
+                            seder[j, 2] = 4;
+                        }
+                        else
+                        {
+                            seder[j, 1] = 4;
+                            seder[j, 2] = 1;
+                        }
+
                     }
                     else
                     {
-                        seder[j, 1] = 4;
-                        seder[j, 2] = 2;
+                        seder[j, 0] = 4;
+                        if (kofl[0] >= kofl[1])
+                        {
+                            seder[j, 1] = 1;
+                            seder[j, 2] = 2;
+                        }
+                        else
+                        {
+                            seder[j, 1] = 2;
+                            seder[j, 2] = 1;
+                        }
+
                     }
+
 
                 }
-
-                else if (kofl[1] >= kofl[0] && kofl[1] >= kofl[2])
-                {
-                    seder[j, 0] = 2;
-                    if (kofl[0] >= kofl[2])
-                    {
-                        seder[j, 1] = 1;
-                        seder[j, 2] = 4;
-                    }
-                    else
-                    {
-                        seder[j, 1] = 4;
-                        seder[j, 2] = 1;
-                    }
-
-                }
-                else
-                {
-                    seder[j, 0] = 4;
-                    if (kofl[0] >= kofl[1])
-                    {
-                        seder[j, 1] = 1;
-                        seder[j, 2] = 2;
-                    }
-                    else
-                    {
-                        seder[j, 1] = 2;
-                        seder[j, 2] = 1;
-                    }
-
-                }
-
-
-            }
-            this.Visible = vis;
+                this.Visible = vis;
+            });
         }
 
 

@@ -66,6 +66,7 @@ namespace zennoLin.toto
                         catch
                         {
                             MessageBox.Show("תקלה בקריאת קובץ שורה " + count);
+                            sr.Close();
                             return;
                         }
                     }
@@ -331,6 +332,7 @@ namespace zennoLin.toto
             for (int i = 0; i < MasterTable.marked; i++)
             {
                 int sum = oddsCount[i, 0] + oddsCount[i, 1] + oddsCount[i, 2];
+                if (sum == 0) continue;
                 oddsCount[i, 0] = (int)((oddsCount[i, 0] * 100) / sum);
                 oddsCount[i, 1] = (int)((oddsCount[i, 1] * 100) / sum);
                 oddsCount[i, 2] = (int)((oddsCount[i, 2] * 100) / sum);

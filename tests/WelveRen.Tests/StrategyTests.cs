@@ -144,8 +144,11 @@ namespace WelveRen.Tests
             fe.comboBox1.SelectedIndex = 1;
             fe.bOk.PerformClick();
             ft.treeShita.SelectedNode = j;
-            answer<FMinMax>(f => { f.comboBox1.SelectedIndex = 2; f.comboBox2.SelectedIndex = 1; ok(f); });
+            int gap = -1;
+            answer<FMinMax>(f => { gap = f.comboBox1.Top - 30 * 5; f.comboBox1.SelectedIndex = 2; f.comboBox2.SelectedIndex = 1; ok(f); });
             item(ft.menuAddRetzef, "רצף 1").PerformClick();
+            // The range dialog is as high as its five lines.
+            Assert.InRange(gap, 0, 29);
             ft.menuAddShbirot.PerformClick();
             range(ft, 3, 6);
             ft.treeShita.SelectedNode = j;
@@ -208,6 +211,15 @@ namespace WelveRen.Tests
             ft.bRunShita.PerformClick();
             Assert.Equal(texts, all((ENode)ft.treeShita.Nodes[0]).Select(n => n.Text));
             ft.Close();
+
+            // A system's many columns through a node passing all: the root counts every one.
+            ft = TotoTests.run();
+            ENode root = (ENode)ft.treeShita.Nodes[0];
+            root.Nodes.Add(new ShbirotNode(0, 13));
+            root.setMinMax();
+            ft.bRunShita.PerformClick();
+            Assert.EndsWith(" " + ft.lTorim0.Text, root.Text);
+            ft.Close();
         }
 
         [Fact]
@@ -261,6 +273,30 @@ namespace WelveRen.Tests
             ft.Close();
         }
 
+        [Fact]
+        public void ARunAndACompareKeepTheirRuleOnEveryRunAndARunKeepingNoColumnShowsNone()
+        {
+            FToto ft = table("טוטו 14", "1X", "1", "1", "1X", "1X", "1X", "1X2", "1X2", "1", "1", "1", "1", "1", "1");
+            // An X alone on the lines holding X, never two in a row.
+            int[] x = { 0, 3, 4, 5, 6, 7 };
+            Assert.Equal(expected(ft, s => runs(s, x, 2).Max() == 1), run(ft, new RetzefNode("רצף X", ft.buildBase(2)) { min = 1, max = 1 }));
+            // Second picks against the surprises by 5, less the four lines holding a second pick alone: the same on every run.
+            byte[][] gk = ft.buildGK("בסיס שני-הפתעות");
+            GadolKatanNode g = new GadolKatanNode("בסיס שני-הפתעות", 14, gk[0], gk[1], 5);
+            List<string> want = expected(ft, s => new[] { 6, 7 }.Count(l => s[l] == 2) - new[] { 6, 7 }.Count(l => s[l] == 4) >= 1);
+            Assert.Equal(want, run(ft, g));
+            Assert.Equal(want, run(ft, g));
+
+            // A strategy keeping no column: the run shows none.
+            ENode root = (ENode)ft.treeShita.Nodes[0];
+            root.clean();
+            root.Nodes.Add(tnay(2, 2, 0));
+            root.setMinMax();
+            ft.bRunShita.PerformClick();
+            Assert.Equal("0", ft.lTorim0.Text);
+            ft.Close();
+        }
+
         static readonly string[] sixteen = { "1X2", "1X2", "X2", "12", "1X", "1X2", "1", "1", "1", "1", "1", "1", "1", "1", "1", "X" };
 
         [Fact]
@@ -282,6 +318,25 @@ namespace WelveRen.Tests
                 Assert.Equal(want[0].ToString(), ft.oddsTable1.line[l].l1.Text);
             }
             Assert.InRange(winner, 1, 16);
+            // Filled again in the background, the rows come back the same, made on the window's thread.
+            OddsTable ot = ft.oddsTable1;
+            int[,] before = ot.getOdds();
+            PiLine[] old = ot.line;
+            ot.setFt(Form1.dMachzor1, 17, 96);
+            Assert.True(Program.WaitFor(() => { Application.DoEvents(); return ot.line != old && ot.Controls.Count == 17 && ot.line.All(p => p != null && p.Parent == ot); }, 10));
+            Assert.Equal(before, ot.getOdds());
+            Assert.All(ot.line, p => Assert.False(p.InvokeRequired));
+            // A table of 33 rows is saved and read back whole.
+            OddsTable a = new OddsTable(), b = new OddsTable();
+            a.setFtDirect(Form1.dMachzor1, 33, 88);
+            b.setFtDirect(Form1.dMachzor1, 33, 88);
+            a.line[20].setOdds(50, 30, 20);
+            MemoryStream file = new MemoryStream();
+            a.save(file, new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter());
+            file.Position = 0;
+            b.load(file, new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter());
+            Assert.Equal(a.getOdds(), b.getOdds());
+            Assert.Equal(file.Length, file.Position);
 
             int[,] shown = null;
             answer<FOddsMinMax>(f => { shown = f.table; f.comboRitzpa.SelectedIndex = 30; f.comboGag.SelectedIndex = 70; f.bOk.PerformClick(); });

@@ -398,7 +398,6 @@ namespace zennoLin.toto.nodes
 
         protected internal virtual void setWheal(Tor tor)
         {
-            sum = 0;
             tor.n = 0;
             tor.wLine = 0;
 

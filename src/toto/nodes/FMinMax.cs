@@ -92,7 +92,7 @@ using System.Windows.Forms;
             // comboBox2 starts at min, so index max-min selects the value max.
             comboBox2.SelectedIndex = max-min;
             // Height is 30 per row plus both control heights plus 42.
-            this.Size = new System.Drawing.Size(246,30* MasterTable.marked+comboBox1.Height+bOk.Height+42);
+            this.Size = new System.Drawing.Size(246,30* length+comboBox1.Height+bOk.Height+42);
             // Equal minimum and maximum sizes lock the dialog size.
             this.MaximumSize = new System.Drawing.Size(Width, Height);
             this.MinimumSize = new System.Drawing.Size(Width, Height);

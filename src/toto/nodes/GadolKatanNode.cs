@@ -12,6 +12,7 @@ namespace zennoLin.toto.nodes
         private byte[] gadol;
         private byte[] katan;
         private int hefresh;
+        private int balance;
 
         #region save&load
         /// <summary>
@@ -88,8 +89,8 @@ namespace zennoLin.toto.nodes
         /// <summary>
         /// Keeps in index only the positions where both tables hold a value below 8, and shortens
         /// length to that count. Positions set in one table only are left out, and their balance m
-        /// comes off hefresh. Two gadol-only positions and one katan-only make m = 1, so hefresh 3
-        /// becomes 2. A result below zero throws.
+        /// comes off hefresh where a line is weighed. Two gadol-only positions and one katan-only
+        /// make m = 1, so hefresh 3 weighs as 2. A result below zero throws.
         /// </summary>
         private void setIndex()
         {
@@ -107,8 +108,8 @@ namespace zennoLin.toto.nodes
                 else if (katan[i] < 8) m--;
             }
 
-            hefresh -= m;
-            if (hefresh < 0)
+            balance = m;
+            if (hefresh - balance < 0)
                 throw new Exception("הפרש בלתי אפשרי");
             length = (byte)k;
         }
@@ -223,16 +224,16 @@ namespace zennoLin.toto.nodes
         protected internal override Tor nextTor()
         {
             Tor tor = pop();
-            // Even the lowest difference reaches hefresh, so every line in tor passes and is
-            // counted for this node.
-            if (tor.valu - tor.valu0 >= hefresh)
+            // Even the lowest difference reaches hefresh less the balance, so every line in tor
+            // passes and is counted for this node.
+            if (tor.valu - tor.valu0 >= (hefresh - balance))
             {
                 tor.pass[((ENode)Parent).nNode]++;
                 sum += tor.sum;
                 return tor;
             }
             // Even the highest difference falls short, so tor is returned without being counted.
-            if (tor.gadolMax < tor.katanMin + hefresh)
+            if (tor.gadolMax < tor.katanMin + (hefresh - balance))
                 return tor;
             // Otherwise narrow one position at a time from wLine. Each split pushes the other part
             // for a later call, and the bounds are checked again after every step.
@@ -243,7 +244,7 @@ namespace zennoLin.toto.nodes
                 if ((tor.b[index[i]] & gadol[index[i]]) > 0)
                 {
                     splitGadol(ref tor, i);
-                    if (tor.valu - tor.valu0 >= hefresh)
+                    if (tor.valu - tor.valu0 >= (hefresh - balance))
                     {
                         tor.pass[((ENode)Parent).nNode]++;
                         sum += tor.sum;
@@ -254,12 +255,12 @@ namespace zennoLin.toto.nodes
                 {
                     if ((tor.b[index[i]] & katan[index[i]]) > 0)
                         splitKatan(ref tor, i);
-                    if (tor.gadolMax < tor.katanMin + hefresh)
+                    if (tor.gadolMax < tor.katanMin + (hefresh - balance))
                         return tor;
                 }
             }
 
-            if (tor.valu - tor.valu0 >= hefresh)
+            if (tor.valu - tor.valu0 >= (hefresh - balance))
             {
                 tor.pass[((ENode)Parent).nNode]++;
                 sum += tor.sum;

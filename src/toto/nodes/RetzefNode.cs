@@ -56,7 +56,7 @@ namespace zennoLin.toto.nodes
 			
 			if(!fMinMax.ok)
 			{
-				
+				fMinMax.Dispose();
 				return false;			
 			}
 			
@@ -65,6 +65,7 @@ namespace zennoLin.toto.nodes
 			min=fMinMax.comboBox1.SelectedIndex;
 			
 			max=fMinMax.comboBox2.SelectedIndex+min;
+			fMinMax.Dispose();
 
 
 			setText();
@@ -195,7 +196,7 @@ namespace zennoLin.toto.nodes
 				if(bas==tor.b[o])
 					return false;
 
-				Tor newTor=tor.split(o,bas,o);
+				Tor newTor=tor.split(o,bas,l+n);
 				newTor.n++;
 				
 				push(ref newTor);
