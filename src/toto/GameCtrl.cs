@@ -42,6 +42,8 @@ namespace zennoLin.toto
         {
             Brush markBrush = new SolidBrush(markColor);
             Brush br = new SolidBrush(this.ForeColor);
+            Font bold = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, (byte)177);
+            Font regular = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)177);
             //<button rect
             Brush br2 = Brushes.Silver;
             if (isK)
@@ -56,7 +58,7 @@ namespace zennoLin.toto
                 }
                 if (k)
                     br2 = Brushes.White;
-                e.Graphics.DrawString("ק", new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, (byte)177), br2, new RectangleF(new PointF(this.Size.Width - 46, 2), new SizeF(12, 15)));
+                e.Graphics.DrawString("ק", bold, br2, new RectangleF(new PointF(this.Size.Width - 46, 2), new SizeF(12, 15)));
             }
             if (d)
             {
@@ -68,11 +70,11 @@ namespace zennoLin.toto
             }
             br2 = Brushes.Silver;
             if (d) br2 = Brushes.White;
-            e.Graphics.DrawString("כ", new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, (byte)177), br2, new RectangleF(new PointF(this.Size.Width - 34, 2), new SizeF(12, 15)));
+            e.Graphics.DrawString("כ", bold, br2, new RectangleF(new PointF(this.Size.Width - 34, 2), new SizeF(12, 15)));
             e.Graphics.DrawRectangle(Pens.Gray, 48, 1, 24, 14);
             if (sidori > 0)
             {
-                e.Graphics.DrawString(sidori.ToString(), new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)177), Brushes.Black, new RectangleF(new PointF(56, 2), new SizeF(24, 15)));
+                e.Graphics.DrawString(sidori.ToString(), regular, Brushes.Black, new RectangleF(new PointF(56, 2), new SizeF(24, 15)));
             }
             int i;
             for (i = 3; i > -1; i--)
@@ -80,16 +82,18 @@ namespace zennoLin.toto
                 if (tag == i)
                 {
                     e.Graphics.FillRectangle(tagBrush[i], 24 + i * 12 + 1, 16, 10, 13);
-                    e.Graphics.DrawString("" + tagSt[i], new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)177), Brushes.White, new RectangleF(new PointF(24 + i * 12 + 1, 15), new SizeF(12, 15)));
+                    e.Graphics.DrawString("" + tagSt[i], regular, Brushes.White, new RectangleF(new PointF(24 + i * 12 + 1, 15), new SizeF(12, 15)));
                 }
                 else
                 {
                     e.Graphics.DrawRectangle(Pens.Gray, 24 + i * 12, 15, 12, 14);
-                    e.Graphics.DrawString("" + tagSt[i], new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)177), tagBrush[i], new RectangleF(new PointF(24 + i * 12 + 1, 15), new SizeF(12, 15)));
+                    e.Graphics.DrawString("" + tagSt[i], regular, tagBrush[i], new RectangleF(new PointF(24 + i * 12 + 1, 15), new SizeF(12, 15)));
                 }
             }
-            e.Graphics.DrawRectangle(new Pen(tagColor[tag],1), 24, 1, this.Size.Width-25, this.Size.Height  - 2);
+            using (Pen border = new Pen(tagColor[tag],1))
+                e.Graphics.DrawRectangle(border, 24, 1, this.Size.Width-25, this.Size.Height  - 2);
             /////////// g1 2 x////////////////
+            markBrush.Dispose();
             if (k)
             {
                 markBrush = new SolidBrush(Color.Black);
@@ -102,13 +106,19 @@ namespace zennoLin.toto
                 else
                     markBrush = tagBrush[tag];
             e.Graphics.FillRectangle(markBrush, 0, 1, 23, 30);
+            if (markBrush != tagBrush[tag]) markBrush.Dispose();
             Pen p = new Pen(reverseColor);
             e.Graphics.DrawLine(p, new Point(0, 0), new Point(0, 2));
             e.Graphics.DrawLine(p, new Point(0, 1), new Point(1, 1));
             e.Graphics.DrawLine(p, new Point(0, this.Height - 2), new Point(0, this.Height));
             e.Graphics.DrawLine(p, new Point(0, this.Height - 1), new Point(1, this.Height - 1));
+            p.Dispose();
+            br.Dispose();
             br = new SolidBrush(this.ForeColor);
-            e.Graphics.DrawString(num.ToString(), new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, (byte)177), br, new PointF(4, (this.Size.Height / 2) - 5));
+            e.Graphics.DrawString(num.ToString(), bold, br, new PointF(4, (this.Size.Height / 2) - 5));
+            br.Dispose();
+            bold.Dispose();
+            regular.Dispose();
         }
 
         /// <summary>

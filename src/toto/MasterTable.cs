@@ -358,7 +358,7 @@ namespace zennoLin.toto
 				ft.listLaJola.Items.Clear();ft.listLaJola.Items.AddRange(ft.f1.laJola.listNefila(bayt[wb].triples+bayt[wb].doubles,bayt[wb].view-1));
 				if (!wbChanged)
 				{	// first entrance in Tablo
-					if (ft.listNefila1.Items.Count>1)
+					if (ft.listNefila1.Items.Count>0)
 						ft.listNefila1.SelectedIndex=0;
 					else ft.listNefila1.SelectedIndex=-1;
 				}
@@ -547,7 +547,7 @@ namespace zennoLin.toto
 			ft.lRemark.Text=bayt[wb].shita;
 			bayt[wb].nefila1Selected=-1;
 			bayt[wb].shitotSelected=-1;
-			bayt[wb].laJolaSelected=ft.listLaJola.SelectedIndex;
+			bayt[wb].laJolaSelected=-1;
 			ft.listNefila1.SelectedIndex=-1;
 			ft.listShitot.SelectedIndex=-1;
 			setFresh();

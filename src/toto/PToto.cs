@@ -19,12 +19,15 @@ namespace zennoLin.toto
         {
             try
             {
-                System.IO.Stream stream = System.IO.File.OpenRead("pToto.prm");
-                System.IO.BinaryReader reader = new System.IO.BinaryReader(stream);
-                horizontal = reader.ReadInt32();
-                vertical = reader.ReadInt32();
-                reader.Close();
-                stream.Close();
+                using (System.IO.Stream stream = System.IO.File.OpenRead("pToto.prm"))
+                {
+                    System.IO.BinaryReader reader = new System.IO.BinaryReader(stream);
+                    int h = reader.ReadInt32();
+                    vertical = reader.ReadInt32();
+                    horizontal = h;
+                    reader.Close();
+                    stream.Close();
+                }
             }
             catch { }
         }
@@ -36,12 +39,14 @@ namespace zennoLin.toto
         {
             try
             {
-                System.IO.Stream stream = System.IO.File.Create("pToto.prm");
-                System.IO.BinaryWriter writer = new System.IO.BinaryWriter(stream);
-                writer.Write(horizontal);
-                writer.Write(vertical);
-                writer.Close(); ;
-                stream.Close();
+                using (System.IO.Stream stream = System.IO.File.Create("pToto.prm"))
+                {
+                    System.IO.BinaryWriter writer = new System.IO.BinaryWriter(stream);
+                    writer.Write(horizontal);
+                    writer.Write(vertical);
+                    writer.Close(); ;
+                    stream.Close();
+                }
             }
             catch (Exception ex)
             {

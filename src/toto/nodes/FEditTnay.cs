@@ -122,6 +122,7 @@ namespace zennoLin.toto.nodes
                         break;
                     }
                     case "12":
+                    case "21":
                     {
                         this.index[this.length] = (byte) i;
                         this.basis[i] = 5;

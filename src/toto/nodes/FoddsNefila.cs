@@ -438,7 +438,6 @@ namespace zennoLin.toto.nodes
 
 
 
-            sum += t0.sum;
             kamot--;
             // Evaluation and the kamot limit are checked only when the score drops to a new level,
             // so all columns of one score are emitted before stopping.
@@ -453,6 +452,7 @@ namespace zennoLin.toto.nodes
                 }
 
             }
+            sum += t0.sum;
             Console.WriteLine("ritzpa=" + ritzpa + "  gag=" + gag + "   kamot=" + kamot + "   mem="
                 + mem.Count + "   score=" + t0.valu0
                 +" "+v.ToString("f3"));
