@@ -35,9 +35,10 @@ namespace StandIn
                 }
                 catch (Exception ex)
                 {
+                    // A bad request, or a caller that gave up while answered (its headers sent):
+                    // the connection is dropped.
                     Console.WriteLine(ex);
-                    ctx.Response.StatusCode = 500;
-                    ctx.Response.Close();
+                    ctx.Response.Abort();
                 }
             }
         }
