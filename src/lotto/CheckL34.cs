@@ -181,6 +181,8 @@ namespace zennoLin.lotto
                                     fchk.textBox1.AppendText(" +החזק");
                                 }
                             }
+                            // The line is joined with each of the 32 numbers not in it (37 - 5),
+                            // as getCost prices it.
                             if (many == 5)
                             {
                                 if (isHazakInUse)
@@ -189,22 +191,22 @@ namespace zennoLin.lotto
                                     // tier with the strong number and the top tier without it are
                                     // credited.
                                     prices[0]++;
-                                    prices[2] += 28;
+                                    prices[2] += 31;
                                 }
                                 prices[1]++;
-                                prices[3] += 28;
+                                prices[3] += 31;
                             }
                             if (many == 4)
                             {
                                 if (isHazakInUse)
                                 {
                                     prices[2] += 2;
-                                    prices[4] += 27;
+                                    prices[4] += 30;
                                 }
                                 else
                                 {
                                     prices[3] += 2;
-                                    prices[5] += 27;
+                                    prices[5] += 30;
                                 }
                             }
                             if (many == 3)
@@ -212,12 +214,12 @@ namespace zennoLin.lotto
                                 if (isHazakInUse)
                                 {
                                     prices[4] += 3;
-                                    prices[6] += 26;
+                                    prices[6] += 29;
                                 }
                                 else
                                 {
                                     prices[5] += 3;
-                                    prices[7] += 26;
+                                    prices[7] += 29;
                                 }
                             }
                             // Two matches only pay when the strong number is hit.
