@@ -86,7 +86,7 @@ namespace zennoLin.lotto
                         {
                             fchk.textBox1.AppendText("\r\n טופס " + tofes.num.ToString().PadLeft(2) + " טור" + (a + 1).ToString().PadLeft(2) + " ניחשת" + many.ToString().PadLeft(2));
                         }
-                        if (isHazakInUse && fchk.perot)
+                        if (many > 2 && isHazakInUse && fchk.perot)
                         {
                             fchk.textBox1.AppendText(" +המספר החזק");
                         }
@@ -187,14 +187,14 @@ namespace zennoLin.lotto
                             {
                                 if (isHazakInUse)
                                 {
-                                    // With all 5 matched and the strong number hit, both the top
-                                    // tier with the strong number and the top tier without it are
-                                    // credited.
                                     prices[0]++;
                                     prices[2] += 31;
                                 }
-                                prices[1]++;
-                                prices[3] += 31;
+                                else
+                                {
+                                    prices[1]++;
+                                    prices[3] += 31;
+                                }
                             }
                             if (many == 4)
                             {
@@ -222,12 +222,16 @@ namespace zennoLin.lotto
                                     prices[7] += 29;
                                 }
                             }
-                            // Two matches only pay when the strong number is hit.
+                            // Two matches pay only on the four lines that reach three.
                             if (many == 2)
                             {
                                 if (isHazakInUse)
                                 {
                                     prices[6] += 4;
+                                }
+                                else
+                                {
+                                    prices[7] += 4;
                                 }
                             }
                         }

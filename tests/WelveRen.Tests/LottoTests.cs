@@ -345,6 +345,26 @@ namespace WelveRen.Tests
         }
 
         [Fact]
+        public void Lotto37CountsEachLineOnceInItsTierWithOrWithoutTheStrongNumber()
+        {
+            // The six lines of 5 over 1..6 with the strong number 2, each joined with the 32 other
+            // numbers. 1..5 all drawn: one line of 6 and 31 of 5; the other five lines have four
+            // each: two lines of 5 and 30 of 4. All with the strong number.
+            FLoto fl = open("לוטו 37");
+            slipSize(fl, 5);
+            mark(fl, 1, 6);
+            list(fl, "listBox1").SelectedIndex = 0;
+            strong(fl, 2);
+            string r = check(checkWindow(fl), new[] { 1, 2, 3, 4, 5, 20 }, 2);
+            foreach (string tier in new[] { "6 וחזק * 1", "6      * 0", "5 וחזק * 41", "5      * 0", "4 וחזק * 150", "4      * 0" })
+                Assert.Contains(tier, r);
+            // 1 and 2 drawn in four of the lines, the strong number missed: four lines of 3 each.
+            r = check(checkWindow(fl), new[] { 1, 2, 30, 31, 32, 33 }, 3);
+            Assert.Contains("3      * 16", r);
+            fl.Close();
+        }
+
+        [Fact]
         public void TheCostFollowsTheSlipSizeDoubleStrongNumbersAndDraws()
         {
             FLoto fl = open("לוטו 50 מיליון");
