@@ -327,7 +327,7 @@ namespace zennoLin.lotto {
             if(this.fl.Name == "לוטו 37") {
                 new CheckL34(this).check();
             }
-            if(this.fl.Name == "מיליונר") {
+            if(this.fl.Name == "מיליונר" || this.fl.Name == "טוטו תיקו") {
                 new CheckX(this).check();
             }
         }

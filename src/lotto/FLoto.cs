@@ -2000,9 +2000,9 @@ namespace zennoLin.lotto
         }
         #region
         /// <summary>
-        /// Valid slip sizes: 7 to 9 for 777 and keno, 5 to 12 for lotto 37, 5 to 11 for the
-        /// millionaire game. Every other game, including the 50-million lotto, gets false, so
-        /// display, check and print stop at this gate.
+        /// Valid slip sizes: 7 to 9 for 777 and keno, 5 to 12 for lotto 37, 4 to 12 for the
+        /// 50-million lotto, 5 to 11 for the millionaire and tie games. Display, check and print
+        /// stop at this gate.
         /// </summary>
         private bool isTofesSizeOk()
         {
@@ -2021,7 +2021,12 @@ namespace zennoLin.lotto
                 if (getShitaTofesSize() > 4 && getShitaTofesSize() < 13) return true;
                 return false;
             }
-            if (Name == "מיליונר")
+            if (Name == "לוטו 50 מיליון")
+            {//4-12
+                if (getShitaTofesSize() > 3 && getShitaTofesSize() < 13) return true;
+                return false;
+            }
+            if (Name == "מיליונר" || Name == "טוטו תיקו")
             {//5-11
                 if (getShitaTofesSize() > 4 && getShitaTofesSize() < 12) return true;
                 return false;

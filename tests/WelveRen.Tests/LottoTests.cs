@@ -293,7 +293,7 @@ namespace WelveRen.Tests
 
         static FCheck checkWindow(FLoto fl)
         {
-            call(fl, "bCheck_Click", fl, EventArgs.Empty);
+            ChanceTests.closingBoxes(() => call(fl, "bCheck_Click", fl, EventArgs.Empty));
             return Application.OpenForms.OfType<FCheck>().Last(c => c.fl == fl);
         }
 
@@ -314,12 +314,9 @@ namespace WelveRen.Tests
             Assert.Contains("סך הכל זכיות   140 שח", r);
             fl.Close();
 
-            // 50 million (checked behind its size gate): the 21 lines of 5 in a line of 7, 4 drawn
-            // and the extra number 5 in the line.
+            // 50 million: the 21 lines of 5 in a line of 7, 4 drawn and the extra number 5 in the line.
             fl = line("לוטו 50 מיליון", 7);
-            FCheck c = new FCheck(fl);
-            c.Show();
-            r = check(c, new[] { 1, 2, 3, 4 }, 5);
+            r = check(checkWindow(fl), new[] { 1, 2, 3, 4 }, 5);
             Assert.Contains("ניחשת 4 + נוסף * 1", r);
             Assert.Contains("ניחשת 4        * 2", r);
             Assert.Contains("ניחשת 3 + נוסף * 8", r);
@@ -341,6 +338,12 @@ namespace WelveRen.Tests
             r = check(checkWindow(fl), new[] { 1, 2, 3, 4, 5 }, 0);
             Assert.Contains("ניחשת 5 * 3 פעמים", r);
             Assert.Contains("ניחשת 4 * 5 פעמים", r);
+            fl.Close();
+
+            // The tie game is checked as the Millionaire is.
+            fl = line("טוטו תיקו", 8);
+            r = check(checkWindow(fl), new[] { 1, 2, 3, 4, 5 }, 0);
+            Assert.Contains("ניחשת 5 * 3 פעמים", r);
             fl.Close();
         }
 
