@@ -50,7 +50,8 @@ namespace zennoLin.lotto
 			comboTofes.SelectedIndex=4; 
 			comboNums.SelectedIndex=12; 
 			intern=false;
-			string [] st=FLoto.myLib.getList(4,12);
+			string [] st=FLoto.myLib.getList(6,17);
+			listBox1.Items.AddRange(st);
 		}
 
 

@@ -236,6 +236,7 @@ namespace zennoLin.lotto
 			if(torim==null)
 			{
 				MessageBox.Show("אין טורים לתצוגה");
+				button2.Visible=false;
 				return;
 			}
 			index=0;

@@ -597,6 +597,20 @@ namespace WelveRen.Tests
             call(a, "button1_Click", a, EventArgs.Empty);
             Assert.Empty(l.Items);
             Assert.Empty(new NakedLib().getList(6, 8));
+
+            // The removed system has no lines left to show, nor a next-line button.
+            ChanceTests.closingBoxes(() => call(fl, "lDisplay_Click", fl, EventArgs.Empty));
+            FDisplay d = Application.OpenForms.OfType<FDisplay>().Last();
+            Assert.False(get<Button>(d, "button2").Visible);
+            d.Close();
+
+            // The window opens on lines of 6 over 17 numbers, listing the systems kept for them.
+            box.Text = "1 2 3 4 5 6\n7 8 9 10 11 17";
+            call(a, "menuItem2_Click", a, EventArgs.Empty);
+            a.Close();
+            call(fl, "menuAdd2lib2_Click", fl, EventArgs.Empty);
+            a = Application.OpenForms.OfType<FAdd2Lib>().Last();
+            Assert.Single(get<ListBox>(a, "listBox1").Items);
             a.Close();
             fl.Close();
         }
