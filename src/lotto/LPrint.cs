@@ -522,6 +522,22 @@ namespace zennoLin.lotto
         }
 
         /// <summary>
+        /// The first and the last page to print: those the user chose in the print dialog when
+        /// some pages were chosen, else every page the document allows.
+        /// </summary>
+        protected int firstPage()
+        {
+            PrinterSettings s = this.printDocument1.PrinterSettings;
+            return s.PrintRange == PrintRange.SomePages ? s.FromPage : s.MinimumPage;
+        }
+
+        protected int lastPage()
+        {
+            PrinterSettings s = this.printDocument1.PrinterSettings;
+            return s.PrintRange == PrintRange.SomePages ? s.ToPage : s.MaximumPage;
+        }
+
+        /// <summary>
         /// Runs once per page. While the Tofes still has slips, each call takes the next one. Once
         /// the Tofes is empty, a single preview page is printed and the job ends. The form size
         /// picks the layout: 4 or above 6 uses the single grid, 6 the six-line form, 5 the
@@ -534,8 +550,8 @@ namespace zennoLin.lotto
             {
                 // Page numbers are 1-based and tofes.num counts from 0. A slip outside the chosen
                 // range is still taken, so numbering stays in step, but it is not drawn.
-                if ((this.tofes.num + 1 >= this.printDocument1.PrinterSettings.MinimumPage) &&
-                    (this.tofes.num + 1 <= this.printDocument1.PrinterSettings.MaximumPage))
+                if ((this.tofes.num + 1 >= this.firstPage()) &&
+                    (this.tofes.num + 1 <= this.lastPage()))
                 {
                     if (tof > 6 || tof == 4)
                     {
@@ -554,8 +570,8 @@ namespace zennoLin.lotto
                 {
                     this.tofes.nextTofes();
                 }
-                // The job stops once num reaches MaximumPage, even if slips remain.
-                e.HasMorePages = (this.printDocument1.PrinterSettings.MaximumPage > this.tofes.num);
+                // The job stops once num reaches the last page, even if slips remain.
+                e.HasMorePages = (this.lastPage() > this.tofes.num);
             }
             else
             {
@@ -589,18 +605,11 @@ namespace zennoLin.lotto
                 {
                     this.printDocument1.PrinterSettings.ToPage = this.printDocument1.PrinterSettings.FromPage;
                 }
-                // A FromPage of 0 means no range was chosen. The limits then stay as they were,
-                // and the print-page check uses them as they stand.
-                if (this.printDocument1.PrinterSettings.FromPage > 0)
-                {
-                    this.printDocument1.PrinterSettings.MinimumPage = this.printDocument1.PrinterSettings.FromPage;
-                    this.printDocument1.PrinterSettings.MaximumPage = this.printDocument1.PrinterSettings.ToPage;
-                }
                 try
                 {
                     // Slips before the first page of the range are taken here, so the first page
                     // the printer receives is already in range.
-                    while (this.tofes.isNext() && (this.tofes.num + 1 < this.printDocument1.PrinterSettings.MinimumPage))
+                    while (this.tofes.isNext() && (this.tofes.num + 1 < this.firstPage()))
                     {
                         this.tofes.nextTofes();
                     }

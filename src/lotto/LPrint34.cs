@@ -490,19 +490,19 @@ namespace zennoLin.lotto
             {
                 // Page numbers are 1-based, so the next page is num + 1. Pages outside the chosen
                 // range are still taken, so later pages keep their numbering.
-                if (tofes.num + 1 >= printDocument1.PrinterSettings.MinimumPage && tofes.num + 1 <= printDocument1.PrinterSettings.MaximumPage)
+                if (tofes.num + 1 >= firstPage() && tofes.num + 1 <= lastPage())
                 {
                     if (fs == 6) print6(tofes.nextTofes(), e);
                     if (fs == 5 || fs > 6) printRav(tofes.nextTofes(), e);
                 }
                 else
                     tofes.nextTofes();
-                // Without a stored row list, paging stops at the dialog's MaximumPage. Otherwise
-                // it continues while pages remain.
+                // Paging stops at the last page. Without a stored row list it goes on past the
+                // slips to the summary page while the last page is beyond them.
                 if (FLoto.torim == null)
-                    e.HasMorePages = printDocument1.PrinterSettings.MaximumPage > tofes.num;
+                    e.HasMorePages = lastPage() > tofes.num;
                 else
-                    e.HasMorePages = tofes.isNext();
+                    e.HasMorePages = tofes.isNext() && lastPage() > tofes.num;
             }
             else
             {

@@ -168,15 +168,15 @@ namespace zennoLin.lotto
                 // Page numbers seen by the user are tofes.num + 1. Forms outside the chosen page
                 // range are still pulled with nextTofes so that the numbering keeps advancing;
                 // they are just not drawn.
-                if (tofes.num + 1 >= printDocument1.PrinterSettings.MinimumPage
-                    && tofes.num + 1 <= printDocument1.PrinterSettings.MaximumPage)
+                if (tofes.num + 1 >= firstPage()
+                    && tofes.num + 1 <= lastPage())
                     printRav(tofes.nextTofes(), e);
                 else
                     tofes.nextTofes();
-                // More pages are requested only while the range maximum is beyond the current
-                // form. Because of this, the summary page is reached only if the maximum page
-                // exceeds the number of forms.
-                e.HasMorePages = this.printDocument1.PrinterSettings.MaximumPage > tofes.num;
+                // More pages are requested only while the last page is beyond the current form.
+                // Because of this, the summary page is reached only if the last page exceeds the
+                // number of forms.
+                e.HasMorePages = lastPage() > tofes.num;
             }
             else
             {
@@ -433,12 +433,12 @@ namespace zennoLin.lotto
         {
             if (tofes.isNext())
             {
-                if (tofes.num + 1 >= printDocument1.PrinterSettings.MinimumPage
-                    && tofes.num + 1 <= printDocument1.PrinterSettings.MaximumPage)
+                if (tofes.num + 1 >= firstPage()
+                    && tofes.num + 1 <= lastPage())
                     printRav(tofes.nextTofes(), e);
                 else
                     tofes.nextTofes();
-                e.HasMorePages = this.printDocument1.PrinterSettings.MaximumPage > tofes.num;
+                e.HasMorePages = lastPage() > tofes.num;
             }
             else
             {

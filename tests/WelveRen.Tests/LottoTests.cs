@@ -399,7 +399,7 @@ namespace WelveRen.Tests
 
         /// <summary>
         /// Runs the printout's page handler as PrintDocument.Print does, on a bitmap, and counts
-        /// the pages (Mono prints, and previews, only with an installed printer).
+        /// the pages drawn on (Mono prints, and previews, only with an installed printer).
         /// </summary>
         static int render(LPrint p)
         {
@@ -412,9 +412,14 @@ namespace WelveRen.Tests
                 PrintPageEventArgs e;
                 do
                 {
+                    g.Clear(System.Drawing.Color.White);
                     e = new PrintPageEventArgs(g, r, r, null);
                     call(p, "printDocument1_PrintPage", doc, e);
-                    count++;
+                    System.Drawing.Imaging.BitmapData d = page.LockBits(r, System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+                    int[] px = new int[r.Width * r.Height];
+                    System.Runtime.InteropServices.Marshal.Copy(d.Scan0, px, 0, px.Length);
+                    page.UnlockBits(d);
+                    if (px.Any(x => x != -1)) count++;
                 } while (e.HasMorePages);
             }
             return count;
@@ -449,6 +454,38 @@ namespace WelveRen.Tests
                 mark(fl, g.Item2 + 1, g.Item2 + 2);
                 list(fl, "listBox1").SelectedIndex = 0;
                 p = g.Item1 == "777" ? new LPrint777(fl, ref pd) : g.Item1 == "קינו" ? new LPrintKeno(fl, ref pd) : new LPrint(fl, ref pd);
+                set(p, "tofes", new Tofes(fl));
+                Assert.Equal(new Tofes(fl).getTofesNum() + 1, render(p));
+                fl.Close();
+            }
+        }
+
+        [Fact]
+        public void PrintKeepsToThePagesChosenInThePrintDialog()
+        {
+            foreach (Tuple<string, int> g in new[] { Tuple.Create("לוטו 37", 6), Tuple.Create("777", 7), Tuple.Create("קינו", 8), Tuple.Create("לוטו 50 מיליון", 5) })
+            {
+                FLoto fl = line(g.Item1, g.Item2);
+                mark(fl, g.Item2 + 1, g.Item2 + 2);
+                list(fl, "listBox1").SelectedIndex = 0;
+                PrintDialog pd = new PrintDialog();
+                LPrint p = g.Item1 == "777" ? new LPrint777(fl, ref pd) : g.Item1 == "קינו" ? new LPrintKeno(fl, ref pd) : g.Item1 == "לוטו 37" ? new LPrint34(fl, ref pd) : new LPrint(fl, ref pd);
+                PrintDocument doc = get<PrintDocument>(p, "printDocument1");
+                doc.PrintController = new PreviewPrintController();
+                // Page 2 alone, as the dialog leaves the settings.
+                doc.PrinterSettings.PrintRange = PrintRange.SomePages;
+                doc.PrinterSettings.FromPage = doc.PrinterSettings.ToPage = 2;
+                set(p, "tofes", new Tofes(fl));
+                Assert.Equal(1, render(p));
+
+                // Printed so (the dialog answered; without a printer the job fails), then all
+                // pages: the dialog keeps FromPage and ToPage.
+                System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 300 };
+                ok.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => { f.DialogResult = DialogResult.OK; f.Close(); });
+                ok.Start();
+                call(p, "print");
+                ok.Dispose();
+                doc.PrinterSettings.PrintRange = PrintRange.AllPages;
                 set(p, "tofes", new Tofes(fl));
                 Assert.Equal(new Tofes(fl).getTofesNum() + 1, render(p));
                 fl.Close();
