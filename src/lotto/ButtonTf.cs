@@ -19,7 +19,7 @@ namespace zennoLin.lotto
 		private System.ComponentModel.Container components = null;
 
 		internal int tofes;
-		private ArrayList btfa;
+		private ArrayList btfa=new ArrayList();
 
 		public ButtonTf()
 		{
