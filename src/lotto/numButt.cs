@@ -42,8 +42,11 @@ namespace zennoLin.lotto
             if (sidori > 0) e.Graphics.FillEllipse(Brushes.Red, 2, this.Size.Height / 2 - 9, 22, 22);
             Brush sc = Brushes.Blue;
             if (sidori > 0) sc = Brushes.White;
-            e.Graphics.DrawString(num.ToString(), new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(177))), sc, new PointF(4, this.Size.Height / 2 - 5));
-            if (sidori == -1 && num > 0) e.Graphics.DrawString(num.ToString(), new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(177))), Brushes.White, new PointF(4, this.Size.Height / 2 - 5));
+            using (Font f = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(177))))
+            {
+                e.Graphics.DrawString(num.ToString(), f, sc, new PointF(4, this.Size.Height / 2 - 5));
+                if (sidori == -1 && num > 0) e.Graphics.DrawString(num.ToString(), f, Brushes.White, new PointF(4, this.Size.Height / 2 - 5));
+            }
         }
 
         protected override void Dispose(bool disposing)
