@@ -615,8 +615,9 @@ namespace zennoLin.lotto
                     }
                     this.printDocument1.Print();
                 }
-                catch (Exception)
+                catch (Exception exc)
                 {
+                    MessageBox.Show(exc.Message);
                 }
             }
         }
