@@ -484,10 +484,12 @@ namespace zennoLin.lotto
 			String header=FLoto.myLib.buildHeader(cshita.GetLength(1),nums,tnay,movtach,cshita.GetLength(0));
 			FLoto.myLib.insertShita(cshita.GetLength(1),nums,cshita,header,null);
 			intern=true;
-			// Numbers below 5 have no combo entry, so the combo keeps its earlier selection.
-			if(nums>=5)
+			// Numbers below 5 or above 70 and lines longer than 12 have no combo entry, so the combo
+			// keeps its earlier selection.
+			if(nums>=5 && nums<=70)
 				comboNums.SelectedIndex=nums-5;
-			comboTofes.SelectedIndex=cshita.GetLength(1)-2;
+			if(cshita.GetLength(1)<=12)
+				comboTofes.SelectedIndex=cshita.GetLength(1)-2;
 			intern=false;
 			// refresh list
 			listBox1.Items.Clear();
@@ -539,6 +541,7 @@ namespace zennoLin.lotto
 						string st;
 						while((st=sr.ReadLine())!=null)
 							textShita.AppendText(st+"\r\n");
+						sr.Close();
 					}
 					// A dropped folder imports every .dat file in it, each through buildShita. A
 					// bad file is reported and skipped, and the library is saved once at the end.
@@ -554,6 +557,7 @@ namespace zennoLin.lotto
 								string st;
 								while((st=sr.ReadLine())!=null)
 									textShita.AppendText(st+"\r\n");
+								sr.Close();
 								buildShita();
 							}
 							catch(Exception er)
