@@ -1174,7 +1174,7 @@ namespace zennoLin.lotto
         private void zed()
         {
             
-            while(true)
+            while(!IsDisposed)
             {
                 System.Threading.Thread.Sleep(1000);
                 // connect is true when the connection check fails; the flag name is inverted.
@@ -2264,8 +2264,14 @@ namespace zennoLin.lotto
         {
             
                 Stream stream=openFileDialog1.OpenFile();
-                load(stream);
-                stream.Close();
+                try
+                {
+                    load(stream);
+                }
+                finally
+                {
+                    stream.Close();
+                }
             
 
         }
@@ -2489,8 +2495,14 @@ namespace zennoLin.lotto
         private void openDatFileDialog_FileOk(object sender, CancelEventArgs e)
         {
             Stream stream=this.openDatFileDialog.OpenFile();
-            import(stream);
-            stream.Close();
+            try
+            {
+                import(stream);
+            }
+            finally
+            {
+                stream.Close();
+            }
         }
 
         /// <summary>
