@@ -1174,7 +1174,7 @@ namespace zennoLin.lotto
         private void zed()
         {
             
-            while(true)
+            while(!IsDisposed)
             {
                 System.Threading.Thread.Sleep(1000);
                 // connect is true when the connection check fails; the flag name is inverted.
@@ -2000,9 +2000,9 @@ namespace zennoLin.lotto
         }
         #region
         /// <summary>
-        /// Valid slip sizes: 7 to 9 for 777 and keno, 5 to 12 for lotto 37, 5 to 11 for the
-        /// millionaire game. Every other game, including the 50-million lotto, gets false, so
-        /// display, check and print stop at this gate.
+        /// Valid slip sizes: 7 to 9 for 777 and keno, 5 to 12 for lotto 37, 4 to 12 for the
+        /// 50-million lotto, 5 to 11 for the millionaire and tie games. Display, check and print
+        /// stop at this gate.
         /// </summary>
         private bool isTofesSizeOk()
         {
@@ -2021,7 +2021,12 @@ namespace zennoLin.lotto
                 if (getShitaTofesSize() > 4 && getShitaTofesSize() < 13) return true;
                 return false;
             }
-            if (Name == "מיליונר")
+            if (Name == "לוטו 50 מיליון")
+            {//4-12
+                if (getShitaTofesSize() > 3 && getShitaTofesSize() < 13) return true;
+                return false;
+            }
+            if (Name == "מיליונר" || Name == "טוטו תיקו")
             {//5-11
                 if (getShitaTofesSize() > 4 && getShitaTofesSize() < 12) return true;
                 return false;
@@ -2259,8 +2264,14 @@ namespace zennoLin.lotto
         {
             
                 Stream stream=openFileDialog1.OpenFile();
-                load(stream);
-                stream.Close();
+                try
+                {
+                    load(stream);
+                }
+                finally
+                {
+                    stream.Close();
+                }
             
 
         }
@@ -2484,8 +2495,14 @@ namespace zennoLin.lotto
         private void openDatFileDialog_FileOk(object sender, CancelEventArgs e)
         {
             Stream stream=this.openDatFileDialog.OpenFile();
-            import(stream);
-            stream.Close();
+            try
+            {
+                import(stream);
+            }
+            finally
+            {
+                stream.Close();
+            }
         }
 
         /// <summary>

@@ -293,7 +293,7 @@ namespace WelveRen.Tests
 
         static FCheck checkWindow(FLoto fl)
         {
-            call(fl, "bCheck_Click", fl, EventArgs.Empty);
+            ChanceTests.closingBoxes(() => call(fl, "bCheck_Click", fl, EventArgs.Empty));
             return Application.OpenForms.OfType<FCheck>().Last(c => c.fl == fl);
         }
 
@@ -314,12 +314,9 @@ namespace WelveRen.Tests
             Assert.Contains("סך הכל זכיות   140 שח", r);
             fl.Close();
 
-            // 50 million (checked behind its size gate): the 21 lines of 5 in a line of 7, 4 drawn
-            // and the extra number 5 in the line.
+            // 50 million: the 21 lines of 5 in a line of 7, 4 drawn and the extra number 5 in the line.
             fl = line("לוטו 50 מיליון", 7);
-            FCheck c = new FCheck(fl);
-            c.Show();
-            r = check(c, new[] { 1, 2, 3, 4 }, 5);
+            r = check(checkWindow(fl), new[] { 1, 2, 3, 4 }, 5);
             Assert.Contains("ניחשת 4 + נוסף * 1", r);
             Assert.Contains("ניחשת 4        * 2", r);
             Assert.Contains("ניחשת 3 + נוסף * 8", r);
@@ -341,6 +338,32 @@ namespace WelveRen.Tests
             r = check(checkWindow(fl), new[] { 1, 2, 3, 4, 5 }, 0);
             Assert.Contains("ניחשת 5 * 3 פעמים", r);
             Assert.Contains("ניחשת 4 * 5 פעמים", r);
+            fl.Close();
+
+            // The tie game is checked as the Millionaire is.
+            fl = line("טוטו תיקו", 8);
+            r = check(checkWindow(fl), new[] { 1, 2, 3, 4, 5 }, 0);
+            Assert.Contains("ניחשת 5 * 3 פעמים", r);
+            fl.Close();
+        }
+
+        [Fact]
+        public void Lotto37CountsEachLineOnceInItsTierWithOrWithoutTheStrongNumber()
+        {
+            // The six lines of 5 over 1..6 with the strong number 2, each joined with the 32 other
+            // numbers. 1..5 all drawn: one line of 6 and 31 of 5; the other five lines have four
+            // each: two lines of 5 and 30 of 4. All with the strong number.
+            FLoto fl = open("לוטו 37");
+            slipSize(fl, 5);
+            mark(fl, 1, 6);
+            list(fl, "listBox1").SelectedIndex = 0;
+            strong(fl, 2);
+            string r = check(checkWindow(fl), new[] { 1, 2, 3, 4, 5, 20 }, 2);
+            foreach (string tier in new[] { "6 וחזק * 1", "6      * 0", "5 וחזק * 41", "5      * 0", "4 וחזק * 150", "4      * 0" })
+                Assert.Contains(tier, r);
+            // 1 and 2 drawn in four of the lines, the strong number missed: four lines of 3 each.
+            r = check(checkWindow(fl), new[] { 1, 2, 30, 31, 32, 33 }, 3);
+            Assert.Contains("3      * 16", r);
             fl.Close();
         }
 
@@ -376,7 +399,7 @@ namespace WelveRen.Tests
 
         /// <summary>
         /// Runs the printout's page handler as PrintDocument.Print does, on a bitmap, and counts
-        /// the pages (Mono prints, and previews, only with an installed printer).
+        /// the pages drawn on (Mono prints, and previews, only with an installed printer).
         /// </summary>
         static int render(LPrint p)
         {
@@ -389,9 +412,14 @@ namespace WelveRen.Tests
                 PrintPageEventArgs e;
                 do
                 {
+                    g.Clear(System.Drawing.Color.White);
                     e = new PrintPageEventArgs(g, r, r, null);
                     call(p, "printDocument1_PrintPage", doc, e);
-                    count++;
+                    System.Drawing.Imaging.BitmapData d = page.LockBits(r, System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+                    int[] px = new int[r.Width * r.Height];
+                    System.Runtime.InteropServices.Marshal.Copy(d.Scan0, px, 0, px.Length);
+                    page.UnlockBits(d);
+                    if (px.Any(x => x != -1)) count++;
                 } while (e.HasMorePages);
             }
             return count;
@@ -426,6 +454,38 @@ namespace WelveRen.Tests
                 mark(fl, g.Item2 + 1, g.Item2 + 2);
                 list(fl, "listBox1").SelectedIndex = 0;
                 p = g.Item1 == "777" ? new LPrint777(fl, ref pd) : g.Item1 == "קינו" ? new LPrintKeno(fl, ref pd) : new LPrint(fl, ref pd);
+                set(p, "tofes", new Tofes(fl));
+                Assert.Equal(new Tofes(fl).getTofesNum() + 1, render(p));
+                fl.Close();
+            }
+        }
+
+        [Fact]
+        public void PrintKeepsToThePagesChosenInThePrintDialog()
+        {
+            foreach (Tuple<string, int> g in new[] { Tuple.Create("לוטו 37", 6), Tuple.Create("777", 7), Tuple.Create("קינו", 8), Tuple.Create("לוטו 50 מיליון", 5) })
+            {
+                FLoto fl = line(g.Item1, g.Item2);
+                mark(fl, g.Item2 + 1, g.Item2 + 2);
+                list(fl, "listBox1").SelectedIndex = 0;
+                PrintDialog pd = new PrintDialog();
+                LPrint p = g.Item1 == "777" ? new LPrint777(fl, ref pd) : g.Item1 == "קינו" ? new LPrintKeno(fl, ref pd) : g.Item1 == "לוטו 37" ? new LPrint34(fl, ref pd) : new LPrint(fl, ref pd);
+                PrintDocument doc = get<PrintDocument>(p, "printDocument1");
+                doc.PrintController = new PreviewPrintController();
+                // Page 2 alone, as the dialog leaves the settings.
+                doc.PrinterSettings.PrintRange = PrintRange.SomePages;
+                doc.PrinterSettings.FromPage = doc.PrinterSettings.ToPage = 2;
+                set(p, "tofes", new Tofes(fl));
+                Assert.Equal(1, render(p));
+
+                // Printed so (the dialog answered; without a printer the job fails), then all
+                // pages: the dialog keeps FromPage and ToPage.
+                System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 300 };
+                ok.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => { f.DialogResult = DialogResult.OK; f.Close(); });
+                ok.Start();
+                call(p, "print");
+                ok.Dispose();
+                doc.PrinterSettings.PrintRange = PrintRange.AllPages;
                 set(p, "tofes", new Tofes(fl));
                 Assert.Equal(new Tofes(fl).getTofesNum() + 1, render(p));
                 fl.Close();
@@ -574,6 +634,20 @@ namespace WelveRen.Tests
             call(a, "button1_Click", a, EventArgs.Empty);
             Assert.Empty(l.Items);
             Assert.Empty(new NakedLib().getList(6, 8));
+
+            // The removed system has no lines left to show, nor a next-line button.
+            ChanceTests.closingBoxes(() => call(fl, "lDisplay_Click", fl, EventArgs.Empty));
+            FDisplay d = Application.OpenForms.OfType<FDisplay>().Last();
+            Assert.False(get<Button>(d, "button2").Visible);
+            d.Close();
+
+            // The window opens on lines of 6 over 17 numbers, listing the systems kept for them.
+            box.Text = "1 2 3 4 5 6\n7 8 9 10 11 17";
+            call(a, "menuItem2_Click", a, EventArgs.Empty);
+            a.Close();
+            call(fl, "menuAdd2lib2_Click", fl, EventArgs.Empty);
+            a = Application.OpenForms.OfType<FAdd2Lib>().Last();
+            Assert.Single(get<ListBox>(a, "listBox1").Items);
             a.Close();
             fl.Close();
         }
