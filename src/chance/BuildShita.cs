@@ -134,12 +134,12 @@ namespace zennoLin.chance
         internal void buildTorim(Tor tor, int x)
         {
             // A line with no open outcomes is passed on unchanged; only at the last line is the
-            // column checked and kept.
+            // column checked (for sog 4 or more, as below) and kept.
             if (shita[x] == 0)
             {
                 if (x == 3)
                 {
-                    if (checkTnay(tor))
+                    if (sog < 4 || checkTnay(tor))
                     {
                         torim.Add(tor);
                     }

@@ -148,6 +148,20 @@ namespace WelveRen.Tests
         }
 
         [Fact]
+        public void TwoSuitsAreFilteredByPairNotByTheWholeLine()
+        {
+            Form1 f1;
+            FChance fc = open(out f1);
+            get<CheckBox>(fc, "check2").Checked = true;
+            mark(fc, "0:7", "1:7", "2:10");
+            // Card 7 at most once: the pair 7,7 goes, each 7 with the diamond 10 stays.
+            get<NumericUpDown[]>(fc, "nUpDownA")[8].Value = 1;
+            get<CheckBox>(fc, "checkHai").Checked = true;
+            Assert.Equal(new[] { "0,1,8,0", "1,0,8,0" }, lines(fc.torim));
+            fc.Close();
+        }
+
+        [Fact]
         public void MixKeepsOnlyLinesWithoutARepeatedCard()
         {
             Form1 f1;
