@@ -1467,6 +1467,7 @@ namespace zennoLin.chance
 			checknf3.Checked=false;
 			checkHai.Checked=false;
 			checkHachpala.Checked=false;
+			sum=0;
 			comboHagralot.SelectedIndex=0;
 			torim=new ArrayList();
 		}
@@ -1936,7 +1937,7 @@ namespace zennoLin.chance
 
 		private void comboHagralot_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			lCost.Text="מחיר "+(torim.Count*getCost()*pHagralot[comboHagralot.SelectedIndex])+" שח";
+			lCost.Text="מחיר "+(sum*getCost()*pHagralot[comboHagralot.SelectedIndex])+" שח";
 		}
 
 		private void menuSave_Click(object sender, EventArgs e)
@@ -2047,6 +2048,7 @@ namespace zennoLin.chance
 					nUpDownA[8+i].Value=1;
 				}
 				eirbol(torim0,0,1);
+				sum=torim.Count;
 				lCost.Text="מחיר "+(torim.Count*getCost()*pHagralot[comboHagralot.SelectedIndex])+" שח";
 				lTorim.Text="טורים "+torim.Count;
 				if(torim.Count>0)

@@ -179,9 +179,11 @@ namespace zennoLin.chance
 		    
 		    Point tmpPoint;
 		    tmpPoint = new Point(horizontal + 20 , tmpPoints[0].Y);
-		    // The total is the stake from cost0 times the number of lines times the draw
-		    // multiplier. For example, cost 2 (10) with 3 lines and a multiplier of 2 gives 60.
-		    e.Graphics.DrawString("לתשלום " + cost0[cost] * torim.Count * FChance.pHagralot[hagralot] + " שח",new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))),Brushes.Black,tmpPoint);
+		    // The total is the stake from cost0 times the lines' combinations times the draw
+		    // multiplier. For example, cost 2 (10) with 3 one-card lines and a multiplier of 2 gives 60.
+		    int sum = 0;
+		    foreach (Tor t in torim) sum += t.getSum();
+		    e.Graphics.DrawString("לתשלום " + cost0[cost] * sum * FChance.pHagralot[hagralot] + " שח",new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))),Brushes.Black,tmpPoint);
 		    
 		    // A hagralot of 0 marks no draw box; otherwise the value is used directly as the
 		    // 1-based slot.

@@ -148,6 +148,26 @@ namespace WelveRen.Tests
         }
 
         [Fact]
+        public void TheDrawCountPricesEveryCombinationOfTheLinesAsTheBuildDoes()
+        {
+            Form1 f1;
+            FChance fc = open(out f1);
+            get<CheckBox>(fc, "check4").Checked = true;
+            mark(fc, "0:7,8", "1:7", "2:7", "3:7");
+            line(fc, 0).kBox[1].Checked = true;
+            get<CheckBox>(fc, "checkHai").Checked = true;
+            // One line with spade 7 and the fixed spade 8: two combinations.
+            Assert.Equal(new[] { "3,1,1,1" }, lines(fc.torim));
+            Assert.Equal("מחיר 10 שח", text(fc, "lCost"));
+            fc.comboHagralot.SelectedIndex = 5;
+            Assert.Equal("מחיר 70 שח", text(fc, "lCost"));
+            // Marking a card clears the system, and its price with it.
+            mark(fc, "1:8");
+            Assert.Equal("מחיר 0 שח", text(fc, "lCost"));
+            fc.Close();
+        }
+
+        [Fact]
         public void TwoSuitsAreFilteredByPairNotByTheWholeLine()
         {
             Form1 f1;
@@ -173,6 +193,8 @@ namespace WelveRen.Tests
             Assert.Equal("טורים 2", text(fc, "lTorim"));
             Assert.Equal("מחיר 10 שח", text(fc, "lCost"));
             Assert.Equal("יחס 1:4.00", text(fc, "lYachas"));
+            fc.comboHagralot.SelectedIndex = 5;
+            Assert.Equal("מחיר 70 שח", text(fc, "lCost"));
             fc.Close();
         }
 
