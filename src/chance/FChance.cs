@@ -1967,6 +1967,8 @@ namespace zennoLin.chance
 			while(!read.EndOfStream)
 			{
 				string f=read.ReadLine();
+				if(f.Length==0)
+					continue;
 				Tor t=new Tor(f,true);
 				splitInsert(t);
 			}
@@ -2222,12 +2224,14 @@ namespace zennoLin.chance
 			sum=0;
 			StreamReader sr=new StreamReader(stream);
 			// Skips the header row. From each later row it keeps the text inside the first pair of
-			// quotes, up to the first space.
+			// quotes, up to the first space; a row without one (a blank line) is skipped.
 			sr.ReadLine();
 			while(!sr.EndOfStream)
 			{
 				string s=sr.ReadLine();
 				s=s.Substring(s.IndexOf('"')+1,s.Length-s.IndexOf('"')-1);
+				if(s.IndexOf('"')<0)
+					continue;
 				s=s.Substring(0,s.IndexOf('"'));
 				if(s.IndexOf(' ')>0)
 					s=s.Substring(0,s.IndexOf(' '));

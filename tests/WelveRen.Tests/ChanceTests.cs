@@ -326,6 +326,14 @@ namespace WelveRen.Tests
             call(fc, "readCsv", new MemoryStream(csv));
             Assert.Equal(new[] { "128,64,1,8", "4,16,0,0" }, lines(fc.torim));
             Assert.Equal("טורים 2", text(fc, "lTorim"));
+
+            // A blank row, and a CSV row with no quoted cards, is skipped.
+            call(fc, "readCsv", new MemoryStream(Encoding.UTF8.GetBytes("num,cards\n1,\"9,j\"\n3,a\n\n")));
+            Assert.Equal(new[] { "4,16,0,0" }, lines(fc.torim));
+            File.WriteAllText("blank.fchance", "9,J\n\n");
+            get<OpenFileDialog>(fc, "openFileDialog1").FileName = Path.GetFullPath("blank.fchance");
+            call(fc, "openFileDialog1_FileOk", null, new System.ComponentModel.CancelEventArgs());
+            Assert.Equal(new[] { "4,16,0,0" }, lines(fc.torim));
             fc.Close();
         }
 
