@@ -1972,6 +1972,7 @@ namespace zennoLin.chance
 				Tor t=new Tor(f,true);
 				splitInsert(t);
 			}
+			read.Close();
 			lCost.Text="מחיר "+(sum*getCost()*pHagralot[comboHagralot.SelectedIndex])+" שח";
 			lTorim.Text="טורים "+torim.Count;
 			if(torim.Count>0)
@@ -2207,8 +2208,8 @@ namespace zennoLin.chance
 
 		private void openFileDialogCsv_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			Stream sm=openFileDialogCsv.OpenFile();
-			readCsv(sm);
+			using(Stream sm=openFileDialogCsv.OpenFile())
+				readCsv(sm);
 		}
 		private void readCsv(Stream stream)
 		{

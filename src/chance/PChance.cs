@@ -62,12 +62,14 @@ namespace zennoLin.chance
 		{	
 			try
 			{
-				Stream s = File.OpenRead("pChance.prm");
-				BinaryReader br = new BinaryReader(s);
-				horizontal = br.ReadInt32();
-				vertical   = br.ReadInt32();
-				br.Close();
-				s.Close();
+				using (Stream s = File.OpenRead("pChance.prm"))
+				{
+					BinaryReader br = new BinaryReader(s);
+					horizontal = br.ReadInt32();
+					vertical   = br.ReadInt32();
+					br.Close();
+					s.Close();
+				}
 			}
 			catch {}
 		}
@@ -183,7 +185,8 @@ namespace zennoLin.chance
 		    // multiplier. For example, cost 2 (10) with 3 one-card lines and a multiplier of 2 gives 60.
 		    int sum = 0;
 		    foreach (Tor t in torim) sum += t.getSum();
-		    e.Graphics.DrawString("לתשלום " + cost0[cost] * sum * FChance.pHagralot[hagralot] + " שח",new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))),Brushes.Black,tmpPoint);
+		    using (Font font = new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))))
+		    	e.Graphics.DrawString("לתשלום " + cost0[cost] * sum * FChance.pHagralot[hagralot] + " שח",font,Brushes.Black,tmpPoint);
 		    
 		    // A hagralot of 0 marks no draw box; otherwise the value is used directly as the
 		    // 1-based slot.
@@ -214,7 +217,8 @@ namespace zennoLin.chance
 				    	e.Graphics.DrawLine(pen2, tmpPoints[0], tmpPoints[1]);
 				    	
 				    	Point tmpPoint2 = new Point((tmpPoints[0].X + tmpPoints[1].X)/2 - 8, tmpPoints[0].Y + 3);
-						e.Graphics.DrawString("ק",new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))),Brushes.Black,tmpPoint2);
+						using (Font font = new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))))
+							e.Graphics.DrawString("ק",font,Brushes.Black,tmpPoint2);
 					}
 				}
 		    }
@@ -227,8 +231,11 @@ namespace zennoLin.chance
 		    	e.Graphics.DrawLine(pen2, tmpPoints[0], tmpPoints[1]);
 			}
 		    
-		    e.Graphics.DrawString("www.ticketsite.example",new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))),Brushes.Black,horizontal + 50,4);
-		    e.Graphics.DrawString("www.ticketsite.example",new Font("Microsoft Sans Serif",24,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))),Brushes.Black,horizontal + 10,vertical + 612);
+		    using (Font font = new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))))
+		    	e.Graphics.DrawString("www.ticketsite.example",font,Brushes.Black,horizontal + 50,4);
+		    using (Font font = new Font("Microsoft Sans Serif",24,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))))
+		    	e.Graphics.DrawString("www.ticketsite.example",font,Brushes.Black,horizontal + 10,vertical + 612);
+		    pen2.Dispose();
 		}
 		
 		
@@ -278,7 +285,8 @@ namespace zennoLin.chance
 				    	e.Graphics.DrawLine(pen2, tmpPoints[0], tmpPoints[1]);
 
 				    	Point tmpPoint2 = new Point((tmpPoints[0].X + tmpPoints[1].X)/2 - 8, tmpPoints[0].Y + 3);
-						e.Graphics.DrawString("ק",new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))),Brushes.Black,tmpPoint2);
+						using (Font font = new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))))
+							e.Graphics.DrawString("ק",font,Brushes.Black,tmpPoint2);
 					}
 				}
 		    }
@@ -289,12 +297,16 @@ namespace zennoLin.chance
 		    // tmpPoints holds whatever the last draw above set, so the total's Y depends on which
 		    // marks were printed.
 		    tmpPoint = new Point(horizontal + 140 , tmpPoints[0].Y + 20);
-		    e.Graphics.DrawString("לתשלום " + cost0[cost] * torim.Count * FChance.pHagralot[hagralot] + " שח",new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))),Brushes.Black,tmpPoint);
+		    using (Font font = new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))))
+		    	e.Graphics.DrawString("לתשלום " + cost0[cost] * torim.Count * FChance.pHagralot[hagralot] + " שח",font,Brushes.Black,tmpPoint);
 
 		    
 		    
-		    e.Graphics.DrawString("www.ticketsite.example",new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))),Brushes.Black,horizontal + 50,4);
-		    e.Graphics.DrawString("www.ticketsite.example",new Font("Microsoft Sans Serif",24,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))),Brushes.Black,horizontal + 10,vertical + 592 + 50);
+		    using (Font font = new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))))
+		    	e.Graphics.DrawString("www.ticketsite.example",font,Brushes.Black,horizontal + 50,4);
+		    using (Font font = new Font("Microsoft Sans Serif",24,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))))
+		    	e.Graphics.DrawString("www.ticketsite.example",font,Brushes.Black,horizontal + 10,vertical + 592 + 50);
+		    pen2.Dispose();
 		}
 		
 		// printing letung rav
@@ -319,7 +331,8 @@ namespace zennoLin.chance
 		    
 		    Point tmpPoint;
 		    tmpPoint = new Point(horizontal + 100 , tmpPoints[0].Y);
-		    e.Graphics.DrawString("לתשלום " + cost0[cost] * torim.Count * FChance.pHagralot[hagralot] + " שח",new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))),Brushes.Black,tmpPoint);
+		    using (Font font = new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))))
+		    	e.Graphics.DrawString("לתשלום " + cost0[cost] * torim.Count * FChance.pHagralot[hagralot] + " שח",font,Brushes.Black,tmpPoint);
 		    
 		    
 		    for (int i=0; i< masterLine.b.Length; i++){
@@ -338,13 +351,17 @@ namespace zennoLin.chance
 				    	e.Graphics.DrawLine(pen2, tmpPoints[0], tmpPoints[1]);
 				    	
 				    	Point tmpPoint2 = new Point((tmpPoints[0].X + tmpPoints[1].X)/2 - 8, tmpPoints[0].Y + 3);
-						e.Graphics.DrawString("ק",new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))),Brushes.Black,tmpPoint2);
+						using (Font font = new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))))
+							e.Graphics.DrawString("ק",font,Brushes.Black,tmpPoint2);
 					}
 				}
 		    }
 		    
-		    e.Graphics.DrawString("www.ticketsite.example",new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))),Brushes.Black,horizontal + 50,4);
-		    e.Graphics.DrawString("www.ticketsite.example",new Font("Microsoft Sans Serif",20,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))),Brushes.Black,horizontal + 10,vertical + 592 + 24);
+		    using (Font font = new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))))
+		    	e.Graphics.DrawString("www.ticketsite.example",font,Brushes.Black,horizontal + 50,4);
+		    using (Font font = new Font("Microsoft Sans Serif",20,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))))
+		    	e.Graphics.DrawString("www.ticketsite.example",font,Brushes.Black,horizontal + 10,vertical + 592 + 24);
+		    pen2.Dispose();
 		}
 		
 		// printing matok rav
@@ -379,8 +396,11 @@ namespace zennoLin.chance
 		    
 		    // The 1-based line number is printed in the top corner so the pages can be matched to
 		    // their bet lines.
-		    e.Graphics.DrawString("" + (tnum + 1),new Font("Microsoft Sans Serif",8.25F,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))),Brushes.Black,horizontal + 10,2);
-		    e.Graphics.DrawString("www.ticketsite.example",new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))),Brushes.Black,horizontal + 50,4);
+		    using (Font font = new Font("Microsoft Sans Serif",8.25F,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))))
+		    	e.Graphics.DrawString("" + (tnum + 1),font,Brushes.Black,horizontal + 10,2);
+		    using (Font font = new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))))
+		    	e.Graphics.DrawString("www.ticketsite.example",font,Brushes.Black,horizontal + 50,4);
+		    pen2.Dispose();
 		}
 		
 		// printing matok 1234
@@ -419,8 +439,11 @@ namespace zennoLin.chance
 		    }
 		    
 
-		    e.Graphics.DrawString("" + (tnum + 1),new Font("Microsoft Sans Serif",8.25F,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))),Brushes.Black,horizontal + 10,2);
-		    e.Graphics.DrawString("www.ticketsite.example",new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))),Brushes.Black,horizontal + 50,4);
+		    using (Font font = new Font("Microsoft Sans Serif",8.25F,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))))
+		    	e.Graphics.DrawString("" + (tnum + 1),font,Brushes.Black,horizontal + 10,2);
+		    using (Font font = new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))))
+		    	e.Graphics.DrawString("www.ticketsite.example",font,Brushes.Black,horizontal + 50,4);
+		    pen2.Dispose();
 		}
 
 
@@ -471,8 +494,11 @@ namespace zennoLin.chance
 		    
 		    
 
-		    e.Graphics.DrawString("" + (tnum + 1),new Font("Microsoft Sans Serif",8.25F,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))),Brushes.Black,horizontal + 10,2);
-		    e.Graphics.DrawString("www.ticketsite.example",new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))),Brushes.Black,horizontal + 50,4);
+		    using (Font font = new Font("Microsoft Sans Serif",8.25F,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))))
+		    	e.Graphics.DrawString("" + (tnum + 1),font,Brushes.Black,horizontal + 10,2);
+		    using (Font font = new Font("Microsoft Sans Serif",11,FontStyle.Regular,GraphicsUnit.Point,((System.Byte) (177))))
+		    	e.Graphics.DrawString("www.ticketsite.example",font,Brushes.Black,horizontal + 50,4);
+		    pen2.Dispose();
 		}
 		
 		
