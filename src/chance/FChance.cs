@@ -1467,6 +1467,7 @@ namespace zennoLin.chance
 			checknf3.Checked=false;
 			checkHai.Checked=false;
 			checkHachpala.Checked=false;
+			sum=0;
 			comboHagralot.SelectedIndex=0;
 			torim=new ArrayList();
 		}
@@ -1936,7 +1937,7 @@ namespace zennoLin.chance
 
 		private void comboHagralot_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			lCost.Text="מחיר "+(torim.Count*getCost()*pHagralot[comboHagralot.SelectedIndex])+" שח";
+			lCost.Text="מחיר "+(sum*getCost()*pHagralot[comboHagralot.SelectedIndex])+" שח";
 		}
 
 		private void menuSave_Click(object sender, EventArgs e)
@@ -1966,9 +1967,12 @@ namespace zennoLin.chance
 			while(!read.EndOfStream)
 			{
 				string f=read.ReadLine();
+				if(f.Length==0)
+					continue;
 				Tor t=new Tor(f,true);
 				splitInsert(t);
 			}
+			read.Close();
 			lCost.Text="מחיר "+(sum*getCost()*pHagralot[comboHagralot.SelectedIndex])+" שח";
 			lTorim.Text="טורים "+torim.Count;
 			if(torim.Count>0)
@@ -2047,6 +2051,7 @@ namespace zennoLin.chance
 					nUpDownA[8+i].Value=1;
 				}
 				eirbol(torim0,0,1);
+				sum=torim.Count;
 				lCost.Text="מחיר "+(torim.Count*getCost()*pHagralot[comboHagralot.SelectedIndex])+" שח";
 				lTorim.Text="טורים "+torim.Count;
 				if(torim.Count>0)
@@ -2203,8 +2208,8 @@ namespace zennoLin.chance
 
 		private void openFileDialogCsv_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			Stream sm=openFileDialogCsv.OpenFile();
-			readCsv(sm);
+			using(Stream sm=openFileDialogCsv.OpenFile())
+				readCsv(sm);
 		}
 		private void readCsv(Stream stream)
 		{
@@ -2220,12 +2225,14 @@ namespace zennoLin.chance
 			sum=0;
 			StreamReader sr=new StreamReader(stream);
 			// Skips the header row. From each later row it keeps the text inside the first pair of
-			// quotes, up to the first space.
+			// quotes, up to the first space; a row without one (a blank line) is skipped.
 			sr.ReadLine();
 			while(!sr.EndOfStream)
 			{
 				string s=sr.ReadLine();
 				s=s.Substring(s.IndexOf('"')+1,s.Length-s.IndexOf('"')-1);
+				if(s.IndexOf('"')<0)
+					continue;
 				s=s.Substring(0,s.IndexOf('"'));
 				if(s.IndexOf(' ')>0)
 					s=s.Substring(0,s.IndexOf(' '));

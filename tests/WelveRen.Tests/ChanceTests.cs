@@ -148,6 +148,40 @@ namespace WelveRen.Tests
         }
 
         [Fact]
+        public void TheDrawCountPricesEveryCombinationOfTheLinesAsTheBuildDoes()
+        {
+            Form1 f1;
+            FChance fc = open(out f1);
+            get<CheckBox>(fc, "check4").Checked = true;
+            mark(fc, "0:7,8", "1:7", "2:7", "3:7");
+            line(fc, 0).kBox[1].Checked = true;
+            get<CheckBox>(fc, "checkHai").Checked = true;
+            // One line with spade 7 and the fixed spade 8: two combinations.
+            Assert.Equal(new[] { "3,1,1,1" }, lines(fc.torim));
+            Assert.Equal("מחיר 10 שח", text(fc, "lCost"));
+            fc.comboHagralot.SelectedIndex = 5;
+            Assert.Equal("מחיר 70 שח", text(fc, "lCost"));
+            // Marking a card clears the system, and its price with it.
+            mark(fc, "1:8");
+            Assert.Equal("מחיר 0 שח", text(fc, "lCost"));
+            fc.Close();
+        }
+
+        [Fact]
+        public void TwoSuitsAreFilteredByPairNotByTheWholeLine()
+        {
+            Form1 f1;
+            FChance fc = open(out f1);
+            get<CheckBox>(fc, "check2").Checked = true;
+            mark(fc, "0:7", "1:7", "2:10");
+            // Card 7 at most once: the pair 7,7 goes, each 7 with the diamond 10 stays.
+            get<NumericUpDown[]>(fc, "nUpDownA")[8].Value = 1;
+            get<CheckBox>(fc, "checkHai").Checked = true;
+            Assert.Equal(new[] { "0,1,8,0", "1,0,8,0" }, lines(fc.torim));
+            fc.Close();
+        }
+
+        [Fact]
         public void MixKeepsOnlyLinesWithoutARepeatedCard()
         {
             Form1 f1;
@@ -159,6 +193,8 @@ namespace WelveRen.Tests
             Assert.Equal("טורים 2", text(fc, "lTorim"));
             Assert.Equal("מחיר 10 שח", text(fc, "lCost"));
             Assert.Equal("יחס 1:4.00", text(fc, "lYachas"));
+            fc.comboHagralot.SelectedIndex = 5;
+            Assert.Equal("מחיר 70 שח", text(fc, "lCost"));
             fc.Close();
         }
 
@@ -290,6 +326,14 @@ namespace WelveRen.Tests
             call(fc, "readCsv", new MemoryStream(csv));
             Assert.Equal(new[] { "128,64,1,8", "4,16,0,0" }, lines(fc.torim));
             Assert.Equal("טורים 2", text(fc, "lTorim"));
+
+            // A blank row, and a CSV row with no quoted cards, is skipped.
+            call(fc, "readCsv", new MemoryStream(Encoding.UTF8.GetBytes("num,cards\n1,\"9,j\"\n3,a\n\n")));
+            Assert.Equal(new[] { "4,16,0,0" }, lines(fc.torim));
+            File.WriteAllText("blank.fchance", "9,J\n\n");
+            get<OpenFileDialog>(fc, "openFileDialog1").FileName = Path.GetFullPath("blank.fchance");
+            call(fc, "openFileDialog1_FileOk", null, new System.ComponentModel.CancelEventArgs());
+            Assert.Equal(new[] { "4,16,0,0" }, lines(fc.torim));
             fc.Close();
         }
 
