@@ -1929,6 +1929,7 @@ namespace zennoLin.norlarel
 			System.IO.Stream f1=System.IO.File.OpenRead(fileName);
 			System.Runtime.Serialization.IFormatter formatter = new
 				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+			formatter.Binder=new WnrBinder();
 			dataGridView1.DataMember="";
 			dataGridView1.DataSource=null;
 			dWinner1=(EyeData.DWinner) formatter.Deserialize(f1);
@@ -3081,6 +3082,21 @@ namespace zennoLin.norlarel
 					return;
 				}
 			}
+		}
+	}
+
+	/// <summary>
+	/// Admits only the types a saved program file (.wnr, saveWFile) holds, so that a file from
+	/// elsewhere cannot make the formatter build objects of any other type.
+	/// </summary>
+	sealed class WnrBinder:System.Runtime.Serialization.SerializationBinder {
+		// Version is the DataSet's own stamp (DataSet.RemotingVersion).
+		static readonly Type[] held={typeof(EyeData.DWinner),typeof(Version),typeof(sWinner),typeof(Shita),typeof(Shitax),typeof(Tolaat),
+			typeof(System.Collections.ArrayList),typeof(string),typeof(int),typeof(double),typeof(byte[]),typeof(int[]),typeof(int[][]),typeof(int[,]),typeof(int[,][])};
+		public override Type BindToType(string assemblyName,string typeName) {
+			foreach(Type t in held)
+				if(t.FullName==typeName)return t;
+			throw new System.Runtime.Serialization.SerializationException("סוג לא צפוי בקובץ תוכנית: "+typeName);
 		}
 	}
 }

@@ -246,6 +246,10 @@ namespace WelveRen.Tests
             Assert.Equal("מחיר 90 שח", fw.toolStripStatusLCost.Text);
             Assert.Equal(new[] { 0, 2, 1, 0, -1 }, Enumerable.Range(0, 5).Select(i => fw.dWinner1.winner[i].result));
             Assert.Equal(new[] { "1", "2", "X", "1", "" }, Enumerable.Range(0, 5).Select(i => fw.dWinner1.winner[i].resultSt));
+
+            // A file that holds a type no saved program holds is refused before it is built.
+            using (FileStream f = File.Create("progs\\x.wnr")) new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(f, new Hashtable());
+            Assert.IsType<System.Runtime.Serialization.SerializationException>(Assert.Throws<TargetInvocationException>(() => call(fw, "openFile", "progs\\x.wnr")).InnerException);
         }
 
         [Fact]
@@ -418,6 +422,9 @@ namespace WelveRen.Tests
             fShita fs = shita(fw);
             Assert.Contains(systems(fs), s => s.SequenceEqual(new[] { "myLib0", "6", "5", "4", "" + size }));
             pick(fs, "myLib", 5, 4);
+            Assert.Equal(built, tickets(fw.cr));
+            fw.saveWFile("progs\\l.wnr");
+            call(fw, "openFile", "progs\\l.wnr");
             Assert.Equal(built, tickets(fw.cr));
         }
 
