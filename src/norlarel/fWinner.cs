@@ -411,6 +411,7 @@ namespace zennoLin.norlarel
 			EyeData.DWinner dw=dWinner1;
 			System.Windows.Forms.DataGridView grid=dataGridView1;
 			try {
+				if(dw.general.Rows.Count>0 && tabIndex==0 && dw.general[0].ticks==f.dw561.general[0].ticks)return;
 				for(int i=0;i<rowsByTemplate.Length;i++){
 					rowsByTemplate[i]=-1;
 					bTemplate[i].Enabled=false;
@@ -422,7 +423,6 @@ namespace zennoLin.norlarel
 				for(int i=1;i<8;i++)
 					template_index2grid[i]=new int[maxLength];
 				grid2template_index=new int[maxLength,2];
-				if(dw.general.Rows.Count>0 && tabIndex==0 && dw.general[0].ticks==f.dw561.general[0].ticks)return;
 				dw.Clear();
 				grid.Visible=false;
 				EyeData.DWinner.generalRow gr=(EyeData.DWinner.generalRow)f.dw561.general.Rows[0];

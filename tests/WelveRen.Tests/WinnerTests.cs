@@ -161,11 +161,17 @@ namespace WelveRen.Tests
             Assert.Equal("בית ב 1", fw.toolStripStatusBaytB.Text);
             Assert.Equal("כופל " + (2.10 * (1.95 + 2.95) / 2 * 1.80 * 5.50).ToString("f1"), fw.toolStripStatusKofel.Text);
 
+            // A refill asked for while the window shows a program of the fetched program's stamp
+            // keeps the program buttons and the blocks.
+            fw.f.tyota561Updated = true;
             press(fw, "newToolStripButton");
             Assert.Equal("", fw.order);
             Assert.Equal("מסומנים 0", fw.toolStripStatusLMarked.Text);
             Assert.False(fw.dWinner1.winner[0].checkH);
             Assert.Equal("t", grid(fw).Rows[1].Tag);
+            Assert.True(get<ToolStripButton>(fw, "t1").Enabled);
+            mark(fw, 0, 1);
+            Assert.Equal(1, fw.order.Length);
         }
 
         [Fact]
