@@ -790,8 +790,8 @@ namespace zennoLin.norlarel
 				fw.fshita.lCost.Text = fw.cr.cost.ToString();
 				fw.fshita.lTorim.Text = cr.count.ToString();
 				fw.fshita.lZchiya.Text = fw.cr.zchiya.ToString("f2") + " שח";
-				showEnabled();
 			}
+			showEnabled();
 		}
 	}
 }

@@ -229,6 +229,18 @@ namespace WelveRen.Tests
             drop.PerformClick();
             Assert.Equal(4, fw.cr.count);
             Assert.Equal(60, fw.cr.cost);
+
+            // The same in a window that only opened the saved file (no system window).
+            string file = Path.GetFullPath("t.wnr");
+            fw.saveWFile(file);
+            fw = open();
+            call(fw, "openFile", file);
+            fw.bTzoga_Click(null, EventArgs.Empty);
+            tz = get<Tzoga>(fw, "tz");
+            drop = get<Button>(tz, "bEnabled");
+            drop.PerformClick();
+            Assert.Equal("החזר טור", drop.Text);
+            Assert.False(get<TextBox>(tz, "TextTor").Enabled);
         }
 
         [Fact]
