@@ -288,13 +288,14 @@ namespace zennoLin.norlarel {
 
         public override string ToString() {
             string s = "";
-            for (int i = 0; i <= cr.combo.kvoeim[0]; i++) {
+            for (int i = 0; i < cr.combo.kvoeim[0]; i++) {
                 s += cr.combo.kvoeim[1 + i].ToString();
             }
-            for (int i = 0; i < b.Count; i++) {
-                for (int j = 0; j <= cr.combo.bayt[i, 0]; j++) {
-                    byte[] ba = (byte[])b[i];
-                    s += cr.combo.bayt[i, 1 + j].ToString() + ":" + ba[j].ToString() + " ";
+            for (int i = 0; i < b.Count; i += 2) {
+                int v = (int)b[i];
+                byte[] ba = (byte[])b[i + 1];
+                for (int j = 0; j < ba.Length; j++) {
+                    s += cr.combo.bayt[v, ba[j]].ToString() + ":" + ba[j].ToString() + " ";
                 }
 
             }

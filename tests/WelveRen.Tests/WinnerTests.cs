@@ -456,6 +456,8 @@ namespace WelveRen.Tests
             Assert.Equal(10, fw.cr.torim.Count);
             Assert.Equal(5, fw.cr.count);
             Assert.Equal(50, fw.cr.cost);
+            // Each pick of the group: its row, then its place in the group.
+            Assert.Equal("0:1 2:2 ", fw.cr.torim[0].ToString());
 
             // Row 5 doubled with base 1, in group ג with row 7 (group ב stays empty).
             mark(fw, 5, 7);
