@@ -199,15 +199,14 @@ namespace zennoLin.norlarel
 			{
 				IFormatter serializer;
 				serializer = new BinaryFormatter();  
-				Stream output = new FileStream("MyFile.bin", FileMode.Create, FileAccess.Write, FileShare.None);
-				
-				serializer.Serialize(output, wLib);
-				output.Close();
+				using (Stream output = new FileStream("MyFile.bin", FileMode.Create, FileAccess.Write, FileShare.None))
+					serializer.Serialize(output, wLib);
 
 			}
 
-			catch
+			catch (Exception e)
 			{
+				MessageBox.Show("שמירת הספריה נכשלה: " + e.Message);
 			}
 
 
@@ -220,9 +219,8 @@ namespace zennoLin.norlarel
 			{	
 				IFormatter deserializer;
 				deserializer = new BinaryFormatter();
-				Stream input = new FileStream("MyFile.bin", FileMode.Open, FileAccess.Read, FileShare.None);
-				wLib = (ArrayList[])deserializer.Deserialize(input);
-				input.Close();
+				using (Stream input = new FileStream("MyFile.bin", FileMode.Open, FileAccess.Read, FileShare.None))
+					wLib = (ArrayList[])deserializer.Deserialize(input);
 			}
 
 			catch

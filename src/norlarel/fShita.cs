@@ -503,11 +503,13 @@ namespace zennoLin.norlarel
 				{
 					egu_terminal.FLine999_561 ff = new egu_terminal.FLine999_561(fw.f.egu0, fw.cr, "line561");
 					ff.ShowDialog();
+					ff.Dispose();
 				}
 				else
 				{
 				egu_terminal.FLine999_561 ff = new egu_terminal.FLine999_561(fw.f.egu0, fw.cr, "line600");
 				ff.ShowDialog();
+				ff.Dispose();
 				}
 				this.Dispose();
 			}
@@ -574,7 +576,7 @@ namespace zennoLin.norlarel
 				// Rejects split options that do not fit the first Tor's count. With count 5,
 				// indexes 3 and above are blocked. With count 8, indexes 1 to 3 and 6 and above
 				// are blocked.
-				if ((e.Index > 0 && aTor.count > 3 && (aTor.count - 2) <= e.Index) || (aTor.count > 6 && aTor.count < 11 && (aTor.count - 4) > e.Index))
+				if ((e.Index > 0 && aTor.count > 3 && (aTor.count - 2) <= e.Index) || (e.Index > 0 && aTor.count > 6 && aTor.count < 11 && (aTor.count - 4) > e.Index))
 				{
 					e.NewValue = e.CurrentValue;
 					return;

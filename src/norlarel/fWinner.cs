@@ -2906,9 +2906,9 @@ namespace zennoLin.norlarel
 				{
 					Tor tor0=(Tor)cr.torim[0];
 					if(tor0.count>1){ 
-						new zennoLin.egu_terminal.FLine999_561(f.egu0,cr,"line561").ShowDialog();
+						using(zennoLin.egu_terminal.FLine999_561 ff=new zennoLin.egu_terminal.FLine999_561(f.egu0,cr,"line561"))ff.ShowDialog();
 					}else {
-						new zennoLin.egu_terminal.FLine999_561(f.egu0,cr,"line600").ShowDialog();
+						using(zennoLin.egu_terminal.FLine999_561 ff=new zennoLin.egu_terminal.FLine999_561(f.egu0,cr,"line600"))ff.ShowDialog();
 					}
 				}else{
 					System.Windows.Forms.MessageBox.Show("לא ניתן לשלוח שיטה, בשל שינוי בתוכנייה");
