@@ -411,6 +411,7 @@ namespace zennoLin.norlarel
 			EyeData.DWinner dw=dWinner1;
 			System.Windows.Forms.DataGridView grid=dataGridView1;
 			try {
+				if(dw.general.Rows.Count>0 && tabIndex==0 && dw.general[0].ticks==f.dw561.general[0].ticks)return;
 				for(int i=0;i<rowsByTemplate.Length;i++){
 					rowsByTemplate[i]=-1;
 					bTemplate[i].Enabled=false;
@@ -422,7 +423,6 @@ namespace zennoLin.norlarel
 				for(int i=1;i<8;i++)
 					template_index2grid[i]=new int[maxLength];
 				grid2template_index=new int[maxLength,2];
-				if(dw.general.Rows.Count>0 && tabIndex==0 && dw.general[0].ticks==f.dw561.general[0].ticks)return;
 				dw.Clear();
 				grid.Visible=false;
 				EyeData.DWinner.generalRow gr=(EyeData.DWinner.generalRow)f.dw561.general.Rows[0];
@@ -1929,6 +1929,7 @@ namespace zennoLin.norlarel
 			System.IO.Stream f1=System.IO.File.OpenRead(fileName);
 			System.Runtime.Serialization.IFormatter formatter = new
 				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+			formatter.Binder=new WnrBinder();
 			dataGridView1.DataMember="";
 			dataGridView1.DataSource=null;
 			dWinner1=(EyeData.DWinner) formatter.Deserialize(f1);
@@ -2905,9 +2906,9 @@ namespace zennoLin.norlarel
 				{
 					Tor tor0=(Tor)cr.torim[0];
 					if(tor0.count>1){ 
-						new zennoLin.egu_terminal.FLine999_561(f.egu0,cr,"line561").ShowDialog();
+						using(zennoLin.egu_terminal.FLine999_561 ff=new zennoLin.egu_terminal.FLine999_561(f.egu0,cr,"line561"))ff.ShowDialog();
 					}else {
-						new zennoLin.egu_terminal.FLine999_561(f.egu0,cr,"line600").ShowDialog();
+						using(zennoLin.egu_terminal.FLine999_561 ff=new zennoLin.egu_terminal.FLine999_561(f.egu0,cr,"line600"))ff.ShowDialog();
 					}
 				}else{
 					System.Windows.Forms.MessageBox.Show("לא ניתן לשלוח שיטה, בשל שינוי בתוכנייה");
@@ -3081,6 +3082,21 @@ namespace zennoLin.norlarel
 					return;
 				}
 			}
+		}
+	}
+
+	/// <summary>
+	/// Admits only the types a saved program file (.wnr, saveWFile) holds, so that a file from
+	/// elsewhere cannot make the formatter build objects of any other type.
+	/// </summary>
+	sealed class WnrBinder:System.Runtime.Serialization.SerializationBinder {
+		// Version is the DataSet's own stamp (DataSet.RemotingVersion).
+		static readonly Type[] held={typeof(EyeData.DWinner),typeof(Version),typeof(sWinner),typeof(Shita),typeof(Shitax),typeof(Tolaat),
+			typeof(System.Collections.ArrayList),typeof(string),typeof(int),typeof(double),typeof(byte[]),typeof(int[]),typeof(int[][]),typeof(int[,]),typeof(int[,][])};
+		public override Type BindToType(string assemblyName,string typeName) {
+			foreach(Type t in held)
+				if(t.FullName==typeName)return t;
+			throw new System.Runtime.Serialization.SerializationException("סוג לא צפוי בקובץ תוכנית: "+typeName);
 		}
 	}
 }

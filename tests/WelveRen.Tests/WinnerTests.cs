@@ -161,11 +161,17 @@ namespace WelveRen.Tests
             Assert.Equal("בית ב 1", fw.toolStripStatusBaytB.Text);
             Assert.Equal("כופל " + (2.10 * (1.95 + 2.95) / 2 * 1.80 * 5.50).ToString("f1"), fw.toolStripStatusKofel.Text);
 
+            // A refill asked for while the window shows a program of the fetched program's stamp
+            // keeps the program buttons and the blocks.
+            fw.f.tyota561Updated = true;
             press(fw, "newToolStripButton");
             Assert.Equal("", fw.order);
             Assert.Equal("מסומנים 0", fw.toolStripStatusLMarked.Text);
             Assert.False(fw.dWinner1.winner[0].checkH);
             Assert.Equal("t", grid(fw).Rows[1].Tag);
+            Assert.True(get<ToolStripButton>(fw, "t1").Enabled);
+            mark(fw, 0, 1);
+            Assert.Equal(1, fw.order.Length);
         }
 
         [Fact]
@@ -223,6 +229,18 @@ namespace WelveRen.Tests
             drop.PerformClick();
             Assert.Equal(4, fw.cr.count);
             Assert.Equal(60, fw.cr.cost);
+
+            // The same in a window that only opened the saved file (no system window).
+            string file = Path.GetFullPath("t.wnr");
+            fw.saveWFile(file);
+            fw = open();
+            call(fw, "openFile", file);
+            fw.bTzoga_Click(null, EventArgs.Empty);
+            tz = get<Tzoga>(fw, "tz");
+            drop = get<Button>(tz, "bEnabled");
+            drop.PerformClick();
+            Assert.Equal("החזר טור", drop.Text);
+            Assert.False(get<TextBox>(tz, "TextTor").Enabled);
         }
 
         [Fact]
@@ -246,6 +264,10 @@ namespace WelveRen.Tests
             Assert.Equal("מחיר 90 שח", fw.toolStripStatusLCost.Text);
             Assert.Equal(new[] { 0, 2, 1, 0, -1 }, Enumerable.Range(0, 5).Select(i => fw.dWinner1.winner[i].result));
             Assert.Equal(new[] { "1", "2", "X", "1", "" }, Enumerable.Range(0, 5).Select(i => fw.dWinner1.winner[i].resultSt));
+
+            // A file that holds a type no saved program holds is refused before it is built.
+            using (FileStream f = File.Create("progs\\x.wnr")) new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(f, new Hashtable());
+            Assert.IsType<System.Runtime.Serialization.SerializationException>(Assert.Throws<TargetInvocationException>(() => call(fw, "openFile", "progs\\x.wnr")).InnerException);
         }
 
         [Fact]
@@ -419,6 +441,9 @@ namespace WelveRen.Tests
             Assert.Contains(systems(fs), s => s.SequenceEqual(new[] { "myLib0", "6", "5", "4", "" + size }));
             pick(fs, "myLib", 5, 4);
             Assert.Equal(built, tickets(fw.cr));
+            fw.saveWFile("progs\\l.wnr");
+            call(fw, "openFile", "progs\\l.wnr");
+            Assert.Equal(built, tickets(fw.cr));
         }
 
         [Fact]
@@ -431,6 +456,8 @@ namespace WelveRen.Tests
             Assert.Equal(10, fw.cr.torim.Count);
             Assert.Equal(5, fw.cr.count);
             Assert.Equal(50, fw.cr.cost);
+            // Each pick of the group: its row, then its place in the group.
+            Assert.Equal("0:1 2:2 ", fw.cr.torim[0].ToString());
 
             // Row 5 doubled with base 1, in group ג with row 7 (group ב stays empty).
             mark(fw, 5, 7);
